@@ -1,0 +1,107 @@
+namespace SpoutDX
+{
+    using System;
+    using System.Collections.Concurrent;
+    using System.Runtime.InteropServices;
+    
+    /// <summary>
+    /// Wraps a 4-byte native depth-stencil view struct for a 1D texture; owning instances free it
+    /// when disposed.
+    /// </summary>
+    public unsafe class D3D11TEX1D_DSV : IDisposable
+    {
+        [StructLayout(LayoutKind.Sequential, Size = 4)]
+        public struct __Internal
+        {
+            internal uint MipSlice;
+        }
+
+        internal static readonly ConcurrentDictionary<IntPtr, global::SpoutDX.D3D11TEX1D_DSV> NativeToManagedMap = new ConcurrentDictionary<IntPtr, global::SpoutDX.D3D11TEX1D_DSV>();
+        
+        protected bool __ownsNativeInstance;
+        
+        public IntPtr __Instance { get; protected set; }
+        
+        internal static D3D11TEX1D_DSV __CreateInstance(global::System.IntPtr native, bool skipVTables = false)
+        {
+            return new D3D11TEX1D_DSV((__Internal*) native, skipVTables);
+        }
+
+        /// <summary>
+        /// Returns the registered wrapper for a pointer if any, else a new non-owning one; zero
+        /// gives null.
+        /// </summary>
+        internal static D3D11TEX1D_DSV __GetOrCreateInstance(global::System.IntPtr native, bool saveInstance = false, bool skipVTables = false)
+        {
+            if (native == global::System.IntPtr.Zero)
+                return null;
+            if (NativeToManagedMap.TryGetValue(native, out var managed))
+                return (D3D11TEX1D_DSV) managed;
+            var result = D3D11TEX1D_DSV.__CreateInstance(native, skipVTables);
+            if (saveInstance)
+                NativeToManagedMap[native] = result;
+            return result;
+        }
+
+        internal static D3D11TEX1D_DSV __CreateInstance(global::SpoutDX.D3D11TEX1D_DSV.__Internal native, bool skipVTables = false)
+        {
+            return new D3D11TEX1D_DSV(native, skipVTables);
+        }
+        
+        /// <summary>
+        /// Copies the struct into fresh unmanaged memory that the new wrapper owns and frees on
+        /// dispose.
+        /// </summary>
+        private static void* __CopyValue(global::SpoutDX.D3D11TEX1D_DSV.__Internal native)
+        {
+            var ret = Marshal.AllocHGlobal(sizeof(global::SpoutDX.D3D11TEX1D_DSV.__Internal));
+            *(global::SpoutDX.D3D11TEX1D_DSV.__Internal*) ret = native;
+            return ret.ToPointer();
+        }
+        
+        private D3D11TEX1D_DSV(global::SpoutDX.D3D11TEX1D_DSV.__Internal native, bool skipVTables = false)
+            : this(__CopyValue(native), skipVTables)
+        {
+            __ownsNativeInstance = true;
+            NativeToManagedMap[__Instance] = this;
+        }
+        
+        /// <summary>
+        /// Leaves __Instance zero for a null pointer; a non-null pointer is wrapped without
+        /// ownership.
+        /// </summary>
+        protected D3D11TEX1D_DSV(void* native, bool skipVTables = false)
+        {
+            if (native == null)
+                return;
+            __Instance = new global::System.IntPtr(native);
+        }
+        
+        public void Dispose()
+        {
+            Dispose(disposing: true, callNativeDtor: __ownsNativeInstance);
+            global::System.GC.SuppressFinalize(this);
+        }
+
+        ~D3D11TEX1D_DSV()
+        {
+            Dispose(disposing: false, callNativeDtor: __ownsNativeInstance);
+        }
+        
+        /// <summary>
+        /// No native destructor exists here, so callNativeDtor is ignored and only owned memory is
+        /// freed.
+        /// </summary>
+        protected internal virtual void Dispose(bool disposing, bool callNativeDtor)
+        {
+            if (__Instance == IntPtr.Zero)
+                return;
+            global::SpoutDX.D3D11TEX1D_DSV __dummy;
+            // Unregister first so the map never holds a pointer to released memory.
+            NativeToManagedMap.TryRemove((IntPtr) __Instance, out __dummy);
+            if (__ownsNativeInstance)
+                Marshal.FreeHGlobal((IntPtr) __Instance);
+            __Instance = IntPtr.Zero;
+        }
+    }
+}

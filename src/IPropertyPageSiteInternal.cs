@@ -1,0 +1,63 @@
+namespace SpoutDX
+{
+    using System;
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// Page-site wrapper; only slot 3 is wrapped beyond IUnknown.
+    /// </summary>
+    public unsafe class IPropertyPageSiteInternal : global::SpoutDX.IPropertyPageSite, IDisposable
+    {
+        /// <summary>
+        /// Copies the value into owned unmanaged memory.
+        /// </summary>
+        private static unsafe void* __CopyValue(IPropertyPageSite.__Internal native)
+        {
+            var ret = Marshal.AllocHGlobal(new IntPtr(sizeof(IPropertyPageSite.__Internal)));
+            *(IPropertyPageSite.__Internal*) ret = native;
+            return ret.ToPointer();
+        }
+
+        internal unsafe IPropertyPageSiteInternal(IPropertyPageSite.__Internal native, bool skipVTables = false)
+            : this(__CopyValue(native), skipVTables)
+        {
+            // Owned copy; the finalizer destroys it on the native side.
+            __ownsNativeInstance = true;
+            NativeToManagedMap[__Instance] = this;
+        }
+
+        internal unsafe IPropertyPageSiteInternal(void* native, bool skipVTables = false)
+            : base(native, false)
+        {
+        }
+
+        ~IPropertyPageSiteInternal()
+        {
+            // Borrowed pointers are never destroyed here.
+            Dispose(disposing: false, callNativeDtor: __ownsNativeInstance);
+        }
+
+        #region IPropertyPageSite implementation
+
+        public override int OnStatusChange(uint dwFlags)
+        {
+            // Flag bits go through as an unsigned value, unchanged.
+            var __ret = __VTables.GetMethodDelegate<SpoutDX.Delegates.Func_int___IntPtr_uint>(0, 3)(__Instance, dwFlags);
+            return __ret;
+        }
+
+        #endregion
+
+        public virtual uint AddRef()
+        {
+            var __ret = __VTables.GetMethodDelegate<SpoutDX.Delegates.Func_uint___IntPtr>(0, 1)(__Instance);
+            return __ret;
+        }
+
+        public virtual uint Release()
+        {
+            var __ret = __VTables.GetMethodDelegate<SpoutDX.Delegates.Func_uint___IntPtr>(0, 2)(__Instance);
+            return __ret;
+        }
+    }
+}

@@ -1,0 +1,58 @@
+namespace SpoutDX
+{
+    using System;
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// Only the IUnknown reference-count slots are wrapped here.
+    /// </summary>
+    public unsafe class IProvideMultipleClassInfoInternal : global::SpoutDX.IProvideMultipleClassInfo, IDisposable
+    {
+        /// <summary>
+        /// Allocates unmanaged memory and copies the struct into it; the wrapper owns that copy.
+        /// </summary>
+        private static unsafe void* __CopyValue(IProvideMultipleClassInfo.__Internal native)
+        {
+            var ret = Marshal.AllocHGlobal(new IntPtr(sizeof(IProvideMultipleClassInfo.__Internal)));
+            *(IProvideMultipleClassInfo.__Internal*) ret = native;
+            return ret.ToPointer();
+        }
+
+        internal unsafe IProvideMultipleClassInfoInternal(IProvideMultipleClassInfo.__Internal native, bool skipVTables = false)
+            : this(__CopyValue(native), skipVTables)
+        {
+            // Ownership makes the finalizer run the native destructor on the copied memory.
+            __ownsNativeInstance = true;
+            NativeToManagedMap[__Instance] = this;
+        }
+
+        internal unsafe IProvideMultipleClassInfoInternal(void* native, bool skipVTables = false)
+            : base(native, false)
+        {
+        }
+
+        ~IProvideMultipleClassInfoInternal()
+        {
+            Dispose(disposing: false, callNativeDtor: __ownsNativeInstance);
+        }
+
+        #region IUnknown
+
+        public virtual uint AddRef()
+        {
+            // Slot 1 returns the new reference count.
+            var __ret = __VTables.GetMethodDelegate<SpoutDX.Delegates.Func_uint___IntPtr>(0, 1)(__Instance);
+            return __ret;
+        }
+
+        public virtual uint Release()
+        {
+            // Slot 2 decrements the count; the native object may free itself when it reaches zero,
+            // after which the wrapper's pointer must not be used.
+            var __ret = __VTables.GetMethodDelegate<SpoutDX.Delegates.Func_uint___IntPtr>(0, 2)(__Instance);
+            return __ret;
+        }
+
+        #endregion
+    }
+}
