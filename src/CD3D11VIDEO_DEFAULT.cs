@@ -102,7 +102,7 @@ namespace SpoutDX
         /// A byte-wise copy of _0's native block into a newly owned allocation. A null _0 throws
         /// NullReferenceException after the allocation.
         /// </summary>
-        public CD3D11VIDEO_DEFAULT(SpoutDX.CD3D11VIDEO_DEFAULT _0)
+        public CD3D11VIDEO_DEFAULT(global::SpoutDX.CD3D11VIDEO_DEFAULT _0)
         {
             __Instance = Marshal.AllocHGlobal(sizeof(CD3D11VIDEO_DEFAULT.__Internal));
             __ownsNativeInstance = true;

@@ -75,7 +75,7 @@ namespace SpoutDX
         /// <summary>
         /// Shared with the derived wrapper; entries leave the map only in Dispose.
         /// </summary>
-        internal static readonly System.Collections.Concurrent.ConcurrentDictionary<IntPtr, SpoutDX.D3D11QUERY_DESC> NativeToManagedMap = new System.Collections.Concurrent.ConcurrentDictionary<IntPtr, SpoutDX.D3D11QUERY_DESC>();
+        internal static readonly System.Collections.Concurrent.ConcurrentDictionary<IntPtr, global::SpoutDX.D3D11QUERY_DESC> NativeToManagedMap = new System.Collections.Concurrent.ConcurrentDictionary<IntPtr, global::SpoutDX.D3D11QUERY_DESC>();
 
         private
 

@@ -97,7 +97,7 @@ namespace SpoutDX
         /// <summary>
         /// One map per base type, shared with the derived wrapper class.
         /// </summary>
-        internal static readonly System.Collections.Concurrent.ConcurrentDictionary<IntPtr, SpoutDX.D3D11SAMPLER_DESC> NativeToManagedMap = new System.Collections.Concurrent.ConcurrentDictionary<IntPtr, SpoutDX.D3D11SAMPLER_DESC>();
+        internal static readonly System.Collections.Concurrent.ConcurrentDictionary<IntPtr, global::SpoutDX.D3D11SAMPLER_DESC> NativeToManagedMap = new System.Collections.Concurrent.ConcurrentDictionary<IntPtr, global::SpoutDX.D3D11SAMPLER_DESC>();
 
         private
 

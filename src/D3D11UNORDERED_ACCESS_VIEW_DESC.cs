@@ -108,7 +108,7 @@ namespace SpoutDX
         /// Shared by all wrappers of this type and its subclasses; entries are removed in Dispose,
         /// so undisposed wrappers stay reachable through it.
         /// </summary>
-        internal static readonly System.Collections.Concurrent.ConcurrentDictionary<IntPtr, SpoutDX.D3D11UNORDERED_ACCESS_VIEW_DESC> NativeToManagedMap = new System.Collections.Concurrent.ConcurrentDictionary<IntPtr, SpoutDX.D3D11UNORDERED_ACCESS_VIEW_DESC>();
+        internal static readonly System.Collections.Concurrent.ConcurrentDictionary<IntPtr, global::SpoutDX.D3D11UNORDERED_ACCESS_VIEW_DESC> NativeToManagedMap = new System.Collections.Concurrent.ConcurrentDictionary<IntPtr, global::SpoutDX.D3D11UNORDERED_ACCESS_VIEW_DESC>();
 
         private
 

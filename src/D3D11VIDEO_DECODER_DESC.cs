@@ -107,7 +107,7 @@ namespace SpoutDX
         /// Copies all 28 bytes from _0 into a newly owned block. A null _0 throws
         /// NullReferenceException after the allocation.
         /// </summary>
-        public D3D11VIDEO_DECODER_DESC(SpoutDX.D3D11VIDEO_DECODER_DESC _0)
+        public D3D11VIDEO_DECODER_DESC(global::SpoutDX.D3D11VIDEO_DECODER_DESC _0)
         {
             __Instance = Marshal.AllocHGlobal(28);
             __ownsNativeInstance = true;

@@ -102,7 +102,7 @@ namespace SpoutDX
             NativeToManagedMap[__Instance] = this;
             __Internal.ctor((__Instance));
             // Passes destructorOnly as true only when the runtime type's full name is exactly
-            // SpoutDX.IAdviseSinkEx.
+            // global::SpoutDX.IAdviseSinkEx.
             SetupVTables(GetType().FullName == "SpoutDX.IAdviseSinkEx");
         }
 

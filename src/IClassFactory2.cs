@@ -185,10 +185,10 @@ namespace SpoutDX
 
             static VTableLoader()
             {
-                SpoutDX.IClassFactory2._GetLicInfoDelegateInstance += _GetLicInfoDelegateHook;
-                SpoutDX.IClassFactory2._RequestLicKeyDelegateInstance += _RequestLicKeyDelegateHook;
-                Thunks[0] = Marshal.GetFunctionPointerForDelegate(SpoutDX.IClassFactory2._GetLicInfoDelegateInstance);
-                Thunks[1] = Marshal.GetFunctionPointerForDelegate(SpoutDX.IClassFactory2._RequestLicKeyDelegateInstance);
+                global::SpoutDX.IClassFactory2._GetLicInfoDelegateInstance += _GetLicInfoDelegateHook;
+                global::SpoutDX.IClassFactory2._RequestLicKeyDelegateInstance += _RequestLicKeyDelegateHook;
+                Thunks[0] = Marshal.GetFunctionPointerForDelegate(global::SpoutDX.IClassFactory2._GetLicInfoDelegateInstance);
+                Thunks[1] = Marshal.GetFunctionPointerForDelegate(global::SpoutDX.IClassFactory2._RequestLicKeyDelegateInstance);
             }
 
             /// <remarks>Thread-safe method</remarks>

@@ -51,7 +51,7 @@ namespace SpoutDX
         public override int GetLicInfo(global::SpoutDX.TagLICINFO pLicInfo)
         {
             // Slot 5 of table 0; slots 0 to 2 are taken by the IUnknown methods.
-            var __ptr0 = __VTables.GetMethodDelegate<SpoutDX.Delegates.Func_int___IntPtr___IntPtr>(0, 5);
+            var __ptr0 = __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_int___IntPtr___IntPtr>(0, 5);
             // A null managed argument is passed as a null native pointer, not rejected.
             var __arg0 = pLicInfo is null ? global::System.IntPtr.Zero : pLicInfo.__Instance;
             var __ret = __ptr0(__Instance, __arg0);
@@ -60,7 +60,7 @@ namespace SpoutDX
 
         public override int RequestLicKey(uint dwReserved, char** pBstrKey)
         {
-            var __ret = __VTables.GetMethodDelegate<SpoutDX.Delegates.Func_int___IntPtr_uint_charPtrPtr>(0, 6)(__Instance, dwReserved, pBstrKey);
+            var __ret = __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_int___IntPtr_uint_charPtrPtr>(0, 6)(__Instance, dwReserved, pBstrKey);
             return __ret;
         }
 
@@ -71,19 +71,19 @@ namespace SpoutDX
         /// </summary>
         public virtual int LockServer(int fLock)
         {
-            var __ret = __VTables.GetMethodDelegate<SpoutDX.Delegates.Func_int___IntPtr_int>(0, 4)(__Instance, fLock);
+            var __ret = __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_int___IntPtr_int>(0, 4)(__Instance, fLock);
             return __ret;
         }
 
         public virtual uint AddRef()
         {
-            var __ret = __VTables.GetMethodDelegate<SpoutDX.Delegates.Func_uint___IntPtr>(0, 1)(__Instance);
+            var __ret = __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_uint___IntPtr>(0, 1)(__Instance);
             return __ret;
         }
 
         public virtual uint Release()
         {
-            var __ret = __VTables.GetMethodDelegate<SpoutDX.Delegates.Func_uint___IntPtr>(0, 2)(__Instance);
+            var __ret = __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_uint___IntPtr>(0, 2)(__Instance);
             return __ret;
         }
     }

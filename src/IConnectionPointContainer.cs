@@ -184,8 +184,8 @@ namespace SpoutDX
             {
                 // The delegate lives in a static field so the GC keeps it alive as long as native
                 // code may call the thunk.
-                SpoutDX.IConnectionPointContainer._EnumConnectionPointsDelegateInstance += _EnumConnectionPointsDelegateHook;
-                Thunks[0] = Marshal.GetFunctionPointerForDelegate(SpoutDX.IConnectionPointContainer._EnumConnectionPointsDelegateInstance);
+                global::SpoutDX.IConnectionPointContainer._EnumConnectionPointsDelegateInstance += _EnumConnectionPointsDelegateHook;
+                Thunks[0] = Marshal.GetFunctionPointerForDelegate(global::SpoutDX.IConnectionPointContainer._EnumConnectionPointsDelegateInstance);
             }
 
             /// <remarks>Thread-safe method</remarks>

@@ -40,7 +40,7 @@ namespace SpoutDX
 
         public override int GetControlInfo(global::SpoutDX.TagCONTROLINFO pCI)
         {
-            var __ptr0 = __VTables.GetMethodDelegate<SpoutDX.Delegates.Func_int___IntPtr___IntPtr>(0, 3);
+            var __ptr0 = __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_int___IntPtr___IntPtr>(0, 3);
             // A null control-info argument goes to native code as a zero pointer.
             var __arg0 = pCI is null ? global::System.IntPtr.Zero : pCI.__Instance;
             var __ret = __ptr0(__Instance, __arg0);
@@ -50,13 +50,13 @@ namespace SpoutDX
         public override int OnAmbientPropertyChange(int dispID)
         {
             // Slot 5; slot 4 of this table is not wrapped.
-            var __ret = __VTables.GetMethodDelegate<SpoutDX.Delegates.Func_int___IntPtr_int>(0, 5)(__Instance, dispID);
+            var __ret = __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_int___IntPtr_int>(0, 5)(__Instance, dispID);
             return __ret;
         }
 
         public override int FreezeEvents(int bFreeze)
         {
-            var __ret = __VTables.GetMethodDelegate<SpoutDX.Delegates.Func_int___IntPtr_int>(0, 6)(__Instance, bFreeze);
+            var __ret = __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_int___IntPtr_int>(0, 6)(__Instance, bFreeze);
             return __ret;
         }
 
@@ -64,13 +64,13 @@ namespace SpoutDX
 
         public virtual uint AddRef()
         {
-            var __ret = __VTables.GetMethodDelegate<SpoutDX.Delegates.Func_uint___IntPtr>(0, 1)(__Instance);
+            var __ret = __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_uint___IntPtr>(0, 1)(__Instance);
             return __ret;
         }
 
         public virtual uint Release()
         {
-            var __ret = __VTables.GetMethodDelegate<SpoutDX.Delegates.Func_uint___IntPtr>(0, 2)(__Instance);
+            var __ret = __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_uint___IntPtr>(0, 2)(__Instance);
             return __ret;
         }
     }

@@ -41,26 +41,26 @@ namespace SpoutDX
 
         public override int OnControlInfoChanged()
         {
-            var __ret = __VTables.GetMethodDelegate<SpoutDX.Delegates.Func_int___IntPtr>(0, 3)(__Instance);
+            var __ret = __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_int___IntPtr>(0, 3)(__Instance);
             return __ret;
         }
 
         public override int LockInPlaceActive(int fLock)
         {
-            var __ret = __VTables.GetMethodDelegate<SpoutDX.Delegates.Func_int___IntPtr_int>(0, 4)(__Instance, fLock);
+            var __ret = __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_int___IntPtr_int>(0, 4)(__Instance, fLock);
             return __ret;
         }
 
         public override int OnFocus(int fGotFocus)
         {
             // Slot 8; a wrong index would call a different native method with the same signature.
-            var __ret = __VTables.GetMethodDelegate<SpoutDX.Delegates.Func_int___IntPtr_int>(0, 8)(__Instance, fGotFocus);
+            var __ret = __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_int___IntPtr_int>(0, 8)(__Instance, fGotFocus);
             return __ret;
         }
 
         public override int ShowPropertyFrame()
         {
-            var __ret = __VTables.GetMethodDelegate<SpoutDX.Delegates.Func_int___IntPtr>(0, 9)(__Instance);
+            var __ret = __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_int___IntPtr>(0, 9)(__Instance);
             return __ret;
         }
 
@@ -68,13 +68,13 @@ namespace SpoutDX
 
         public virtual uint AddRef()
         {
-            var __ret = __VTables.GetMethodDelegate<SpoutDX.Delegates.Func_uint___IntPtr>(0, 1)(__Instance);
+            var __ret = __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_uint___IntPtr>(0, 1)(__Instance);
             return __ret;
         }
 
         public virtual uint Release()
         {
-            var __ret = __VTables.GetMethodDelegate<SpoutDX.Delegates.Func_uint___IntPtr>(0, 2)(__Instance);
+            var __ret = __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_uint___IntPtr>(0, 2)(__Instance);
             return __ret;
         }
     }

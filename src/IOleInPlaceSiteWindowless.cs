@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 
 namespace SpoutDX
 {
-    public abstract unsafe partial class IOleInPlaceSiteWindowless : SpoutDX.IOleInPlaceSiteEx, IDisposable
+    public abstract unsafe partial class IOleInPlaceSiteWindowless : global::SpoutDX.IOleInPlaceSiteEx, IDisposable
     {
         /// <summary>
         /// Native layout is a single vtable pointer, 8 bytes on a 64-bit target, so allocating

@@ -4,8 +4,7 @@ namespace SpoutDX
     using System.Runtime.CompilerServices;
     using System.Security;
     using System.Runtime.InteropServices;
-    using SpoutDX;
-    using SpoutDX.Delegates;
+    using global::SpoutDX.Delegates;
     using global::System.Collections.Concurrent;
     
     /// <summary>

@@ -41,7 +41,7 @@ namespace SpoutDX
         public override int Load(System.IntPtr pMem, uint cbSize)
         {
             // pMem and cbSize go through unchecked; the buffer must hold at least cbSize bytes.
-            var __ret = __VTables.GetMethodDelegate<SpoutDX.Delegates.Func_int___IntPtr___IntPtr_uint>(0, 5)(__Instance, pMem, cbSize);
+            var __ret = __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_int___IntPtr___IntPtr_uint>(0, 5)(__Instance, pMem, cbSize);
             return __ret;
         }
 
@@ -49,7 +49,7 @@ namespace SpoutDX
         {
             // The argument order must match the slot 6 delegate: buffer, then clear-dirty flag,
             // then size.
-            var __ret = __VTables.GetMethodDelegate<SpoutDX.Delegates.Func_int___IntPtr___IntPtr_int_uint>(0, 6)(__Instance, pMem, fClearDirty, cbSize);
+            var __ret = __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_int___IntPtr___IntPtr_int_uint>(0, 6)(__Instance, pMem, fClearDirty, cbSize);
             return __ret;
         }
 
@@ -59,13 +59,13 @@ namespace SpoutDX
 
         public virtual uint AddRef()
         {
-            var __ret = __VTables.GetMethodDelegate<SpoutDX.Delegates.Func_uint___IntPtr>(0, 1)(__Instance);
+            var __ret = __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_uint___IntPtr>(0, 1)(__Instance);
             return __ret;
         }
 
         public virtual uint Release()
         {
-            var __ret = __VTables.GetMethodDelegate<SpoutDX.Delegates.Func_uint___IntPtr>(0, 2)(__Instance);
+            var __ret = __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_uint___IntPtr>(0, 2)(__Instance);
             return __ret;
         }
 
@@ -78,7 +78,7 @@ namespace SpoutDX
         {
             get
             {
-                var __ret = __VTables.GetMethodDelegate<SpoutDX.Delegates.Func_int___IntPtr>(0, 4)(__Instance);
+                var __ret = __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_int___IntPtr>(0, 4)(__Instance);
                 return __ret;
             }
         }
@@ -90,7 +90,7 @@ namespace SpoutDX
         {
             get
             {
-                var __ret = __VTables.GetMethodDelegate<SpoutDX.Delegates.Func_int___IntPtr>(0, 8)(__Instance);
+                var __ret = __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_int___IntPtr>(0, 8)(__Instance);
                 return __ret;
             }
         }

@@ -41,13 +41,13 @@ namespace SpoutDX
 
         public virtual uint AddRef()
         {
-            var __ret = __VTables.GetMethodDelegate<SpoutDX.Delegates.Func_uint___IntPtr>(0, 1)(__Instance);
+            var __ret = __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_uint___IntPtr>(0, 1)(__Instance);
             return __ret;
         }
 
         public virtual uint Release()
         {
-            var __ret = __VTables.GetMethodDelegate<SpoutDX.Delegates.Func_uint___IntPtr>(0, 2)(__Instance);
+            var __ret = __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_uint___IntPtr>(0, 2)(__Instance);
             return __ret;
         }
 
@@ -57,7 +57,7 @@ namespace SpoutDX
         {
             get
             {
-                var __ret = __VTables.GetMethodDelegate<SpoutDX.Delegates.Func_int___IntPtr>(0, 4)(__Instance);
+                var __ret = __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_int___IntPtr>(0, 4)(__Instance);
                 return __ret;
             }
         }
@@ -69,7 +69,7 @@ namespace SpoutDX
         {
             get
             {
-                var __ret = __VTables.GetMethodDelegate<SpoutDX.Delegates.Func_int___IntPtr>(0, 8)(__Instance);
+                var __ret = __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_int___IntPtr>(0, 8)(__Instance);
                 return __ret;
             }
         }

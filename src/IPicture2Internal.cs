@@ -42,13 +42,13 @@ namespace SpoutDX
         {
             // The 64-bit handle needs the ulong delegate; the 32-bit one would misplace the
             // argument.
-            var __ret = __VTables.GetMethodDelegate<SpoutDX.Delegates.Func_int___IntPtr_ulong>(0, 9)(__Instance, hPal);
+            var __ret = __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_int___IntPtr_ulong>(0, 9)(__Instance, hPal);
             return __ret;
         }
 
         public override int PutKeepOriginalFormat(int keep)
         {
-            var __ret = __VTables.GetMethodDelegate<SpoutDX.Delegates.Func_int___IntPtr_int>(0, 13)(__Instance, keep);
+            var __ret = __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_int___IntPtr_int>(0, 13)(__Instance, keep);
             return __ret;
         }
 
@@ -58,13 +58,13 @@ namespace SpoutDX
 
         public virtual uint AddRef()
         {
-            var __ret = __VTables.GetMethodDelegate<SpoutDX.Delegates.Func_uint___IntPtr>(0, 1)(__Instance);
+            var __ret = __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_uint___IntPtr>(0, 1)(__Instance);
             return __ret;
         }
 
         public virtual uint Release()
         {
-            var __ret = __VTables.GetMethodDelegate<SpoutDX.Delegates.Func_uint___IntPtr>(0, 2)(__Instance);
+            var __ret = __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_uint___IntPtr>(0, 2)(__Instance);
             return __ret;
         }
 
@@ -77,7 +77,7 @@ namespace SpoutDX
         {
             get
             {
-                var __ret = __VTables.GetMethodDelegate<SpoutDX.Delegates.Func_int___IntPtr>(0, 14)(__Instance);
+                var __ret = __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_int___IntPtr>(0, 14)(__Instance);
                 return __ret;
             }
         }

@@ -44,7 +44,7 @@ namespace SpoutDX
         public override int EditProperty(int dispID)
         {
             // Slot 14 comes after the base interface's slots, which end at 12 here.
-            var __ret = __VTables.GetMethodDelegate<SpoutDX.Delegates.Func_int___IntPtr_int>(0, 14)(__Instance, dispID);
+            var __ret = __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_int___IntPtr_int>(0, 14)(__Instance, dispID);
             return __ret;
         }
 
@@ -54,7 +54,7 @@ namespace SpoutDX
 
         public override int SetPageSite(global::SpoutDX.IPropertyPageSite pPageSite)
         {
-            var __ptr0 = __VTables.GetMethodDelegate<SpoutDX.Delegates.Func_int___IntPtr___IntPtr>(0, 3);
+            var __ptr0 = __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_int___IntPtr___IntPtr>(0, 3);
             // A null site is passed as a zero pointer.
             var __arg0 = pPageSite is null ? global::System.IntPtr.Zero : pPageSite.__Instance;
             var __ret = __ptr0(__Instance, __arg0);
@@ -63,13 +63,13 @@ namespace SpoutDX
 
         public override int Deactivate()
         {
-            var __ret = __VTables.GetMethodDelegate<SpoutDX.Delegates.Func_int___IntPtr>(0, 5)(__Instance);
+            var __ret = __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_int___IntPtr>(0, 5)(__Instance);
             return __ret;
         }
 
         public override int GetPageInfo(global::SpoutDX.TagPROPPAGEINFO pPageInfo)
         {
-            var __ptr0 = __VTables.GetMethodDelegate<SpoutDX.Delegates.Func_int___IntPtr___IntPtr>(0, 6);
+            var __ptr0 = __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_int___IntPtr___IntPtr>(0, 6);
             // A null info object is passed as a zero pointer.
             var __arg0 = pPageInfo is null ? global::System.IntPtr.Zero : pPageInfo.__Instance;
             var __ret = __ptr0(__Instance, __arg0);
@@ -78,19 +78,19 @@ namespace SpoutDX
 
         public override int Show(uint nCmdShow)
         {
-            var __ret = __VTables.GetMethodDelegate<SpoutDX.Delegates.Func_int___IntPtr_uint>(0, 8)(__Instance, nCmdShow);
+            var __ret = __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_int___IntPtr_uint>(0, 8)(__Instance, nCmdShow);
             return __ret;
         }
 
         public override int Apply()
         {
-            var __ret = __VTables.GetMethodDelegate<SpoutDX.Delegates.Func_int___IntPtr>(0, 11)(__Instance);
+            var __ret = __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_int___IntPtr>(0, 11)(__Instance);
             return __ret;
         }
 
         public override int Help(string pszHelpDir)
         {
-            var __ret = __VTables.GetMethodDelegate<SpoutDX.Delegates.Func_int___IntPtr_wstring>(0, 12)(__Instance, pszHelpDir);
+            var __ret = __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_int___IntPtr_wstring>(0, 12)(__Instance, pszHelpDir);
             return __ret;
         }
 
@@ -100,13 +100,13 @@ namespace SpoutDX
 
         public virtual uint AddRef()
         {
-            var __ret = __VTables.GetMethodDelegate<SpoutDX.Delegates.Func_uint___IntPtr>(0, 1)(__Instance);
+            var __ret = __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_uint___IntPtr>(0, 1)(__Instance);
             return __ret;
         }
 
         public virtual uint Release()
         {
-            var __ret = __VTables.GetMethodDelegate<SpoutDX.Delegates.Func_uint___IntPtr>(0, 2)(__Instance);
+            var __ret = __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_uint___IntPtr>(0, 2)(__Instance);
             return __ret;
         }
 
@@ -119,7 +119,7 @@ namespace SpoutDX
         {
             get
             {
-                var __ret = __VTables.GetMethodDelegate<SpoutDX.Delegates.Func_int___IntPtr>(0, 10)(__Instance);
+                var __ret = __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_int___IntPtr>(0, 10)(__Instance);
                 return __ret;
             }
         }

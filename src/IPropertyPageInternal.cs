@@ -43,7 +43,7 @@ namespace SpoutDX
 
         public override int SetPageSite(global::SpoutDX.IPropertyPageSite pPageSite)
         {
-            var __ptr0 = __VTables.GetMethodDelegate<SpoutDX.Delegates.Func_int___IntPtr___IntPtr>(0, 3);
+            var __ptr0 = __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_int___IntPtr___IntPtr>(0, 3);
             // A null site is sent as a zero pointer; how the native page handles that is up to it.
             var __arg0 = pPageSite is null ? global::System.IntPtr.Zero : pPageSite.__Instance;
             var __ret = __ptr0(__Instance, __arg0);
@@ -52,13 +52,13 @@ namespace SpoutDX
 
         public override int Deactivate()
         {
-            var __ret = __VTables.GetMethodDelegate<SpoutDX.Delegates.Func_int___IntPtr>(0, 5)(__Instance);
+            var __ret = __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_int___IntPtr>(0, 5)(__Instance);
             return __ret;
         }
 
         public override int GetPageInfo(global::SpoutDX.TagPROPPAGEINFO pPageInfo)
         {
-            var __ptr0 = __VTables.GetMethodDelegate<SpoutDX.Delegates.Func_int___IntPtr___IntPtr>(0, 6);
+            var __ptr0 = __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_int___IntPtr___IntPtr>(0, 6);
             var __arg0 = pPageInfo is null ? global::System.IntPtr.Zero : pPageInfo.__Instance;
             var __ret = __ptr0(__Instance, __arg0);
             return __ret;
@@ -67,20 +67,20 @@ namespace SpoutDX
         public override int Show(uint nCmdShow)
         {
             // nCmdShow goes through unchanged as an unsigned value.
-            var __ret = __VTables.GetMethodDelegate<SpoutDX.Delegates.Func_int___IntPtr_uint>(0, 8)(__Instance, nCmdShow);
+            var __ret = __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_int___IntPtr_uint>(0, 8)(__Instance, nCmdShow);
             return __ret;
         }
 
         public override int Apply()
         {
-            var __ret = __VTables.GetMethodDelegate<SpoutDX.Delegates.Func_int___IntPtr>(0, 11)(__Instance);
+            var __ret = __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_int___IntPtr>(0, 11)(__Instance);
             return __ret;
         }
 
         public override int Help(string pszHelpDir)
         {
             // The help directory is marshalled as a wide string.
-            var __ret = __VTables.GetMethodDelegate<SpoutDX.Delegates.Func_int___IntPtr_wstring>(0, 12)(__Instance, pszHelpDir);
+            var __ret = __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_int___IntPtr_wstring>(0, 12)(__Instance, pszHelpDir);
             return __ret;
         }
 
@@ -88,13 +88,13 @@ namespace SpoutDX
 
         public virtual uint AddRef()
         {
-            var __ret = __VTables.GetMethodDelegate<SpoutDX.Delegates.Func_uint___IntPtr>(0, 1)(__Instance);
+            var __ret = __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_uint___IntPtr>(0, 1)(__Instance);
             return __ret;
         }
 
         public virtual uint Release()
         {
-            var __ret = __VTables.GetMethodDelegate<SpoutDX.Delegates.Func_uint___IntPtr>(0, 2)(__Instance);
+            var __ret = __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_uint___IntPtr>(0, 2)(__Instance);
             return __ret;
         }
 
@@ -106,7 +106,7 @@ namespace SpoutDX
         {
             get
             {
-                var __ret = __VTables.GetMethodDelegate<SpoutDX.Delegates.Func_int___IntPtr>(0, 10)(__Instance);
+                var __ret = __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_int___IntPtr>(0, 10)(__Instance);
                 return __ret;
             }
         }

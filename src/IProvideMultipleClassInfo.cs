@@ -197,8 +197,8 @@ namespace SpoutDX
 
             static VTableLoader()
             {
-                SpoutDX.IProvideMultipleClassInfo._GetMultiTypeInfoCountDelegateInstance += _GetMultiTypeInfoCountDelegateHook;
-                Thunks[0] = Marshal.GetFunctionPointerForDelegate(SpoutDX.IProvideMultipleClassInfo._GetMultiTypeInfoCountDelegateInstance);
+                global::SpoutDX.IProvideMultipleClassInfo._GetMultiTypeInfoCountDelegateInstance += _GetMultiTypeInfoCountDelegateHook;
+                Thunks[0] = Marshal.GetFunctionPointerForDelegate(global::SpoutDX.IProvideMultipleClassInfo._GetMultiTypeInfoCountDelegateInstance);
             }
 
             /// <remarks>Thread-safe method</remarks>

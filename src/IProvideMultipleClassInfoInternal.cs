@@ -41,7 +41,7 @@ namespace SpoutDX
         public virtual uint AddRef()
         {
             // Slot 1 returns the new reference count.
-            var __ret = __VTables.GetMethodDelegate<SpoutDX.Delegates.Func_uint___IntPtr>(0, 1)(__Instance);
+            var __ret = __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_uint___IntPtr>(0, 1)(__Instance);
             return __ret;
         }
 
@@ -49,7 +49,7 @@ namespace SpoutDX
         {
             // Slot 2 decrements the count; the native object may free itself when it reaches zero,
             // after which the wrapper's pointer must not be used.
-            var __ret = __VTables.GetMethodDelegate<SpoutDX.Delegates.Func_uint___IntPtr>(0, 2)(__Instance);
+            var __ret = __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_uint___IntPtr>(0, 2)(__Instance);
             return __ret;
         }
 

@@ -40,7 +40,7 @@ namespace SpoutDX
 
         public override int GetPages(global::SpoutDX.TagCAUUID pPages)
         {
-            var __ptr0 = __VTables.GetMethodDelegate<SpoutDX.Delegates.Func_int___IntPtr___IntPtr>(0, 3);
+            var __ptr0 = __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_int___IntPtr___IntPtr>(0, 3);
             // A null output structure is sent as a zero pointer rather than rejected.
             var __arg0 = pPages is null ? global::System.IntPtr.Zero : pPages.__Instance;
             var __ret = __ptr0(__Instance, __arg0);
@@ -51,13 +51,13 @@ namespace SpoutDX
 
         public virtual uint AddRef()
         {
-            var __ret = __VTables.GetMethodDelegate<SpoutDX.Delegates.Func_uint___IntPtr>(0, 1)(__Instance);
+            var __ret = __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_uint___IntPtr>(0, 1)(__Instance);
             return __ret;
         }
 
         public virtual uint Release()
         {
-            var __ret = __VTables.GetMethodDelegate<SpoutDX.Delegates.Func_uint___IntPtr>(0, 2)(__Instance);
+            var __ret = __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_uint___IntPtr>(0, 2)(__Instance);
             return __ret;
         }
     }

@@ -135,7 +135,7 @@ namespace SpoutDX
         /// memory, so disposing one leaves the other valid. _0 must be non-null and must still
         /// point at live memory.
         /// </summary>
-        public D3D11FEATURE_DATA_THREADING(SpoutDX.D3D11FEATURE_DATA_THREADING _0)
+        public D3D11FEATURE_DATA_THREADING(global::SpoutDX.D3D11FEATURE_DATA_THREADING _0)
         {
             __Instance = Marshal.AllocHGlobal(sizeof(D3D11FEATURE_DATA_THREADING.__Internal));
             __ownsNativeInstance = true;
@@ -270,7 +270,7 @@ namespace SpoutDX
         /// <summary>
         /// Takes a byte copy into a new owned block. _0 must be non-null and not yet disposed.
         /// </summary>
-        public D3D11FEATURE_DATA_DOUBLES(SpoutDX.D3D11FEATURE_DATA_DOUBLES _0)
+        public D3D11FEATURE_DATA_DOUBLES(global::SpoutDX.D3D11FEATURE_DATA_DOUBLES _0)
         {
             __Instance = Marshal.AllocHGlobal(sizeof(D3D11FEATURE_DATA_DOUBLES.__Internal));
             __ownsNativeInstance = true;
@@ -322,7 +322,7 @@ namespace SpoutDX
                 EntryPoint="??0D3D11_FEATURE_DATA_FORMAT_SUPPORT@@QEAA@AEBU0@@Z")]
             internal static extern global::System.IntPtr cctor(global::System.IntPtr __instance, global::System.IntPtr _0);
 
-            internal SpoutDX.DXGI_FORMAT InFormat;
+            internal global::SpoutDX.DXGI_FORMAT InFormat;
 
             internal uint OutFormatSupport;
         }
@@ -396,7 +396,7 @@ namespace SpoutDX
         /// <summary>
         /// Byte-copies _0 into a separate owned block. _0 must be non-null and live.
         /// </summary>
-        public D3D11FEATURE_DATA_FORMAT_SUPPORT(SpoutDX.D3D11FEATURE_DATA_FORMAT_SUPPORT _0)
+        public D3D11FEATURE_DATA_FORMAT_SUPPORT(global::SpoutDX.D3D11FEATURE_DATA_FORMAT_SUPPORT _0)
         {
             __Instance = Marshal.AllocHGlobal(sizeof(D3D11FEATURE_DATA_FORMAT_SUPPORT.__Internal));
             __ownsNativeInstance = true;
@@ -447,7 +447,7 @@ namespace SpoutDX
                 EntryPoint="??0D3D11_FEATURE_DATA_FORMAT_SUPPORT2@@QEAA@AEBU0@@Z")]
             internal static extern global::System.IntPtr cctor(global::System.IntPtr __instance, global::System.IntPtr _0);
 
-            internal SpoutDX.DXGI_FORMAT InFormat;
+            internal global::SpoutDX.DXGI_FORMAT InFormat;
 
             internal uint OutFormatSupport2;
         }
@@ -521,7 +521,7 @@ namespace SpoutDX
         /// <summary>
         /// Byte-copies _0 into a separate owned block. _0 must be non-null and live.
         /// </summary>
-        public D3D11FEATURE_DATA_FORMAT_SUPPORT2(SpoutDX.D3D11FEATURE_DATA_FORMAT_SUPPORT2 _0)
+        public D3D11FEATURE_DATA_FORMAT_SUPPORT2(global::SpoutDX.D3D11FEATURE_DATA_FORMAT_SUPPORT2 _0)
         {
             __Instance = Marshal.AllocHGlobal(sizeof(D3D11FEATURE_DATA_FORMAT_SUPPORT2.__Internal));
             __ownsNativeInstance = true;
@@ -642,7 +642,7 @@ namespace SpoutDX
         /// <summary>
         /// Byte-copies _0 into a separate owned block. _0 must be non-null and live.
         /// </summary>
-        public D3D11FEATURE_DATA_D3D10X_HARDWARE_OPTIONS(SpoutDX.D3D11FEATURE_DATA_D3D10X_HARDWARE_OPTIONS _0)
+        public D3D11FEATURE_DATA_D3D10X_HARDWARE_OPTIONS(global::SpoutDX.D3D11FEATURE_DATA_D3D10X_HARDWARE_OPTIONS _0)
         {
             __Instance = Marshal.AllocHGlobal(sizeof(D3D11FEATURE_DATA_D3D10X_HARDWARE_OPTIONS.__Internal));
             __ownsNativeInstance = true;
@@ -792,7 +792,7 @@ namespace SpoutDX
         /// Byte-copies all 56 bytes of _0 into a separate owned block. _0 must be non-null and
         /// live.
         /// </summary>
-        public D3D11FEATURE_DATA_D3D11OPTIONS(SpoutDX.D3D11FEATURE_DATA_D3D11OPTIONS _0)
+        public D3D11FEATURE_DATA_D3D11OPTIONS(global::SpoutDX.D3D11FEATURE_DATA_D3D11OPTIONS _0)
         {
             __Instance = Marshal.AllocHGlobal(sizeof(D3D11FEATURE_DATA_D3D11OPTIONS.__Internal));
             __ownsNativeInstance = true;

@@ -108,7 +108,7 @@ namespace SpoutDX
         /// <summary>
         /// Registration in NativeToManagedMap happens before the native constructor runs, so any
         /// callback during construction can already resolve the wrapper. The destructor-only table
-        /// is used only when the runtime type is exactly SpoutDX.Spout. A derived type gets the
+        /// is used only when the runtime type is exactly global::SpoutDX.Spout. A derived type gets the
         /// full managed table.
         /// </summary>
         public Spout()
@@ -128,7 +128,7 @@ namespace SpoutDX
         /// memory that this wrapper owns. _0 maps to a C++ reference, so a null argument is
         /// rejected.
         /// </summary>
-        public Spout(SpoutDX.Spout _0)
+        public Spout(global::SpoutDX.Spout _0)
             : this((void*) null)
         {
             __Instance = Marshal.AllocHGlobal(sizeof(__Internal));

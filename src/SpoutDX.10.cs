@@ -3,23 +3,23 @@ namespace SpoutDX
     using System;
     using System.Runtime.InteropServices;
     
-    public unsafe partial class IOleInPlaceObjectWindowlessInternal : SpoutDX.IOleInPlaceObjectWindowless, IDisposable
+    public unsafe partial class IOleInPlaceObjectWindowlessInternal : global::SpoutDX.IOleInPlaceObjectWindowless, IDisposable
     {
         /// <summary>
         /// Copies the by-value struct into unmanaged memory so the wrapper can point at a stable
         /// native address; the block comes from AllocHGlobal, so whatever frees it must use the
         /// matching HGLOBAL free.
         /// </summary>
-        private static unsafe void* __CopyValue(SpoutDX.IOleInPlaceObjectWindowless.__Internal native)
+        private static unsafe void* __CopyValue(global::SpoutDX.IOleInPlaceObjectWindowless.__Internal native)
         {
             // The size comes from the __Internal layout itself, so the copy always matches the
             // struct that is written into it.
-            var ret = Marshal.AllocHGlobal(sizeof(SpoutDX.IOleInPlaceObjectWindowless.__Internal));
-            *((SpoutDX.IOleInPlaceObjectWindowless.__Internal*) ret) = native;
+            var ret = Marshal.AllocHGlobal(sizeof(global::SpoutDX.IOleInPlaceObjectWindowless.__Internal));
+            *((global::SpoutDX.IOleInPlaceObjectWindowless.__Internal*) ret) = native;
             return ret.ToPointer();
         }
         
-        internal IOleInPlaceObjectWindowlessInternal(SpoutDX.IOleInPlaceObjectWindowless.__Internal native, bool
+        internal IOleInPlaceObjectWindowlessInternal(global::SpoutDX.IOleInPlaceObjectWindowless.__Internal native, bool
             skipVTables = false)
             : this(__CopyValue(native), skipVTables)
         {
@@ -98,20 +98,20 @@ namespace SpoutDX
         }
     }
 
-    public unsafe partial class IOleInPlaceSiteExInternal : SpoutDX.IOleInPlaceSiteEx, IDisposable
+    public unsafe partial class IOleInPlaceSiteExInternal : global::SpoutDX.IOleInPlaceSiteEx, IDisposable
     {
         /// <summary>
         /// Same copy-to-HGLOBAL pattern as the other wrappers; the copied struct is owned by the
         /// wrapper built from it.
         /// </summary>
-        private static unsafe void* __CopyValue(SpoutDX.IOleInPlaceSiteEx.__Internal native)
+        private static unsafe void* __CopyValue(global::SpoutDX.IOleInPlaceSiteEx.__Internal native)
         {
-            var ret = Marshal.AllocHGlobal(sizeof(SpoutDX.IOleInPlaceSiteEx.__Internal));
-            *((SpoutDX.IOleInPlaceSiteEx.__Internal*) ret) = native;
+            var ret = Marshal.AllocHGlobal(sizeof(global::SpoutDX.IOleInPlaceSiteEx.__Internal));
+            *((global::SpoutDX.IOleInPlaceSiteEx.__Internal*) ret) = native;
             return ret.ToPointer();
         }
         
-        internal IOleInPlaceSiteExInternal(SpoutDX.IOleInPlaceSiteEx.__Internal native, bool
+        internal IOleInPlaceSiteExInternal(global::SpoutDX.IOleInPlaceSiteEx.__Internal native, bool
             skipVTables = false)
             : this(__CopyValue(native), skipVTables)
         {
@@ -219,20 +219,20 @@ namespace SpoutDX
         }
     }
 
-    public unsafe partial class IOleInPlaceSiteWindowlessInternal : SpoutDX.IOleInPlaceSiteWindowless, IDisposable
+    public unsafe partial class IOleInPlaceSiteWindowlessInternal : global::SpoutDX.IOleInPlaceSiteWindowless, IDisposable
     {
         /// <summary>
         /// Same copy-to-HGLOBAL pattern; the windowless site's struct is copied so the wrapper owns
         /// a stable address.
         /// </summary>
-        private static unsafe void* __CopyValue(SpoutDX.IOleInPlaceSiteWindowless.__Internal native)
+        private static unsafe void* __CopyValue(global::SpoutDX.IOleInPlaceSiteWindowless.__Internal native)
         {
-            var ret = Marshal.AllocHGlobal(sizeof(SpoutDX.IOleInPlaceSiteWindowless.__Internal));
-            *((SpoutDX.IOleInPlaceSiteWindowless.__Internal*) ret) = native;
+            var ret = Marshal.AllocHGlobal(sizeof(global::SpoutDX.IOleInPlaceSiteWindowless.__Internal));
+            *((global::SpoutDX.IOleInPlaceSiteWindowless.__Internal*) ret) = native;
             return ret.ToPointer();
         }
         
-        internal IOleInPlaceSiteWindowlessInternal(SpoutDX.IOleInPlaceSiteWindowless.__Internal native, bool
+        internal IOleInPlaceSiteWindowlessInternal(global::SpoutDX.IOleInPlaceSiteWindowless.__Internal native, bool
             skipVTables = false)
             : this(__CopyValue(native), skipVTables)
         {
@@ -393,19 +393,19 @@ namespace SpoutDX
         }
     }
 
-    public unsafe partial class IViewObjectExInternal : SpoutDX.IViewObjectEx, IDisposable
+    public unsafe partial class IViewObjectExInternal : global::SpoutDX.IViewObjectEx, IDisposable
     {
         /// <summary>
         /// Same copy-to-HGLOBAL pattern for the view object struct.
         /// </summary>
-        private static unsafe void* __CopyValue(SpoutDX.IViewObjectEx.__Internal native)
+        private static unsafe void* __CopyValue(global::SpoutDX.IViewObjectEx.__Internal native)
         {
-            var ret = Marshal.AllocHGlobal(sizeof(SpoutDX.IViewObjectEx.__Internal));
-            *((SpoutDX.IViewObjectEx.__Internal*) ret) = native;
+            var ret = Marshal.AllocHGlobal(sizeof(global::SpoutDX.IViewObjectEx.__Internal));
+            *((global::SpoutDX.IViewObjectEx.__Internal*) ret) = native;
             return ret.ToPointer();
         }
         
-        internal IViewObjectExInternal(SpoutDX.IViewObjectEx.__Internal native, bool
+        internal IViewObjectExInternal(global::SpoutDX.IViewObjectEx.__Internal native, bool
             skipVTables = false)
             : this(__CopyValue(native), skipVTables)
         {
@@ -449,19 +449,19 @@ namespace SpoutDX
         }
     }
 
-    public unsafe partial class IOleUndoUnitInternal : SpoutDX.IOleUndoUnit, IDisposable
+    public unsafe partial class IOleUndoUnitInternal : global::SpoutDX.IOleUndoUnit, IDisposable
     {
         /// <summary>
         /// Same copy-to-HGLOBAL pattern for the undo unit struct.
         /// </summary>
-        private static unsafe void* __CopyValue(SpoutDX.IOleUndoUnit.__Internal native)
+        private static unsafe void* __CopyValue(global::SpoutDX.IOleUndoUnit.__Internal native)
         {
-            var ret = Marshal.AllocHGlobal(sizeof(SpoutDX.IOleUndoUnit.__Internal));
-            *((SpoutDX.IOleUndoUnit.__Internal*) ret) = native;
+            var ret = Marshal.AllocHGlobal(sizeof(global::SpoutDX.IOleUndoUnit.__Internal));
+            *((global::SpoutDX.IOleUndoUnit.__Internal*) ret) = native;
             return ret.ToPointer();
         }
         
-        internal IOleUndoUnitInternal(SpoutDX.IOleUndoUnit.__Internal native, bool
+        internal IOleUndoUnitInternal(global::SpoutDX.IOleUndoUnit.__Internal native, bool
             skipVTables = false)
             : this(__CopyValue(native), skipVTables)
         {
@@ -525,19 +525,19 @@ namespace SpoutDX
         }
     }
 
-    public unsafe partial class IOleParentUndoUnitInternal : SpoutDX.IOleParentUndoUnit, IDisposable
+    public unsafe partial class IOleParentUndoUnitInternal : global::SpoutDX.IOleParentUndoUnit, IDisposable
     {
         /// <summary>
         /// Same copy-to-HGLOBAL pattern for the parent undo unit struct.
         /// </summary>
-        private static unsafe void* __CopyValue(SpoutDX.IOleParentUndoUnit.__Internal native)
+        private static unsafe void* __CopyValue(global::SpoutDX.IOleParentUndoUnit.__Internal native)
         {
-            var ret = Marshal.AllocHGlobal(sizeof(SpoutDX.IOleParentUndoUnit.__Internal));
-            *((SpoutDX.IOleParentUndoUnit.__Internal*) ret) = native;
+            var ret = Marshal.AllocHGlobal(sizeof(global::SpoutDX.IOleParentUndoUnit.__Internal));
+            *((global::SpoutDX.IOleParentUndoUnit.__Internal*) ret) = native;
             return ret.ToPointer();
         }
         
-        internal IOleParentUndoUnitInternal(SpoutDX.IOleParentUndoUnit.__Internal native, bool
+        internal IOleParentUndoUnitInternal(global::SpoutDX.IOleParentUndoUnit.__Internal native, bool
             skipVTables = false)
             : this(__CopyValue(native), skipVTables)
         {
@@ -630,19 +630,19 @@ namespace SpoutDX
         }
     }
 
-    public unsafe partial class IEnumOleUndoUnitsInternal : SpoutDX.IEnumOleUndoUnits, IDisposable
+    public unsafe partial class IEnumOleUndoUnitsInternal : global::SpoutDX.IEnumOleUndoUnits, IDisposable
     {
         /// <summary>
         /// Same copy-to-HGLOBAL pattern for the enumerator struct.
         /// </summary>
-        private static unsafe void* __CopyValue(SpoutDX.IEnumOleUndoUnits.__Internal native)
+        private static unsafe void* __CopyValue(global::SpoutDX.IEnumOleUndoUnits.__Internal native)
         {
-            var ret = Marshal.AllocHGlobal(sizeof(SpoutDX.IEnumOleUndoUnits.__Internal));
-            *((SpoutDX.IEnumOleUndoUnits.__Internal*) ret) = native;
+            var ret = Marshal.AllocHGlobal(sizeof(global::SpoutDX.IEnumOleUndoUnits.__Internal));
+            *((global::SpoutDX.IEnumOleUndoUnits.__Internal*) ret) = native;
             return ret.ToPointer();
         }
         
-        internal IEnumOleUndoUnitsInternal(SpoutDX.IEnumOleUndoUnits.__Internal native, bool
+        internal IEnumOleUndoUnitsInternal(global::SpoutDX.IEnumOleUndoUnits.__Internal native, bool
             skipVTables = false)
             : this(__CopyValue(native), skipVTables)
         {
@@ -703,19 +703,19 @@ namespace SpoutDX
         }
     }
 
-    public unsafe partial class IOleUndoManagerInternal : SpoutDX.IOleUndoManager, IDisposable
+    public unsafe partial class IOleUndoManagerInternal : global::SpoutDX.IOleUndoManager, IDisposable
     {
         /// <summary>
         /// Same copy-to-HGLOBAL pattern for the undo manager struct.
         /// </summary>
-        private static unsafe void* __CopyValue(SpoutDX.IOleUndoManager.__Internal native)
+        private static unsafe void* __CopyValue(global::SpoutDX.IOleUndoManager.__Internal native)
         {
-            var ret = Marshal.AllocHGlobal(sizeof(SpoutDX.IOleUndoManager.__Internal));
-            *((SpoutDX.IOleUndoManager.__Internal*) ret) = native;
+            var ret = Marshal.AllocHGlobal(sizeof(global::SpoutDX.IOleUndoManager.__Internal));
+            *((global::SpoutDX.IOleUndoManager.__Internal*) ret) = native;
             return ret.ToPointer();
         }
         
-        internal IOleUndoManagerInternal(SpoutDX.IOleUndoManager.__Internal native, bool
+        internal IOleUndoManagerInternal(global::SpoutDX.IOleUndoManager.__Internal native, bool
             skipVTables = false)
             : this(__CopyValue(native), skipVTables)
         {
@@ -843,19 +843,19 @@ namespace SpoutDX
         }
     }
 
-    public unsafe partial class IPointerInactiveInternal : SpoutDX.IPointerInactive, IDisposable
+    public unsafe partial class IPointerInactiveInternal : global::SpoutDX.IPointerInactive, IDisposable
     {
         /// <summary>
         /// Same copy-to-HGLOBAL pattern for the pointer-inactive struct.
         /// </summary>
-        private static unsafe void* __CopyValue(SpoutDX.IPointerInactive.__Internal native)
+        private static unsafe void* __CopyValue(global::SpoutDX.IPointerInactive.__Internal native)
         {
-            var ret = Marshal.AllocHGlobal(sizeof(SpoutDX.IPointerInactive.__Internal));
-            *((SpoutDX.IPointerInactive.__Internal*) ret) = native;
+            var ret = Marshal.AllocHGlobal(sizeof(global::SpoutDX.IPointerInactive.__Internal));
+            *((global::SpoutDX.IPointerInactive.__Internal*) ret) = native;
             return ret.ToPointer();
         }
         
-        internal IPointerInactiveInternal(SpoutDX.IPointerInactive.__Internal native, bool
+        internal IPointerInactiveInternal(global::SpoutDX.IPointerInactive.__Internal native, bool
             skipVTables = false)
             : this(__CopyValue(native), skipVTables)
         {
@@ -892,19 +892,19 @@ namespace SpoutDX
         }
     }
 
-    public unsafe partial class IPerPropertyBrowsingInternal : SpoutDX.IPerPropertyBrowsing, IDisposable
+    public unsafe partial class IPerPropertyBrowsingInternal : global::SpoutDX.IPerPropertyBrowsing, IDisposable
     {
         /// <summary>
         /// Same copy-to-HGLOBAL pattern for the property browsing struct.
         /// </summary>
-        private static unsafe void* __CopyValue(SpoutDX.IPerPropertyBrowsing.__Internal native)
+        private static unsafe void* __CopyValue(global::SpoutDX.IPerPropertyBrowsing.__Internal native)
         {
-            var ret = Marshal.AllocHGlobal(sizeof(SpoutDX.IPerPropertyBrowsing.__Internal));
-            *((SpoutDX.IPerPropertyBrowsing.__Internal*) ret) = native;
+            var ret = Marshal.AllocHGlobal(sizeof(global::SpoutDX.IPerPropertyBrowsing.__Internal));
+            *((global::SpoutDX.IPerPropertyBrowsing.__Internal*) ret) = native;
             return ret.ToPointer();
         }
         
-        internal IPerPropertyBrowsingInternal(SpoutDX.IPerPropertyBrowsing.__Internal native, bool
+        internal IPerPropertyBrowsingInternal(global::SpoutDX.IPerPropertyBrowsing.__Internal native, bool
             skipVTables = false)
             : this(__CopyValue(native), skipVTables)
         {
@@ -961,19 +961,19 @@ namespace SpoutDX
         }
     }
 
-    public unsafe partial class IPropertyBag2Internal : SpoutDX.IPropertyBag2, IDisposable
+    public unsafe partial class IPropertyBag2Internal : global::SpoutDX.IPropertyBag2, IDisposable
     {
         /// <summary>
         /// Same copy-to-HGLOBAL pattern for the property bag struct.
         /// </summary>
-        private static unsafe void* __CopyValue(SpoutDX.IPropertyBag2.__Internal native)
+        private static unsafe void* __CopyValue(global::SpoutDX.IPropertyBag2.__Internal native)
         {
-            var ret = Marshal.AllocHGlobal(sizeof(SpoutDX.IPropertyBag2.__Internal));
-            *((SpoutDX.IPropertyBag2.__Internal*) ret) = native;
+            var ret = Marshal.AllocHGlobal(sizeof(global::SpoutDX.IPropertyBag2.__Internal));
+            *((global::SpoutDX.IPropertyBag2.__Internal*) ret) = native;
             return ret.ToPointer();
         }
         
-        internal IPropertyBag2Internal(SpoutDX.IPropertyBag2.__Internal native, bool
+        internal IPropertyBag2Internal(global::SpoutDX.IPropertyBag2.__Internal native, bool
             skipVTables = false)
             : this(__CopyValue(native), skipVTables)
         {

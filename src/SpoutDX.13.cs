@@ -114,7 +114,7 @@ namespace SpoutDX
         /// This is enough because the record is plain data. The copied pData still points at the
         /// same mapped memory.
         /// </summary>
-        public D3D10MAPPED_TEXTURE2D(SpoutDX.D3D10MAPPED_TEXTURE2D _0)
+        public D3D10MAPPED_TEXTURE2D(global::SpoutDX.D3D10MAPPED_TEXTURE2D _0)
         {
             __Instance = Marshal.AllocHGlobal(sizeof(__Internal));
             __ownsNativeInstance = true;
@@ -252,7 +252,7 @@ namespace SpoutDX
             NativeToManagedMap[__Instance] = this;
         }
 
-        public D3D10TEXTURE3D_DESC(SpoutDX.D3D10TEXTURE3D_DESC _0)
+        public D3D10TEXTURE3D_DESC(global::SpoutDX.D3D10TEXTURE3D_DESC _0)
         {
             __Instance = Marshal.AllocHGlobal(sizeof(__Internal));
             __ownsNativeInstance = true;
@@ -542,7 +542,7 @@ namespace SpoutDX
         /// The byte copy shares pData with the source, so both wrappers describe the same mapped
         /// memory.
         /// </summary>
-        public D3D10MAPPED_TEXTURE3D(SpoutDX.D3D10MAPPED_TEXTURE3D _0)
+        public D3D10MAPPED_TEXTURE3D(global::SpoutDX.D3D10MAPPED_TEXTURE3D _0)
         {
             __Instance = Marshal.AllocHGlobal(sizeof(__Internal));
             __ownsNativeInstance = true;
@@ -663,7 +663,7 @@ namespace SpoutDX
             NativeToManagedMap[__Instance] = this;
         }
 
-        public D3D10BUFFER_SRV(SpoutDX.D3D10BUFFER_SRV _0)
+        public D3D10BUFFER_SRV(global::SpoutDX.D3D10BUFFER_SRV _0)
         {
             __Instance = Marshal.AllocHGlobal(sizeof(__Internal));
             __ownsNativeInstance = true;
@@ -776,7 +776,7 @@ namespace SpoutDX
             NativeToManagedMap[__Instance] = this;
         }
 
-        public D3D10TEX1D_SRV(SpoutDX.D3D10TEX1D_SRV _0)
+        public D3D10TEX1D_SRV(global::SpoutDX.D3D10TEX1D_SRV _0)
         {
             __Instance = Marshal.AllocHGlobal(sizeof(__Internal));
             __ownsNativeInstance = true;

@@ -28,7 +28,7 @@ namespace SpoutDX
             [SuppressUnmanagedCodeSecurity]
             [DllImport("SpoutDX", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl,
                 EntryPoint="??0CD3D11_BLEND_DESC@@QEAA@UCD3D11_DEFAULT@@@Z")]
-            internal static extern global::System.IntPtr ctor(global::System.IntPtr __instance, SpoutDX.CD3D11DEFAULT.__Internal _0);
+            internal static extern global::System.IntPtr ctor(global::System.IntPtr __instance, global::SpoutDX.CD3D11DEFAULT.__Internal _0);
 
             [SuppressUnmanagedCodeSecurity]
             [DllImport("SpoutDX", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl,
@@ -61,7 +61,7 @@ namespace SpoutDX
         {
             if (native == global::System.IntPtr.Zero)
                 return null;
-            SpoutDX.D3D11BLEND_DESC managed;
+            global::SpoutDX.D3D11BLEND_DESC managed;
             if (NativeToManagedMap.TryGetValue(native, out managed))
                 return (CD3D11BLEND_DESC)managed;
             var result = __CreateInstance(native, skipVTables);
@@ -118,7 +118,7 @@ namespace SpoutDX
         /// This copies the fields of o into newly allocated memory through the native copy
         /// constructor. o is still owned by the caller and can be disposed separately.
         /// </summary>
-        public CD3D11BLEND_DESC(SpoutDX.D3D11BLEND_DESC o)
+        public CD3D11BLEND_DESC(global::SpoutDX.D3D11BLEND_DESC o)
             : this((void*) null)
         {
             __Instance = Marshal.AllocHGlobal(sizeof(__Internal));
@@ -130,7 +130,7 @@ namespace SpoutDX
             __Internal.ctor(__Instance, __arg0);
         }
 
-        public CD3D11BLEND_DESC(SpoutDX.CD3D11DEFAULT _0)
+        public CD3D11BLEND_DESC(global::SpoutDX.CD3D11DEFAULT _0)
             : this((void*) null)
         {
             __Instance = Marshal.AllocHGlobal(sizeof(__Internal));
@@ -141,7 +141,7 @@ namespace SpoutDX
             var ____arg0 = _0.__Instance;
             // The tag is passed by value, so its native bytes are copied out of the wrapper's
             // memory before the call.
-            var __arg0 = *(SpoutDX.CD3D11DEFAULT.__Internal*) ____arg0;
+            var __arg0 = *(global::SpoutDX.CD3D11DEFAULT.__Internal*) ____arg0;
             __Internal.ctor(__Instance, __arg0);
         }
 
@@ -164,7 +164,7 @@ namespace SpoutDX
         {
             if (__Instance == global::System.IntPtr.Zero)
                 return;
-            SpoutDX.D3D11BLEND_DESC removed;
+            global::SpoutDX.D3D11BLEND_DESC removed;
             NativeToManagedMap.TryRemove(__Instance, out removed);
             // callNativeDtor comes from __ownsNativeInstance on both the Dispose and finalizer
             // paths. Borrowed native memory is therefore never destroyed by this wrapper.
@@ -181,9 +181,9 @@ namespace SpoutDX
         /// This is explicit because each conversion allocates a new owned native block, which must
         /// be disposed.
         /// </summary>
-        public static explicit operator SpoutDX.CD3D11BLEND_DESC(SpoutDX.CD3D11DEFAULT _0)
+        public static explicit operator global::SpoutDX.CD3D11BLEND_DESC(global::SpoutDX.CD3D11DEFAULT _0)
         {
-            return new SpoutDX.CD3D11BLEND_DESC(_0);
+            return new global::SpoutDX.CD3D11BLEND_DESC(_0);
         }
     }
 
@@ -196,9 +196,9 @@ namespace SpoutDX
         [StructLayout(LayoutKind.Sequential, Size = 40)]
         public struct __Internal
         {
-            internal SpoutDX.D3D11FILL_MODE FillMode;
+            internal global::SpoutDX.D3D11FILL_MODE FillMode;
 
-            internal SpoutDX.D3D11CULL_MODE CullMode;
+            internal global::SpoutDX.D3D11CULL_MODE CullMode;
 
             internal int FrontCounterClockwise;
 
@@ -319,9 +319,9 @@ namespace SpoutDX
         [StructLayout(LayoutKind.Sequential, Size = 40)]
         public new struct __Internal
         {
-            internal SpoutDX.D3D11FILL_MODE FillMode;
+            internal global::SpoutDX.D3D11FILL_MODE FillMode;
 
-            internal SpoutDX.D3D11CULL_MODE CullMode;
+            internal global::SpoutDX.D3D11CULL_MODE CullMode;
 
             internal int FrontCounterClockwise;
 
@@ -347,12 +347,12 @@ namespace SpoutDX
             [SuppressUnmanagedCodeSecurity]
             [DllImport("SpoutDX", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl,
                 EntryPoint="??0CD3D11_RASTERIZER_DESC@@QEAA@UCD3D11_DEFAULT@@@Z")]
-            internal static extern global::System.IntPtr ctor(global::System.IntPtr __instance, SpoutDX.CD3D11DEFAULT.__Internal _0);
+            internal static extern global::System.IntPtr ctor(global::System.IntPtr __instance, global::SpoutDX.CD3D11DEFAULT.__Internal _0);
 
             [SuppressUnmanagedCodeSecurity]
             [DllImport("SpoutDX", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl,
                 EntryPoint="??0CD3D11_RASTERIZER_DESC@@QEAA@W4D3D11_FILL_MODE@@W4D3D11_CULL_MODE@@HHMMHHHH@Z")]
-            internal static extern global::System.IntPtr ctor(global::System.IntPtr __instance, SpoutDX.D3D11FILL_MODE fillMode, SpoutDX.D3D11CULL_MODE cullMode, int frontCounterClockwise, int depthBias, float depthBiasClamp, float slopeScaledDepthBias, int depthClipEnable, int scissorEnable, int multisampleEnable, int antialiasedLineEnable);
+            internal static extern global::System.IntPtr ctor(global::System.IntPtr __instance, global::SpoutDX.D3D11FILL_MODE fillMode, global::SpoutDX.D3D11CULL_MODE cullMode, int frontCounterClockwise, int depthBias, float depthBiasClamp, float slopeScaledDepthBias, int depthClipEnable, int scissorEnable, int multisampleEnable, int antialiasedLineEnable);
 
             [SuppressUnmanagedCodeSecurity]
             [DllImport("SpoutDX", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl,
@@ -369,7 +369,7 @@ namespace SpoutDX
         {
             if (native == global::System.IntPtr.Zero)
                 return null;
-            SpoutDX.D3D11RASTERIZER_DESC managed;
+            global::SpoutDX.D3D11RASTERIZER_DESC managed;
             if (NativeToManagedMap.TryGetValue(native, out managed))
                 return (CD3D11RASTERIZER_DESC)managed;
             var result = __CreateInstance(native, skipVTables);
@@ -410,7 +410,7 @@ namespace SpoutDX
             NativeToManagedMap[__Instance] = this;
         }
 
-        public CD3D11RASTERIZER_DESC(SpoutDX.D3D11RASTERIZER_DESC o)
+        public CD3D11RASTERIZER_DESC(global::SpoutDX.D3D11RASTERIZER_DESC o)
             : this((void*) null)
         {
             __Instance = Marshal.AllocHGlobal(sizeof(__Internal));
@@ -422,7 +422,7 @@ namespace SpoutDX
             __Internal.ctor(__Instance, __arg0);
         }
 
-        public CD3D11RASTERIZER_DESC(SpoutDX.CD3D11DEFAULT _0)
+        public CD3D11RASTERIZER_DESC(global::SpoutDX.CD3D11DEFAULT _0)
             : this((void*) null)
         {
             __Instance = Marshal.AllocHGlobal(sizeof(__Internal));
@@ -431,7 +431,7 @@ namespace SpoutDX
             if (ReferenceEquals(_0, null))
                 throw new global::System.ArgumentNullException("_0", "Cannot be null because it is passed by value.");
             var ____arg0 = _0.__Instance;
-            var __arg0 = *(SpoutDX.CD3D11DEFAULT.__Internal*) ____arg0;
+            var __arg0 = *(global::SpoutDX.CD3D11DEFAULT.__Internal*) ____arg0;
             __Internal.ctor(__Instance, __arg0);
         }
 
@@ -439,7 +439,7 @@ namespace SpoutDX
         /// The arguments go straight to the native constructor in declaration order. The int flags
         /// are native BOOLs, where zero is false and any other value is true.
         /// </summary>
-        public CD3D11RASTERIZER_DESC(SpoutDX.D3D11FILL_MODE fillMode, SpoutDX.D3D11CULL_MODE cullMode, int frontCounterClockwise, int depthBias, float depthBiasClamp, float slopeScaledDepthBias, int depthClipEnable, int scissorEnable, int multisampleEnable, int antialiasedLineEnable)
+        public CD3D11RASTERIZER_DESC(global::SpoutDX.D3D11FILL_MODE fillMode, global::SpoutDX.D3D11CULL_MODE cullMode, int frontCounterClockwise, int depthBias, float depthBiasClamp, float slopeScaledDepthBias, int depthClipEnable, int scissorEnable, int multisampleEnable, int antialiasedLineEnable)
             : this((void*) null)
         {
             __Instance = Marshal.AllocHGlobal(sizeof(__Internal));
@@ -457,7 +457,7 @@ namespace SpoutDX
         {
             if (__Instance == global::System.IntPtr.Zero)
                 return;
-            SpoutDX.D3D11RASTERIZER_DESC removed;
+            global::SpoutDX.D3D11RASTERIZER_DESC removed;
             NativeToManagedMap.TryRemove(__Instance, out removed);
             if (callNativeDtor)
                 __Internal.dtor(__Instance);
@@ -466,9 +466,9 @@ namespace SpoutDX
             __Instance = global::System.IntPtr.Zero;
         }
 
-        public static explicit operator SpoutDX.CD3D11RASTERIZER_DESC(SpoutDX.CD3D11DEFAULT _0)
+        public static explicit operator global::SpoutDX.CD3D11RASTERIZER_DESC(global::SpoutDX.CD3D11DEFAULT _0)
         {
-            return new SpoutDX.CD3D11RASTERIZER_DESC(_0);
+            return new global::SpoutDX.CD3D11RASTERIZER_DESC(_0);
         }
     }
 
@@ -661,7 +661,7 @@ namespace SpoutDX
         {
             internal uint ByteWidth;
 
-            internal SpoutDX.D3D11USAGE Usage;
+            internal global::SpoutDX.D3D11USAGE Usage;
 
             internal uint BindFlags;
 

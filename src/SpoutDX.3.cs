@@ -45,7 +45,7 @@ namespace SpoutDX
         /// pointer return the same object. Entries are added by the owning constructors or by
         /// __GetOrCreateInstance with saveInstance set, and removed in Dispose.
         /// </summary>
-        internal static readonly System.Collections.Concurrent.ConcurrentDictionary<IntPtr, SpoutDX.D3D11TEXTURE3D_DESC> NativeToManagedMap = new System.Collections.Concurrent.ConcurrentDictionary<IntPtr, SpoutDX.D3D11TEXTURE3D_DESC>();
+        internal static readonly System.Collections.Concurrent.ConcurrentDictionary<IntPtr, global::SpoutDX.D3D11TEXTURE3D_DESC> NativeToManagedMap = new System.Collections.Concurrent.ConcurrentDictionary<IntPtr, global::SpoutDX.D3D11TEXTURE3D_DESC>();
 
         /// <summary>
         /// True only when this wrapper allocated the native block itself, through __CopyValue or
@@ -80,11 +80,11 @@ namespace SpoutDX
             if (native == global::System.IntPtr.Zero)
                 return null;
             global::SpoutDX.D3D11TEXTURE3D_DESC ret;
-            if (SpoutDX.D3D11TEXTURE3D_DESC.NativeToManagedMap.TryGetValue(native, out ret))
+            if (global::SpoutDX.D3D11TEXTURE3D_DESC.NativeToManagedMap.TryGetValue(native, out ret))
                 return ret;
             var result = global::SpoutDX.D3D11TEXTURE3D_DESC.__CreateInstance(native, skipVTables);
             if (saveInstance)
-                SpoutDX.D3D11TEXTURE3D_DESC.NativeToManagedMap[native] = result;
+                global::SpoutDX.D3D11TEXTURE3D_DESC.NativeToManagedMap[native] = result;
             return result;
         }
 
@@ -223,11 +223,11 @@ namespace SpoutDX
             if (native == global::System.IntPtr.Zero)
                 return null;
             global::SpoutDX.D3D11TEXTURE3D_DESC ret;
-            if (SpoutDX.D3D11TEXTURE3D_DESC.NativeToManagedMap.TryGetValue(native, out ret))
+            if (global::SpoutDX.D3D11TEXTURE3D_DESC.NativeToManagedMap.TryGetValue(native, out ret))
                 return (global::SpoutDX.CD3D11TEXTURE3D_DESC) ret;
             var result = global::SpoutDX.CD3D11TEXTURE3D_DESC.__CreateInstance(native, skipVTables);
             if (saveInstance)
-                SpoutDX.D3D11TEXTURE3D_DESC.NativeToManagedMap[native] = result;
+                global::SpoutDX.D3D11TEXTURE3D_DESC.NativeToManagedMap[native] = result;
             return result;
         }
 
@@ -306,7 +306,7 @@ namespace SpoutDX
         {
             if (__Instance == IntPtr.Zero)
                 return;
-            SpoutDX.D3D11TEXTURE3D_DESC __dummy;
+            global::SpoutDX.D3D11TEXTURE3D_DESC __dummy;
             NativeToManagedMap.TryRemove(__Instance, out __dummy);
             // callNativeDtor comes from the ownership flag in both Dispose and the finalizer.
             if (callNativeDtor)
@@ -355,7 +355,7 @@ namespace SpoutDX
         /// This map holds only buffer-view wrappers. Each wrapper type keeps its own static map, so
         /// the same address can appear in several maps.
         /// </summary>
-        internal static readonly System.Collections.Concurrent.ConcurrentDictionary<IntPtr, SpoutDX.D3D11BUFFER_SRV> NativeToManagedMap = new System.Collections.Concurrent.ConcurrentDictionary<IntPtr, SpoutDX.D3D11BUFFER_SRV>();
+        internal static readonly System.Collections.Concurrent.ConcurrentDictionary<IntPtr, global::SpoutDX.D3D11BUFFER_SRV> NativeToManagedMap = new System.Collections.Concurrent.ConcurrentDictionary<IntPtr, global::SpoutDX.D3D11BUFFER_SRV>();
 
         protected bool __ownsNativeInstance;
 
@@ -371,11 +371,11 @@ namespace SpoutDX
             if (native == global::System.IntPtr.Zero)
                 return null;
             global::SpoutDX.D3D11BUFFER_SRV ret;
-            if (SpoutDX.D3D11BUFFER_SRV.NativeToManagedMap.TryGetValue(native, out ret))
+            if (global::SpoutDX.D3D11BUFFER_SRV.NativeToManagedMap.TryGetValue(native, out ret))
                 return ret;
             var result = global::SpoutDX.D3D11BUFFER_SRV.__CreateInstance(native, skipVTables);
             if (saveInstance)
-                SpoutDX.D3D11BUFFER_SRV.NativeToManagedMap[native] = result;
+                global::SpoutDX.D3D11BUFFER_SRV.NativeToManagedMap[native] = result;
             return result;
         }
 
@@ -454,7 +454,7 @@ namespace SpoutDX
         /// <summary>
         /// This map is keyed by native address and is used only for this wrapper type.
         /// </summary>
-        internal static readonly System.Collections.Concurrent.ConcurrentDictionary<IntPtr, SpoutDX.D3D11BUFFEREX_SRV> NativeToManagedMap = new System.Collections.Concurrent.ConcurrentDictionary<IntPtr, SpoutDX.D3D11BUFFEREX_SRV>();
+        internal static readonly System.Collections.Concurrent.ConcurrentDictionary<IntPtr, global::SpoutDX.D3D11BUFFEREX_SRV> NativeToManagedMap = new System.Collections.Concurrent.ConcurrentDictionary<IntPtr, global::SpoutDX.D3D11BUFFEREX_SRV>();
 
         protected bool __ownsNativeInstance;
 
@@ -470,11 +470,11 @@ namespace SpoutDX
             if (native == global::System.IntPtr.Zero)
                 return null;
             global::SpoutDX.D3D11BUFFEREX_SRV ret;
-            if (SpoutDX.D3D11BUFFEREX_SRV.NativeToManagedMap.TryGetValue(native, out ret))
+            if (global::SpoutDX.D3D11BUFFEREX_SRV.NativeToManagedMap.TryGetValue(native, out ret))
                 return ret;
             var result = global::SpoutDX.D3D11BUFFEREX_SRV.__CreateInstance(native, skipVTables);
             if (saveInstance)
-                SpoutDX.D3D11BUFFEREX_SRV.NativeToManagedMap[native] = result;
+                global::SpoutDX.D3D11BUFFEREX_SRV.NativeToManagedMap[native] = result;
             return result;
         }
 
@@ -548,7 +548,7 @@ namespace SpoutDX
 
         }
 
-        internal static readonly System.Collections.Concurrent.ConcurrentDictionary<IntPtr, SpoutDX.D3D11TEX1D_SRV> NativeToManagedMap = new System.Collections.Concurrent.ConcurrentDictionary<IntPtr, SpoutDX.D3D11TEX1D_SRV>();
+        internal static readonly System.Collections.Concurrent.ConcurrentDictionary<IntPtr, global::SpoutDX.D3D11TEX1D_SRV> NativeToManagedMap = new System.Collections.Concurrent.ConcurrentDictionary<IntPtr, global::SpoutDX.D3D11TEX1D_SRV>();
 
         protected bool __ownsNativeInstance;
 
@@ -564,11 +564,11 @@ namespace SpoutDX
             if (native == global::System.IntPtr.Zero)
                 return null;
             global::SpoutDX.D3D11TEX1D_SRV ret;
-            if (SpoutDX.D3D11TEX1D_SRV.NativeToManagedMap.TryGetValue(native, out ret))
+            if (global::SpoutDX.D3D11TEX1D_SRV.NativeToManagedMap.TryGetValue(native, out ret))
                 return ret;
             var result = global::SpoutDX.D3D11TEX1D_SRV.__CreateInstance(native, skipVTables);
             if (saveInstance)
-                SpoutDX.D3D11TEX1D_SRV.NativeToManagedMap[native] = result;
+                global::SpoutDX.D3D11TEX1D_SRV.NativeToManagedMap[native] = result;
             return result;
         }
 
@@ -643,7 +643,7 @@ namespace SpoutDX
 
         }
 
-        internal static readonly System.Collections.Concurrent.ConcurrentDictionary<IntPtr, SpoutDX.D3D11TEX1D_ARRAY_SRV> NativeToManagedMap = new System.Collections.Concurrent.ConcurrentDictionary<IntPtr, SpoutDX.D3D11TEX1D_ARRAY_SRV>();
+        internal static readonly System.Collections.Concurrent.ConcurrentDictionary<IntPtr, global::SpoutDX.D3D11TEX1D_ARRAY_SRV> NativeToManagedMap = new System.Collections.Concurrent.ConcurrentDictionary<IntPtr, global::SpoutDX.D3D11TEX1D_ARRAY_SRV>();
 
         protected bool __ownsNativeInstance;
 
@@ -659,11 +659,11 @@ namespace SpoutDX
             if (native == global::System.IntPtr.Zero)
                 return null;
             global::SpoutDX.D3D11TEX1D_ARRAY_SRV ret;
-            if (SpoutDX.D3D11TEX1D_ARRAY_SRV.NativeToManagedMap.TryGetValue(native, out ret))
+            if (global::SpoutDX.D3D11TEX1D_ARRAY_SRV.NativeToManagedMap.TryGetValue(native, out ret))
                 return ret;
             var result = global::SpoutDX.D3D11TEX1D_ARRAY_SRV.__CreateInstance(native, skipVTables);
             if (saveInstance)
-                SpoutDX.D3D11TEX1D_ARRAY_SRV.NativeToManagedMap[native] = result;
+                global::SpoutDX.D3D11TEX1D_ARRAY_SRV.NativeToManagedMap[native] = result;
             return result;
         }
 
@@ -733,7 +733,7 @@ namespace SpoutDX
 
         }
 
-        internal static readonly System.Collections.Concurrent.ConcurrentDictionary<IntPtr, SpoutDX.D3D11TEX2D_SRV> NativeToManagedMap = new System.Collections.Concurrent.ConcurrentDictionary<IntPtr, SpoutDX.D3D11TEX2D_SRV>();
+        internal static readonly System.Collections.Concurrent.ConcurrentDictionary<IntPtr, global::SpoutDX.D3D11TEX2D_SRV> NativeToManagedMap = new System.Collections.Concurrent.ConcurrentDictionary<IntPtr, global::SpoutDX.D3D11TEX2D_SRV>();
 
         protected bool __ownsNativeInstance;
 
@@ -749,11 +749,11 @@ namespace SpoutDX
             if (native == global::System.IntPtr.Zero)
                 return null;
             global::SpoutDX.D3D11TEX2D_SRV ret;
-            if (SpoutDX.D3D11TEX2D_SRV.NativeToManagedMap.TryGetValue(native, out ret))
+            if (global::SpoutDX.D3D11TEX2D_SRV.NativeToManagedMap.TryGetValue(native, out ret))
                 return ret;
             var result = global::SpoutDX.D3D11TEX2D_SRV.__CreateInstance(native, skipVTables);
             if (saveInstance)
-                SpoutDX.D3D11TEX2D_SRV.NativeToManagedMap[native] = result;
+                global::SpoutDX.D3D11TEX2D_SRV.NativeToManagedMap[native] = result;
             return result;
         }
 
@@ -827,7 +827,7 @@ namespace SpoutDX
 
         }
 
-        internal static readonly System.Collections.Concurrent.ConcurrentDictionary<IntPtr, SpoutDX.D3D11TEX2D_ARRAY_SRV> NativeToManagedMap = new System.Collections.Concurrent.ConcurrentDictionary<IntPtr, SpoutDX.D3D11TEX2D_ARRAY_SRV>();
+        internal static readonly System.Collections.Concurrent.ConcurrentDictionary<IntPtr, global::SpoutDX.D3D11TEX2D_ARRAY_SRV> NativeToManagedMap = new System.Collections.Concurrent.ConcurrentDictionary<IntPtr, global::SpoutDX.D3D11TEX2D_ARRAY_SRV>();
 
         protected bool __ownsNativeInstance;
 
@@ -843,11 +843,11 @@ namespace SpoutDX
             if (native == global::System.IntPtr.Zero)
                 return null;
             global::SpoutDX.D3D11TEX2D_ARRAY_SRV ret;
-            if (SpoutDX.D3D11TEX2D_ARRAY_SRV.NativeToManagedMap.TryGetValue(native, out ret))
+            if (global::SpoutDX.D3D11TEX2D_ARRAY_SRV.NativeToManagedMap.TryGetValue(native, out ret))
                 return ret;
             var result = global::SpoutDX.D3D11TEX2D_ARRAY_SRV.__CreateInstance(native, skipVTables);
             if (saveInstance)
-                SpoutDX.D3D11TEX2D_ARRAY_SRV.NativeToManagedMap[native] = result;
+                global::SpoutDX.D3D11TEX2D_ARRAY_SRV.NativeToManagedMap[native] = result;
             return result;
         }
 
@@ -915,7 +915,7 @@ namespace SpoutDX
 
         }
 
-        internal static readonly System.Collections.Concurrent.ConcurrentDictionary<IntPtr, SpoutDX.D3D11TEX3D_SRV> NativeToManagedMap = new System.Collections.Concurrent.ConcurrentDictionary<IntPtr, SpoutDX.D3D11TEX3D_SRV>();
+        internal static readonly System.Collections.Concurrent.ConcurrentDictionary<IntPtr, global::SpoutDX.D3D11TEX3D_SRV> NativeToManagedMap = new System.Collections.Concurrent.ConcurrentDictionary<IntPtr, global::SpoutDX.D3D11TEX3D_SRV>();
 
         protected bool __ownsNativeInstance;
 
@@ -931,11 +931,11 @@ namespace SpoutDX
             if (native == global::System.IntPtr.Zero)
                 return null;
             global::SpoutDX.D3D11TEX3D_SRV ret;
-            if (SpoutDX.D3D11TEX3D_SRV.NativeToManagedMap.TryGetValue(native, out ret))
+            if (global::SpoutDX.D3D11TEX3D_SRV.NativeToManagedMap.TryGetValue(native, out ret))
                 return ret;
             var result = global::SpoutDX.D3D11TEX3D_SRV.__CreateInstance(native, skipVTables);
             if (saveInstance)
-                SpoutDX.D3D11TEX3D_SRV.NativeToManagedMap[native] = result;
+                global::SpoutDX.D3D11TEX3D_SRV.NativeToManagedMap[native] = result;
             return result;
         }
 

@@ -7,11 +7,6 @@ namespace SpoutDX
     using System.Collections.Generic;
     using System.Collections.Concurrent;
 
-    namespace Delegates
-    {
-        [SuppressUnmanagedCodeSecurity, UnmanagedFunctionPointer(global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
-        public unsafe delegate int Func_int___IntPtr_int(global::System.IntPtr instance, int dispID);
-    }
 
     public unsafe abstract partial class IPropertyNotifySink : IDisposable
     {
@@ -381,11 +376,6 @@ namespace SpoutDX
     using System.Collections.Generic;
     using System.Collections.Concurrent;
 
-    namespace Delegates
-    {
-        [SuppressUnmanagedCodeSecurity, UnmanagedFunctionPointer(global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
-        public unsafe delegate int Func_int___IntPtr___IntPtr(global::System.IntPtr instance, global::System.IntPtr pPages);
-    }
 
     public unsafe abstract partial class ISpecifyPropertyPages : IDisposable
     {
@@ -579,27 +569,8 @@ namespace SpoutDX
     using System.Collections.Generic;
     using System.Collections.Concurrent;
 
-    namespace Delegates
-    {
-        [SuppressUnmanagedCodeSecurity, UnmanagedFunctionPointer(global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
-        public unsafe delegate int Func_int___IntPtr___IntPtr_uint(global::System.IntPtr instance, global::System.IntPtr pMem, uint cbSize);
-    }
 
-    namespace Delegates
-    {
-        /// <summary>
-        /// fClearDirty is a 32-bit int flag rather than bool, which keeps the native signature
-        /// intact.
-        /// </summary>
-        [SuppressUnmanagedCodeSecurity, UnmanagedFunctionPointer(global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
-        public unsafe delegate int Func_int___IntPtr___IntPtr_int_uint(global::System.IntPtr instance, global::System.IntPtr pMem, int fClearDirty, uint cbSize);
-    }
 
-    namespace Delegates
-    {
-        [SuppressUnmanagedCodeSecurity, UnmanagedFunctionPointer(global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
-        public unsafe delegate int Func_int___IntPtr_uintPtr(global::System.IntPtr instance, uint* pCbSize);
-    }
 
     public unsafe abstract partial class IPersistMemory : IDisposable
     {

@@ -5,16 +5,6 @@ using SpoutDX.Delegates;
 
 namespace SpoutDX
 {
-    namespace Delegates
-    {
-        public unsafe delegate int Func_int___IntPtr(System.IntPtr instance);
-        public unsafe delegate int Func_int___IntPtr_intPtr(System.IntPtr instance, int* pWidth);
-        public unsafe delegate int Func_int___IntPtr_int(System.IntPtr instance, int keep);
-        public unsafe delegate int Func_int___IntPtr_shortPtr(System.IntPtr instance, short* pType);
-        public unsafe delegate int Func_int___IntPtr_uint(System.IntPtr instance, uint hPal);
-        public unsafe delegate int Func_int___IntPtr_uintPtr(System.IntPtr instance, uint* pHandle);
-    }
-
     public unsafe abstract class IPersistStreamInit : IDisposable
     {
         [StructLayout(LayoutKind.Sequential, Size = 8)]
@@ -217,12 +207,12 @@ namespace SpoutDX
                 // The hook is stored in a static field so the delegate behind the function pointer
                 // stays reachable. If the delegate were collected, native calls through the thunk
                 // would jump into freed code.
-                SpoutDX.IPersistStreamInit._IsDirtyDelegateInstance += SpoutDX.IPersistStreamInit._IsDirtyDelegateHook;
+                global::SpoutDX.IPersistStreamInit._IsDirtyDelegateInstance += global::SpoutDX.IPersistStreamInit._IsDirtyDelegateHook;
                 // Thunk order is fixed: Thunks[0] is IsDirty and Thunks[1] is InitNew, matching
                 // the slot writes in SetupVTables.
-                Thunks[0] = Marshal.GetFunctionPointerForDelegate(SpoutDX.IPersistStreamInit._IsDirtyDelegateInstance);
-                SpoutDX.IPersistStreamInit._InitNewDelegateInstance += SpoutDX.IPersistStreamInit._InitNewDelegateHook;
-                Thunks[1] = Marshal.GetFunctionPointerForDelegate(SpoutDX.IPersistStreamInit._InitNewDelegateInstance);
+                Thunks[0] = Marshal.GetFunctionPointerForDelegate(global::SpoutDX.IPersistStreamInit._IsDirtyDelegateInstance);
+                global::SpoutDX.IPersistStreamInit._InitNewDelegateInstance += global::SpoutDX.IPersistStreamInit._InitNewDelegateHook;
+                Thunks[1] = Marshal.GetFunctionPointerForDelegate(global::SpoutDX.IPersistStreamInit._InitNewDelegateInstance);
             }
             
             public static unsafe CppSharp.Runtime.VTables SetupVTables(IntPtr instance, bool destructorOnly = false)
@@ -413,8 +403,8 @@ namespace SpoutDX
                 ManagedVTables = new void*[1];
                 Thunks = new IntPtr[1];
                 SafeHandles = new System.Collections.Generic.List<CppSharp.Runtime.SafeUnmanagedMemoryHandle>();
-                SpoutDX.IPersistPropertyBag._InitNewDelegateInstance += SpoutDX.IPersistPropertyBag._InitNewDelegateHook;
-                Thunks[0] = Marshal.GetFunctionPointerForDelegate(SpoutDX.IPersistPropertyBag._InitNewDelegateInstance);
+                global::SpoutDX.IPersistPropertyBag._InitNewDelegateInstance += global::SpoutDX.IPersistPropertyBag._InitNewDelegateHook;
+                Thunks[0] = Marshal.GetFunctionPointerForDelegate(global::SpoutDX.IPersistPropertyBag._InitNewDelegateInstance);
             }
             
             public static unsafe CppSharp.Runtime.VTables SetupVTables(IntPtr instance, bool destructorOnly = false)
@@ -635,29 +625,29 @@ namespace SpoutDX
                 ManagedVTables = new void*[1];
                 Thunks = new IntPtr[10];
                 SafeHandles = new System.Collections.Generic.List<CppSharp.Runtime.SafeUnmanagedMemoryHandle>();
-                SpoutDX.IPicture._GetHandleDelegateInstance += SpoutDX.IPicture._GetHandleDelegateHook;
+                global::SpoutDX.IPicture._GetHandleDelegateInstance += global::SpoutDX.IPicture._GetHandleDelegateHook;
                 // Thunks[n] follows the order of these assignments, from GetHandle at 0 to
                 // GetAttributes at 9, and SetupVTables relies on that order when it places them in
                 // slots.
-                Thunks[0] = Marshal.GetFunctionPointerForDelegate(SpoutDX.IPicture._GetHandleDelegateInstance);
-                SpoutDX.IPicture._GetHPalDelegateInstance += SpoutDX.IPicture._GetHPalDelegateHook;
-                Thunks[1] = Marshal.GetFunctionPointerForDelegate(SpoutDX.IPicture._GetHPalDelegateInstance);
-                SpoutDX.IPicture._GetTypeDelegateInstance += SpoutDX.IPicture._GetTypeDelegateHook;
-                Thunks[2] = Marshal.GetFunctionPointerForDelegate(SpoutDX.IPicture._GetTypeDelegateInstance);
-                SpoutDX.IPicture._GetWidthDelegateInstance += SpoutDX.IPicture._GetWidthDelegateHook;
-                Thunks[3] = Marshal.GetFunctionPointerForDelegate(SpoutDX.IPicture._GetWidthDelegateInstance);
-                SpoutDX.IPicture._GetHeightDelegateInstance += SpoutDX.IPicture._GetHeightDelegateHook;
-                Thunks[4] = Marshal.GetFunctionPointerForDelegate(SpoutDX.IPicture._GetHeightDelegateInstance);
-                SpoutDX.IPicture._SetHPalDelegateInstance += SpoutDX.IPicture._SetHPalDelegateHook;
-                Thunks[5] = Marshal.GetFunctionPointerForDelegate(SpoutDX.IPicture._SetHPalDelegateInstance);
-                SpoutDX.IPicture._GetKeepOriginalFormatDelegateInstance += SpoutDX.IPicture._GetKeepOriginalFormatDelegateHook;
-                Thunks[6] = Marshal.GetFunctionPointerForDelegate(SpoutDX.IPicture._GetKeepOriginalFormatDelegateInstance);
-                SpoutDX.IPicture._PutKeepOriginalFormatDelegateInstance += SpoutDX.IPicture._PutKeepOriginalFormatDelegateHook;
-                Thunks[7] = Marshal.GetFunctionPointerForDelegate(SpoutDX.IPicture._PutKeepOriginalFormatDelegateInstance);
-                SpoutDX.IPicture._PictureChangedDelegateInstance += SpoutDX.IPicture._PictureChangedDelegateHook;
-                Thunks[8] = Marshal.GetFunctionPointerForDelegate(SpoutDX.IPicture._PictureChangedDelegateInstance);
-                SpoutDX.IPicture._GetAttributesDelegateInstance += SpoutDX.IPicture._GetAttributesDelegateHook;
-                Thunks[9] = Marshal.GetFunctionPointerForDelegate(SpoutDX.IPicture._GetAttributesDelegateInstance);
+                Thunks[0] = Marshal.GetFunctionPointerForDelegate(global::SpoutDX.IPicture._GetHandleDelegateInstance);
+                global::SpoutDX.IPicture._GetHPalDelegateInstance += global::SpoutDX.IPicture._GetHPalDelegateHook;
+                Thunks[1] = Marshal.GetFunctionPointerForDelegate(global::SpoutDX.IPicture._GetHPalDelegateInstance);
+                global::SpoutDX.IPicture._GetTypeDelegateInstance += global::SpoutDX.IPicture._GetTypeDelegateHook;
+                Thunks[2] = Marshal.GetFunctionPointerForDelegate(global::SpoutDX.IPicture._GetTypeDelegateInstance);
+                global::SpoutDX.IPicture._GetWidthDelegateInstance += global::SpoutDX.IPicture._GetWidthDelegateHook;
+                Thunks[3] = Marshal.GetFunctionPointerForDelegate(global::SpoutDX.IPicture._GetWidthDelegateInstance);
+                global::SpoutDX.IPicture._GetHeightDelegateInstance += global::SpoutDX.IPicture._GetHeightDelegateHook;
+                Thunks[4] = Marshal.GetFunctionPointerForDelegate(global::SpoutDX.IPicture._GetHeightDelegateInstance);
+                global::SpoutDX.IPicture._SetHPalDelegateInstance += global::SpoutDX.IPicture._SetHPalDelegateHook;
+                Thunks[5] = Marshal.GetFunctionPointerForDelegate(global::SpoutDX.IPicture._SetHPalDelegateInstance);
+                global::SpoutDX.IPicture._GetKeepOriginalFormatDelegateInstance += global::SpoutDX.IPicture._GetKeepOriginalFormatDelegateHook;
+                Thunks[6] = Marshal.GetFunctionPointerForDelegate(global::SpoutDX.IPicture._GetKeepOriginalFormatDelegateInstance);
+                global::SpoutDX.IPicture._PutKeepOriginalFormatDelegateInstance += global::SpoutDX.IPicture._PutKeepOriginalFormatDelegateHook;
+                Thunks[7] = Marshal.GetFunctionPointerForDelegate(global::SpoutDX.IPicture._PutKeepOriginalFormatDelegateInstance);
+                global::SpoutDX.IPicture._PictureChangedDelegateInstance += global::SpoutDX.IPicture._PictureChangedDelegateHook;
+                Thunks[8] = Marshal.GetFunctionPointerForDelegate(global::SpoutDX.IPicture._PictureChangedDelegateInstance);
+                global::SpoutDX.IPicture._GetAttributesDelegateInstance += global::SpoutDX.IPicture._GetAttributesDelegateHook;
+                Thunks[9] = Marshal.GetFunctionPointerForDelegate(global::SpoutDX.IPicture._GetAttributesDelegateInstance);
             }
             
             public static unsafe CppSharp.Runtime.VTables SetupVTables(IntPtr instance, bool destructorOnly = false)

@@ -485,13 +485,13 @@ namespace SpoutDX
         {
             if (native == global::System.IntPtr.Zero)
                 return null;
-            SpoutDX.SpoutSender __result0;
-            if (SpoutDX.SpoutSender.NativeToManagedMap.TryGetValue(native, out __result0))
+            global::SpoutDX.SpoutSender __result0;
+            if (global::SpoutDX.SpoutSender.NativeToManagedMap.TryGetValue(native, out __result0))
                 return __result0;
-            var __result1 = SpoutDX.SpoutSender.__CreateInstance(native, skipVTables);
+            var __result1 = global::SpoutDX.SpoutSender.__CreateInstance(native, skipVTables);
             if (saveInstance)
             {
-                SpoutDX.SpoutSender.NativeToManagedMap[native] = __result1;
+                global::SpoutDX.SpoutSender.NativeToManagedMap[native] = __result1;
             }
             return __result1;
         }
@@ -555,7 +555,7 @@ namespace SpoutDX
         /// The new object is a native copy of the given sender, made in separately allocated memory
         /// that this wrapper owns.
         /// </summary>
-        public SpoutSender(SpoutDX.SpoutSender _0)
+        public SpoutSender(global::SpoutDX.SpoutSender _0)
         {
             __Instance = Marshal.AllocHGlobal(sizeof(SpoutSender.__Internal));
             __ownsNativeInstance = true;

@@ -5,8 +5,7 @@ namespace SpoutDX
     using System.Security;
     using System.Runtime.InteropServices;
     using System.Runtime.InteropServices.ComTypes;
-    using SpoutDX;
-    using SpoutDX.Delegates;
+    using global::SpoutDX.Delegates;
     using global::System.Collections.Concurrent;
     
     public unsafe class TagCADWORD : IDisposable
@@ -94,7 +93,7 @@ namespace SpoutDX
         /// <summary>
         /// A shallow copy: the new wrapper points at the same elements as _0.
         /// </summary>
-        public TagCADWORD(SpoutDX.TagCADWORD _0)
+        public TagCADWORD(global::SpoutDX.TagCADWORD _0)
         {
             __Instance = Marshal.AllocHGlobal(sizeof(TagCADWORD.__Internal));
             __ownsNativeInstance = true;

@@ -5,8 +5,7 @@ namespace SpoutDX
     using System.Security;
     using System.Runtime.InteropServices;
     using System.Runtime.InteropServices.ComTypes;
-    using SpoutDX;
-    using SpoutDX.Delegates;
+    using global::SpoutDX.Delegates;
     using global::System.Collections.Concurrent;
     
     public unsafe class TagCALPOLESTR : IDisposable
@@ -97,7 +96,7 @@ namespace SpoutDX
         /// Copies only the count and the element pointer, so both wrappers then share the same
         /// element array.
         /// </summary>
-        public TagCALPOLESTR(SpoutDX.TagCALPOLESTR _0)
+        public TagCALPOLESTR(global::SpoutDX.TagCALPOLESTR _0)
         {
             __Instance = Marshal.AllocHGlobal(sizeof(TagCALPOLESTR.__Internal));
             __ownsNativeInstance = true;

@@ -569,7 +569,7 @@ namespace SpoutDX
         }
     }
     
-    public abstract partial class IOleParentUndoUnit : SpoutDX.IOleUndoUnit
+    public abstract partial class IOleParentUndoUnit : global::SpoutDX.IOleUndoUnit
     {
         public abstract int Open(IOleParentUndoUnit pPUU);
         
