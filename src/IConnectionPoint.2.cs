@@ -108,6 +108,13 @@ namespace SpoutDX
             Dispose(disposing: false, callNativeDtor: __ownsNativeInstance);
         }
 
+        public override unsafe int Next(uint cConnections, global::SpoutDX.IConnectionPoint ppCP, ref uint pcFetched)
+        {
+            var __arg1 = ppCP == null ? IntPtr.Zero : ppCP.__Instance;
+            fixed (uint* __pcFetched = &pcFetched)
+                return __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_int___IntPtr_uint___IntPtr_uintPtr>(0, 3, 0)(__Instance, cConnections, new IntPtr(&__arg1), __pcFetched);
+        }
+
         /// <summary>
         /// Slots 4 to 6 follow the enumerator layout: Skip, Reset, Clone.
         /// </summary>

@@ -224,6 +224,19 @@ namespace SpoutDX
             @this.RSSetViewports(NumViewports, __pViewports);
         }
 
+        private static void _IAGetPrimitiveTopologyDelegateHook(global::System.IntPtr __instance, global::SpoutDX.D3D_PRIMITIVE_TOPOLOGY* pTopology)
+        {
+            var @this = __GetInstance(__instance);
+            @this.IAGetPrimitiveTopology(ref *pTopology);
+        }
+
+        private static void _RSGetViewportsDelegateHook(global::System.IntPtr __instance, uint* pNumViewports, global::System.IntPtr pViewports)
+        {
+            var @this = __GetInstance(__instance);
+            var __pViewports = global::SpoutDX.D3D11VIEWPORT.__GetOrCreateInstance(pViewports);
+            @this.RSGetViewports(ref *pNumViewports, __pViewports);
+        }
+
         private static void _ClearStateDelegateHook(global::System.IntPtr __instance)
         {
             var @this = __GetInstance(__instance);

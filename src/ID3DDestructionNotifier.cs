@@ -134,6 +134,13 @@ namespace SpoutDX
 
         private static global::SpoutDX.Delegates.Func_int___IntPtr_uint _UnregisterDestructionCallbackDelegateInstance;
 
+        static int _RegisterDestructionCallbackDelegateHook(global::System.IntPtr __instance, global::System.IntPtr callbackFn, global::System.IntPtr pData, uint* pCallbackID)
+        {
+            var __target = __GetInstance(__instance);
+            var __callbackFn = callbackFn == IntPtr.Zero ? null : Marshal.GetDelegateForFunctionPointer<global::SpoutDX.PFN_DESTRUCTION_CALLBACK>(callbackFn);
+            return __target.RegisterDestructionCallback(__callbackFn, pData, ref *pCallbackID);
+        }
+
         static int _UnregisterDestructionCallbackDelegateHook(global::System.IntPtr __instance, uint callbackID)
         {
             var __target = __GetInstance(__instance);
@@ -258,6 +265,13 @@ namespace SpoutDX
         ~ID3DDestructionNotifierInternal()
         {
             Dispose(disposing: false, callNativeDtor: __ownsNativeInstance);
+        }
+
+        public override int RegisterDestructionCallback(global::SpoutDX.PFN_DESTRUCTION_CALLBACK callbackFn, global::System.IntPtr pData, ref uint pCallbackID)
+        {
+            var __arg0 = callbackFn == null ? IntPtr.Zero : Marshal.GetFunctionPointerForDelegate(callbackFn);
+            fixed (uint* __pCallbackID = &pCallbackID)
+                return __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_int___IntPtr___IntPtr___IntPtr_uintPtr>(0, 3, 0).Invoke(__Instance, __arg0, pData, __pCallbackID);
         }
 
         public override int UnregisterDestructionCallback(uint callbackID)

@@ -156,6 +156,12 @@ namespace SpoutDX
 
         private static global::SpoutDX.Delegates.Func_int___IntPtr___IntPtr _CloseDelegateInstance;
 
+        static int _OpenDelegateHook(global::System.IntPtr __instance, global::SpoutDX.D3D_INCLUDE_TYPE IncludeType, string pFileName, global::System.IntPtr pParentData, global::System.IntPtr* ppData, uint* pBytes)
+        {
+            var __target = __GetInstance(__instance);
+            return __target.Open(IncludeType, pFileName, pParentData, ppData, ref *pBytes);
+        }
+
         static int _CloseDelegateHook(global::System.IntPtr __instance, global::System.IntPtr pData)
         {
             var __target = __GetInstance(__instance);
@@ -275,6 +281,12 @@ namespace SpoutDX
         ~ID3DIncludeInternal()
         {
             Dispose(disposing: false, callNativeDtor: __ownsNativeInstance);
+        }
+
+        public override int Open(global::SpoutDX.D3D_INCLUDE_TYPE IncludeType, string pFileName, global::System.IntPtr pParentData, global::System.IntPtr* ppData, ref uint pBytes)
+        {
+            fixed (uint* __pBytes = &pBytes)
+                return __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_int___IntPtr_SpoutDX_D3D_INCLUDE_TYPE_string8___IntPtr___IntPtrPtr_uintPtr>(0, 0, 0).Invoke(__Instance, IncludeType, pFileName, pParentData, ppData, __pBytes);
         }
 
         /// <summary>

@@ -115,6 +115,12 @@ namespace SpoutDX
             __Instance = IntPtr.Zero;
         }
 
+        private static int _NextDelegateHook(global::System.IntPtr __instance, uint cConnections, global::System.IntPtr ppCP, uint* pcFetched)
+        {
+            var __ret = __GetInstance(__instance).Next(cConnections, global::SpoutDX.IConnectionPoint.__GetOrCreateInstance((ppCP == IntPtr.Zero ? IntPtr.Zero : *(global::System.IntPtr*) ppCP), saveInstance: false), ref *pcFetched);
+            return __ret;
+        }
+
         public abstract int Next(uint cConnections, global::SpoutDX.IConnectionPoint ppCP, ref uint pcFetched);
 
         private static int _SkipDelegateHook(global::System.IntPtr __instance, uint cConnections)

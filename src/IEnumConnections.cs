@@ -116,6 +116,12 @@ namespace SpoutDX
             __Instance = IntPtr.Zero;
         }
 
+        private static int _NextDelegateHook(global::System.IntPtr __instance, uint cConnections, global::System.IntPtr rgcd, uint* pcFetched)
+        {
+            var __ret = __GetInstance(__instance).Next(cConnections, global::SpoutDX.TagCONNECTDATA.__GetOrCreateInstance(rgcd, saveInstance: false), ref *pcFetched);
+            return __ret;
+        }
+
         public abstract int Next(uint cConnections, global::SpoutDX.TagCONNECTDATA rgcd, ref uint pcFetched);
 
         private static int _SkipDelegateHook(global::System.IntPtr __instance, uint cConnections)

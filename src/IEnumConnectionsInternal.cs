@@ -32,6 +32,13 @@ namespace SpoutDX
             Dispose(disposing: false, callNativeDtor: __ownsNativeInstance);
         }
 
+        public override unsafe int Next(uint cConnections, global::SpoutDX.TagCONNECTDATA rgcd, ref uint pcFetched)
+        {
+            var __arg1 = rgcd == null ? IntPtr.Zero : rgcd.__Instance;
+            fixed (uint* __pcFetched = &pcFetched)
+                return __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_int___IntPtr_uint___IntPtr_uintPtr>(0, 3, 0)(__Instance, cConnections, __arg1, __pcFetched);
+        }
+
         public override unsafe int Skip(uint cConnections)
         {
             var __ret = __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_int___IntPtr_uint>(0, 4, 0)(__Instance, cConnections);

@@ -33,6 +33,11 @@ namespace SpoutDX
         /// </summary>
         private static global::SpoutDX.Delegates.Func_int___IntPtr_uint_ulong_long_longPtr _OnWindowMessageDelegateInstance;
 
+        private static int _OnWindowMessageDelegateHook(IntPtr __instance, uint msg, ulong wParam, long lParam, long* plResult)
+        {
+            return __GetInstance(__instance).OnWindowMessage(msg, wParam, lParam, ref *plResult);
+        }
+
         internal static IOleInPlaceObjectWindowless __CreateInstance(global::System.IntPtr native, bool skipVTables = false)
         {
             return new IOleInPlaceObjectWindowlessInternal(native.ToPointer(), skipVTables);

@@ -142,6 +142,13 @@ namespace SpoutDX
 
         #region ByRefs
 
+        private static int _OnInPlaceActivateExDelegateHook(global::System.IntPtr __instance, int* pfNoRedraw, uint dwFlags)
+        {
+            @IOleInPlaceSiteEx __target = __GetInstance(__instance);
+            var __ret = __target.OnInPlaceActivateEx(ref *pfNoRedraw, dwFlags);
+            return __ret;
+        }
+
         private static int _OnInPlaceDeactivateExDelegateHook(global::System.IntPtr __instance, int fNoRedraw)
         {
             @IOleInPlaceSiteEx __target = __GetInstance(__instance);

@@ -160,6 +160,11 @@ namespace SpoutDX
         /// Each hook is a native entry point: it resolves the receiving managed object from the
         /// native this-pointer, then forwards to the abstract member.
         /// </summary>
+        private static int _OnInPlaceActivateExDelegateHook(global::System.IntPtr __instance, int* pfNoRedraw, uint dwFlags)
+        {
+            return __GetInstance(__instance).OnInPlaceActivateEx(ref *pfNoRedraw, dwFlags);
+        }
+
         private static int _OnInPlaceDeactivateExDelegateHook(global::System.IntPtr __instance, int fNoRedraw)
         {
             return __GetInstance(__instance).OnInPlaceDeactivateEx(fNoRedraw);
@@ -201,6 +206,11 @@ namespace SpoutDX
         }
 
         public abstract int SetFocus(int fFocus);
+
+        private static int _OnDefWindowMessageDelegateHook(global::System.IntPtr __instance, uint msg, ulong wParam, long lParam, long* plResult)
+        {
+            return __GetInstance(__instance).OnDefWindowMessage(msg, wParam, lParam, ref *plResult);
+        }
 
         public abstract int OnDefWindowMessage(uint msg, ulong wParam, long lParam, ref long plResult);
 

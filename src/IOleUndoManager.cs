@@ -198,6 +198,13 @@ namespace SpoutDX
             return __result0;
         }
         private static global::SpoutDX.Delegates.Func_int___IntPtr_uintPtr _GetOpenParentStateDelegateInstance;
+        
+        private static int _GetOpenParentStateDelegateHook(global::System.IntPtr __instance, uint* pdwState)
+        {
+            var __ret = __GetInstance(__instance);
+            var __result0 = __ret.GetOpenParentState(ref *pdwState);
+            return __result0;
+        }
 
         private static global::SpoutDX.Delegates.Func_int___IntPtr___IntPtr _DiscardFromDelegateInstance;
         

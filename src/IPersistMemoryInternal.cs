@@ -4,7 +4,7 @@ namespace SpoutDX
     using System.Runtime.InteropServices;
 
     /// <summary>
-    /// Memory persistence: IsDirty at slot 4, Load at 5, Save at 6 and InitNew at 8.
+    /// Memory persistence: IsDirty at slot 4, Load at 5, Save at 6, GetSizeMax at 7 and InitNew at 8.
     /// </summary>
     public unsafe class IPersistMemoryInternal : global::SpoutDX.IPersistMemory, IDisposable
     {
@@ -51,6 +51,12 @@ namespace SpoutDX
             // then size.
             var __ret = __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_int___IntPtr___IntPtr_int_uint>(0, 6)(__Instance, pMem, fClearDirty, cbSize);
             return __ret;
+        }
+
+        public override int GetSizeMax(ref uint pCbSize)
+        {
+            fixed (uint* __pCbSize = &pCbSize)
+                return __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_int___IntPtr_uintPtr>(0, 7)(__Instance, __pCbSize);
         }
 
         #endregion

@@ -182,6 +182,55 @@ namespace SpoutDX
 
         #region ByRefs
 
+        private static int _GetHandleDelegateHook(global::System.IntPtr __instance, ulong* pHandle)
+        {
+            @IPicture2 __target = __GetInstance(__instance);
+            var __ret = __target.GetHandle(ref *pHandle);
+            return __ret;
+        }
+
+        private static int _GetHPalDelegateHook(global::System.IntPtr __instance, ulong* phPal)
+        {
+            @IPicture2 __target = __GetInstance(__instance);
+            var __ret = __target.GetHPal(ref *phPal);
+            return __ret;
+        }
+
+        private static int _GetTypeDelegateHook(global::System.IntPtr __instance, short* pType)
+        {
+            @IPicture2 __target = __GetInstance(__instance);
+            var __ret = __target.GetType(ref *pType);
+            return __ret;
+        }
+
+        private static int _GetWidthDelegateHook(global::System.IntPtr __instance, int* pWidth)
+        {
+            @IPicture2 __target = __GetInstance(__instance);
+            var __ret = __target.GetWidth(ref *pWidth);
+            return __ret;
+        }
+
+        private static int _GetHeightDelegateHook(global::System.IntPtr __instance, int* pHeight)
+        {
+            @IPicture2 __target = __GetInstance(__instance);
+            var __ret = __target.GetHeight(ref *pHeight);
+            return __ret;
+        }
+
+        private static int _GetKeepOriginalFormatDelegateHook(global::System.IntPtr __instance, int* pKeep)
+        {
+            @IPicture2 __target = __GetInstance(__instance);
+            var __ret = __target.GetKeepOriginalFormat(ref *pKeep);
+            return __ret;
+        }
+
+        private static int _GetAttributesDelegateHook(global::System.IntPtr __instance, uint* pDwAttr)
+        {
+            @IPicture2 __target = __GetInstance(__instance);
+            var __ret = __target.GetAttributes(ref *pDwAttr);
+            return __ret;
+        }
+
         private static int _SetHPalDelegateHook(global::System.IntPtr __instance, ulong hPal)
         {
             @IPicture2 __target = __GetInstance(__instance);

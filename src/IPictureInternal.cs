@@ -4,7 +4,8 @@ namespace SpoutDX
     using System.Runtime.InteropServices;
 
     /// <summary>
-    /// Picture wrapper; SetHPal is slot 9, PutKeepOriginalFormat 13 and PictureChanged 14.
+    /// Picture wrapper; the getters use slots 3-7, 12 and 16, SetHPal 9, PutKeepOriginalFormat 13 and
+    /// PictureChanged 14.
     /// </summary>
     public unsafe class IPictureInternal : global::SpoutDX.IPicture, IDisposable
     {
@@ -37,6 +38,48 @@ namespace SpoutDX
         }
 
         #region IPicture implementation
+
+        public override int GetHandle(ref uint pHandle)
+        {
+            fixed (uint* __pHandle = &pHandle)
+                return __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_int___IntPtr_uintPtr>(0, 3)(__Instance, __pHandle);
+        }
+
+        public override int GetHPal(ref uint phPal)
+        {
+            fixed (uint* __phPal = &phPal)
+                return __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_int___IntPtr_uintPtr>(0, 4)(__Instance, __phPal);
+        }
+
+        public override int GetType(ref short pType)
+        {
+            fixed (short* __pType = &pType)
+                return __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_int___IntPtr_shortPtr>(0, 5)(__Instance, __pType);
+        }
+
+        public override int GetWidth(ref int pWidth)
+        {
+            fixed (int* __pWidth = &pWidth)
+                return __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_int___IntPtr_intPtr>(0, 6)(__Instance, __pWidth);
+        }
+
+        public override int GetHeight(ref int pHeight)
+        {
+            fixed (int* __pHeight = &pHeight)
+                return __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_int___IntPtr_intPtr>(0, 7)(__Instance, __pHeight);
+        }
+
+        public override int GetKeepOriginalFormat(ref int pKeep)
+        {
+            fixed (int* __pKeep = &pKeep)
+                return __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_int___IntPtr_intPtr>(0, 12)(__Instance, __pKeep);
+        }
+
+        public override int GetAttributes(ref uint pDwAttr)
+        {
+            fixed (uint* __pDwAttr = &pDwAttr)
+                return __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_int___IntPtr_uintPtr>(0, 16)(__Instance, __pDwAttr);
+        }
 
         public override int SetHPal(uint hPal)
         {

@@ -208,6 +208,12 @@ namespace SpoutDX
             }
         }
         
+        private static int _GetActivationPolicyDelegateHook(IntPtr __instance, uint* pdwPolicy)
+        {
+            var __target = __GetInstance(__instance);
+            return __target.GetActivationPolicy(ref *pdwPolicy);
+        }
+
         public abstract int GetActivationPolicy(ref uint pdwPolicy);
     }
 }

@@ -139,6 +139,13 @@ namespace SpoutDX
         /// </summary>
         private static global::SpoutDX.Delegates.Func_int___IntPtr_uintPtr _GetLocaleIDDelegateInstance;
 
+        private static int _GetLocaleIDDelegateHook(global::System.IntPtr __instance, uint* pLocaleID)
+        {
+            var __target = __GetInstance(__instance);
+            var __slotResult = __target.GetLocaleID(ref *pLocaleID);
+            return __slotResult;
+        }
+
         /// <summary>
         /// This map is separate from the page map and is keyed by native site address.
         /// </summary>

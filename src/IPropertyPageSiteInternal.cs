@@ -4,7 +4,7 @@ namespace SpoutDX
     using System.Runtime.InteropServices;
 
     /// <summary>
-    /// Page-site wrapper; only slot 3 is wrapped beyond IUnknown.
+    /// Page-site wrapper; only slots 3 and 4 are wrapped beyond IUnknown.
     /// </summary>
     public unsafe class IPropertyPageSiteInternal : global::SpoutDX.IPropertyPageSite, IDisposable
     {
@@ -44,6 +44,12 @@ namespace SpoutDX
             // Flag bits go through as an unsigned value, unchanged.
             var __ret = __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_int___IntPtr_uint>(0, 3)(__Instance, dwFlags);
             return __ret;
+        }
+
+        public override int GetLocaleID(ref uint pLocaleID)
+        {
+            fixed (uint* __pLocaleID = &pLocaleID)
+                return __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_int___IntPtr_uintPtr>(0, 4)(__Instance, __pLocaleID);
         }
 
         #endregion

@@ -139,15 +139,13 @@ namespace SpoutDX
             __Instance = IntPtr.Zero;
         }
 
-        private static int _GetMultiTypeInfoCountDelegateHook(IntPtr __instance, IntPtr pcti)
+        private static int _GetMultiTypeInfoCountDelegateHook(IntPtr __instance, uint* pcti)
         {
             // The indexer throws KeyNotFoundException for an unregistered instance, unlike
             // __GetInstance, and does not refresh vtables.
             var __target = (IProvideMultipleClassInfo) NativeToManagedMap[__instance];
-            // A zero pcti gives the override 0 as its starting value.
-            uint __marshal_pcti = pcti == IntPtr.Zero ? default(uint) : *(uint*) pcti;
-            // The updated count stays in the local and is never written back through pcti.
-            var __ret = __target.GetMultiTypeInfoCount(ref __marshal_pcti);
+            // The override writes the count straight through pcti.
+            var __ret = __target.GetMultiTypeInfoCount(ref *pcti);
             return __ret;
         }
 

@@ -4,7 +4,7 @@ namespace SpoutDX
     using System.Runtime.InteropServices;
 
     /// <summary>
-    /// Only the IUnknown reference-count slots are wrapped here.
+    /// Wraps GetMultiTypeInfoCount (slot 5) and the IUnknown reference-count slots.
     /// </summary>
     public unsafe class IProvideMultipleClassInfoInternal : global::SpoutDX.IProvideMultipleClassInfo, IDisposable
     {
@@ -34,6 +34,12 @@ namespace SpoutDX
         ~IProvideMultipleClassInfoInternal()
         {
             Dispose(disposing: false, callNativeDtor: __ownsNativeInstance);
+        }
+
+        public override int GetMultiTypeInfoCount(ref uint pcti)
+        {
+            fixed (uint* __pcti = &pcti)
+                return __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_int___IntPtr_uintPtr>(0, 5)(__Instance, __pcti);
         }
 
         #region IUnknown

@@ -132,6 +132,11 @@ namespace SpoutDX
         /// </summary>
         private static global::SpoutDX.Delegates.Func_int___IntPtr_uintPtr _GetViewStatusDelegateInstance;
 
+        private static int _GetViewStatusDelegateHook(IntPtr __instance, uint* pdwStatus)
+        {
+            return __GetInstance(__instance).GetViewStatus(ref *pdwStatus);
+        }
+
         public abstract int GetViewStatus(ref uint pdwStatus);
 
         protected CppSharp.Runtime.VTables __vtables;

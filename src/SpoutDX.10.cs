@@ -53,6 +53,12 @@ namespace SpoutDX
 
     public unsafe partial class IOleInPlaceObjectWindowlessInternal
     {
+        public override int OnWindowMessage(uint msg, ulong wParam, long lParam, ref long plResult)
+        {
+            fixed (long* __plResult = &plResult)
+                return __VTables.GetMethodDelegate<Delegates.Func_int___IntPtr_uint_ulong_long_longPtr>(0, 9, 0)(__Instance, msg, wParam, lParam, __plResult);
+        }
+
         public virtual int InPlaceDeactivate()
         {
             // Slot 5 of the method table; each slot index must match the native interface's
@@ -134,6 +140,12 @@ namespace SpoutDX
 
     public unsafe partial class IOleInPlaceSiteExInternal
     {
+        public override int OnInPlaceActivateEx(ref int pfNoRedraw, uint dwFlags)
+        {
+            fixed (int* __pfNoRedraw = &pfNoRedraw)
+                return __VTables.GetMethodDelegate<Delegates.Func_int___IntPtr_intPtr_uint>(0, 15, 0)(__Instance, __pfNoRedraw, dwFlags);
+        }
+
         public override int OnInPlaceDeactivateEx(int fNoRedraw)
         {
             // Slot 16 sits after the base in-place site methods, ahead of the other extended
@@ -301,6 +313,12 @@ namespace SpoutDX
                 return __ret;
             }
         }
+
+        public override int OnDefWindowMessage(uint msg, ulong wParam, long lParam, ref long plResult)
+        {
+            fixed (long* __plResult = &plResult)
+                return __VTables.GetMethodDelegate<Delegates.Func_int___IntPtr_uint_ulong_long_longPtr>(0, 29, 0)(__Instance, msg, wParam, lParam, __plResult);
+        }
     }
 
     public unsafe partial class IOleInPlaceSiteWindowlessInternal
@@ -309,6 +327,12 @@ namespace SpoutDX
         /// These inherited slots keep the same indices as in the extended site wrapper, because the
         /// method table begins with that interface's layout.
         /// </summary>
+        public override int OnInPlaceActivateEx(ref int pfNoRedraw, uint dwFlags)
+        {
+            fixed (int* __pfNoRedraw = &pfNoRedraw)
+                return __VTables.GetMethodDelegate<Delegates.Func_int___IntPtr_intPtr_uint>(0, 15, 0)(__Instance, __pfNoRedraw, dwFlags);
+        }
+
         public override int OnInPlaceDeactivateEx(int fNoRedraw)
         {
             var __ret = __VTables.GetMethodDelegate<Delegates.Func_int___IntPtr_int>(0, 16, 0)(__Instance, fNoRedraw);
@@ -434,6 +458,12 @@ namespace SpoutDX
         {
             var __ret = __VTables.GetMethodDelegate<Delegates.Func_int___IntPtr_uint>(0, 6, 0)(__Instance, dwFreeze);
             return __ret;
+        }
+
+        public override int GetViewStatus(ref uint pdwStatus)
+        {
+            fixed (uint* __pdwStatus = &pdwStatus)
+                return __VTables.GetMethodDelegate<Delegates.Func_int___IntPtr_uintPtr>(0, 11, 0)(__Instance, __pdwStatus);
         }
 
         public virtual uint AddRef()
@@ -595,6 +625,12 @@ namespace SpoutDX
             return __ret;
         }
 
+        public override int GetParentState(ref uint pdwState)
+        {
+            fixed (uint* __pdwState = &pdwState)
+                return __VTables.GetMethodDelegate<Delegates.Func_int___IntPtr_uintPtr>(0, 11, 0)(__Instance, __pdwState);
+        }
+
         /// <summary>
         /// Same slot 3 as the undo unit's Do, since the parent unit inherits that layout.
         /// </summary>
@@ -663,9 +699,15 @@ namespace SpoutDX
 
     public unsafe partial class IEnumOleUndoUnitsInternal
     {
+        public override int Next(uint cElt, global::SpoutDX.IOleUndoUnit rgElt, ref uint pcEltFetched)
+        {
+            var __arg1 = ReferenceEquals(rgElt, null) ? global::System.IntPtr.Zero : rgElt.__Instance;
+            fixed (uint* __pcEltFetched = &pcEltFetched)
+                return __VTables.GetMethodDelegate<Delegates.Func_int___IntPtr_uint___IntPtr_uintPtr>(0, 3, 0)(__Instance, cElt, new IntPtr(&__arg1), __pcEltFetched);
+        }
+
         /// <summary>
-        /// Slot 4 follows Next at slot 3, which is not wrapped here; cElt is the count of units to
-        /// skip.
+        /// cElt is the count of units to skip.
         /// </summary>
         public override int Skip(uint cElt)
         {
@@ -761,9 +803,12 @@ namespace SpoutDX
             return __ret;
         }
         
-        /// <summary>
-        /// Slot 7; slot 6 is not wrapped here, so the numbering skips it.
-        /// </summary>
+        public override int GetOpenParentState(ref uint pdwState)
+        {
+            fixed (uint* __pdwState = &pdwState)
+                return __VTables.GetMethodDelegate<Delegates.Func_int___IntPtr_uintPtr>(0, 6, 0)(__Instance, __pdwState);
+        }
+        
         public override int DiscardFrom(global::SpoutDX.IOleUndoUnit pUU)
         {
             var __arg0 = ReferenceEquals(pUU, null) ? global::System.IntPtr.Zero : pUU.__Instance;
@@ -876,9 +921,12 @@ namespace SpoutDX
 
     public unsafe partial class IPointerInactiveInternal
     {
-        /// <summary>
-        /// Only the reference-count slots are wrapped for this interface.
-        /// </summary>
+        public override int GetActivationPolicy(ref uint pdwPolicy)
+        {
+            fixed (uint* __pdwPolicy = &pdwPolicy)
+                return __VTables.GetMethodDelegate<Delegates.Func_int___IntPtr_uintPtr>(0, 3, 0)(__Instance, __pdwPolicy);
+        }
+
         public virtual uint AddRef()
         {
             var __ret = __VTables.GetMethodDelegate<Delegates.Func_uint___IntPtr>(0, 1, 0)(__Instance);
@@ -994,9 +1042,20 @@ namespace SpoutDX
 
     public unsafe partial class IPropertyBag2Internal
     {
-        /// <summary>
-        /// Only the reference-count slots are wrapped for this interface.
-        /// </summary>
+        public override int CountProperties(ref uint pcProperties)
+        {
+            fixed (uint* __pcProperties = &pcProperties)
+                return __VTables.GetMethodDelegate<Delegates.Func_int___IntPtr_uintPtr>(0, 5, 0)(__Instance, __pcProperties);
+        }
+
+        public override int GetPropertyInfo(uint iProperty, uint cProperties, global::SpoutDX.TagPROPBAG2 pPropBag,
+            ref uint pcProperties)
+        {
+            var __arg2 = ReferenceEquals(pPropBag, null) ? global::System.IntPtr.Zero : pPropBag.__Instance;
+            fixed (uint* __pcProperties = &pcProperties)
+                return __VTables.GetMethodDelegate<Delegates.Func_int___IntPtr_uint_uint___IntPtr_uintPtr>(0, 6, 0)(__Instance, iProperty, cProperties, __arg2, __pcProperties);
+        }
+
         public virtual uint AddRef()
         {
             var __ret = __VTables.GetMethodDelegate<Delegates.Func_uint___IntPtr>(0, 1, 0)(__Instance);

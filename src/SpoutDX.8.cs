@@ -708,6 +708,11 @@ namespace SpoutDX
             return __GetInstance(instance).Save(pMem, fClearDirty, cbSize);
         }
 
+        private static int _GetSizeMaxDelegateHook(global::System.IntPtr instance, uint* pCbSize)
+        {
+            return __GetInstance(instance).GetSizeMax(ref *pCbSize);
+        }
+
         private static int _InitNewDelegateHook(global::System.IntPtr instance)
         {
             return __GetInstance(instance).InitNew;

@@ -493,6 +493,20 @@ namespace SpoutDX
 
         private static global::SpoutDX.Delegates.Func_int___IntPtr_uint_uint___IntPtr_uintPtr _GetPropertyInfoDelegateInstance;
 
+        private static int _CountPropertiesDelegateHook(global::System.IntPtr __instance, uint* pcProperties)
+        {
+            var __target = global::SpoutDX.IPropertyBag2.__GetInstance(__instance);
+            return __target.CountProperties(ref *pcProperties);
+        }
+
+        private static int _GetPropertyInfoDelegateHook(global::System.IntPtr __instance, uint iProperty, uint cProperties,
+            global::System.IntPtr pPropBag, uint* pcProperties)
+        {
+            var __target = global::SpoutDX.IPropertyBag2.__GetInstance(__instance);
+            var __ret = global::SpoutDX.TagPROPBAG2.__GetOrCreateInstance(pPropBag, false);
+            return __target.GetPropertyInfo(iProperty, cProperties, __ret, ref *pcProperties);
+        }
+
         internal static class VTableLoader
         {
             private static volatile bool initialized;

@@ -542,14 +542,49 @@ namespace SpoutDX
         internal static readonly System.Collections.Concurrent.ConcurrentDictionary<IntPtr, global::SpoutDX.IPicture> NativeToManagedMap = new();
         public abstract int GetHandle(ref uint pHandle);
         private static Func_int___IntPtr_uintPtr _GetHandleDelegateInstance;
+
+        private static int _GetHandleDelegateHook(IntPtr __instance, uint* pHandle)
+        {
+            var __ret = __GetInstance(__instance).GetHandle(ref *pHandle);
+            return __ret;
+        }
+
         public abstract int GetHPal(ref uint phPal);
         private static Func_int___IntPtr_uintPtr _GetHPalDelegateInstance;
+
+        private static int _GetHPalDelegateHook(IntPtr __instance, uint* phPal)
+        {
+            var __ret = __GetInstance(__instance).GetHPal(ref *phPal);
+            return __ret;
+        }
+
         public abstract int GetType(ref short pType);
         private static Func_int___IntPtr_shortPtr _GetTypeDelegateInstance;
+
+        private static int _GetTypeDelegateHook(IntPtr __instance, short* pType)
+        {
+            var __ret = __GetInstance(__instance).GetType(ref *pType);
+            return __ret;
+        }
+
         public abstract int GetWidth(ref int pWidth);
         private static Func_int___IntPtr_intPtr _GetWidthDelegateInstance;
+
+        private static int _GetWidthDelegateHook(IntPtr __instance, int* pWidth)
+        {
+            var __ret = __GetInstance(__instance).GetWidth(ref *pWidth);
+            return __ret;
+        }
+
         public abstract int GetHeight(ref int pHeight);
         private static Func_int___IntPtr_intPtr _GetHeightDelegateInstance;
+
+        private static int _GetHeightDelegateHook(IntPtr __instance, int* pHeight)
+        {
+            var __ret = __GetInstance(__instance).GetHeight(ref *pHeight);
+            return __ret;
+        }
+
         public abstract int SetHPal( uint hPal);
         private static Func_int___IntPtr_uint _SetHPalDelegateInstance;
         
@@ -565,6 +600,13 @@ namespace SpoutDX
 
         public abstract int GetKeepOriginalFormat(ref int pKeep);
         private static Func_int___IntPtr_intPtr _GetKeepOriginalFormatDelegateInstance;
+
+        private static int _GetKeepOriginalFormatDelegateHook(IntPtr __instance, int* pKeep)
+        {
+            var __ret = __GetInstance(__instance).GetKeepOriginalFormat(ref *pKeep);
+            return __ret;
+        }
+
         public abstract int PutKeepOriginalFormat(int keep);
         private static Func_int___IntPtr_int _PutKeepOriginalFormatDelegateInstance;
         
@@ -589,6 +631,13 @@ namespace SpoutDX
 
         public abstract int GetAttributes(ref uint pDwAttr);
         private static Func_int___IntPtr_uintPtr _GetAttributesDelegateInstance;
+
+        private static int _GetAttributesDelegateHook(IntPtr __instance, uint* pDwAttr)
+        {
+            var __ret = __GetInstance(__instance).GetAttributes(ref *pDwAttr);
+            return __ret;
+        }
+
 
         protected CppSharp.Runtime.VTables __vtables;
         internal virtual CppSharp.Runtime.VTables __VTables

@@ -164,6 +164,14 @@ namespace SpoutDX
             _this.CheckCounterInfo(__pCounterInfo);
         }
 
+        private static int _CheckCounterDelegateHook(global::System.IntPtr __instance, global::System.IntPtr pDesc, global::SpoutDX.D3D11COUNTER_TYPE* pType, uint* pActiveCounters, sbyte* szName, uint* pNameLength, sbyte* szUnits, uint* pUnitsLength, sbyte* szDescription, uint* pDescriptionLength)
+        {
+            var _this = global::SpoutDX.ID3D11Device.__GetInstance(__instance);
+            var __pDesc = global::SpoutDX.D3D11COUNTER_DESC.__GetOrCreateInstance(pDesc);
+            var __ret = _this.CheckCounter(__pDesc, ref *pType, ref *pActiveCounters, szName, ref *pNameLength, szUnits, ref *pUnitsLength, szDescription, ref *pDescriptionLength);
+            return __ret;
+        }
+
         private static int _CheckFeatureSupportDelegateHook(global::System.IntPtr __instance, global::SpoutDX.D3D11FEATURE Feature, global::System.IntPtr pFeatureSupportData, uint FeatureSupportDataSize)
         {
             var _this = global::SpoutDX.ID3D11Device.__GetInstance(__instance);
@@ -427,6 +435,13 @@ namespace SpoutDX
             __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Action___IntPtr___IntPtr>(0, 31, 0)(__Instance, pCounterInfo is null ? global::System.IntPtr.Zero : pCounterInfo.__Instance);
         }
 
+        public override int CheckCounter(global::SpoutDX.D3D11COUNTER_DESC pDesc, ref global::SpoutDX.D3D11COUNTER_TYPE pType, ref uint pActiveCounters, sbyte* szName, ref uint pNameLength, sbyte* szUnits, ref uint pUnitsLength, sbyte* szDescription, ref uint pDescriptionLength)
+        {
+            fixed (global::SpoutDX.D3D11COUNTER_TYPE* __pType = &pType)
+            fixed (uint* __pActiveCounters = &pActiveCounters, __pNameLength = &pNameLength, __pUnitsLength = &pUnitsLength, __pDescriptionLength = &pDescriptionLength)
+                return __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_int___IntPtr___IntPtr_SpoutDX_D3D11COUNTER_TYPEPtr_uintPtr_sbytePtr_uintPtr_sbytePtr_uintPtr_sbytePtr_uintPtr>(0, 32, 0)(__Instance, pDesc is null ? global::System.IntPtr.Zero : pDesc.__Instance, __pType, __pActiveCounters, szName, __pNameLength, szUnits, __pUnitsLength, szDescription, __pDescriptionLength);
+        }
+
         public override int CheckFeatureSupport(global::SpoutDX.D3D11FEATURE Feature, IntPtr pFeatureSupportData, uint FeatureSupportDataSize)
         {
             // The buffer is passed through untouched. Under Direct3D 11 it must be at least
@@ -652,6 +667,18 @@ namespace SpoutDX
         public override void RSSetViewports(uint NumViewports, global::SpoutDX.D3D11VIEWPORT pViewports)
         {
             __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Action___IntPtr_uint___IntPtr>(0, 44, 0)(__Instance, NumViewports, pViewports is null ? global::System.IntPtr.Zero : pViewports.__Instance);
+        }
+
+        public override void IAGetPrimitiveTopology(ref global::SpoutDX.D3D_PRIMITIVE_TOPOLOGY pTopology)
+        {
+            fixed (global::SpoutDX.D3D_PRIMITIVE_TOPOLOGY* __pTopology = &pTopology)
+                __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Action___IntPtr_SpoutDX_D3D_PRIMITIVE_TOPOLOGYPtr>(0, 83, 0)(__Instance, __pTopology);
+        }
+
+        public override void RSGetViewports(ref uint pNumViewports, global::SpoutDX.D3D11VIEWPORT pViewports)
+        {
+            fixed (uint* __pNumViewports = &pNumViewports)
+                __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Action___IntPtr_uintPtr___IntPtr>(0, 95, 0)(__Instance, __pNumViewports, pViewports is null ? global::System.IntPtr.Zero : pViewports.__Instance);
         }
 
         /// <summary>

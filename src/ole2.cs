@@ -434,6 +434,13 @@ namespace SpoutDX
             return __ret;
         }
         
+        private static int _GetParentStateDelegateHook(IntPtr __instance, uint* pdwState)
+        {
+            var __target = __GetInstance(__instance);
+            var __ret = __target.GetParentState(ref *pdwState);
+            return __ret;
+        }
+        
 
         #endregion
 
@@ -651,6 +658,13 @@ namespace SpoutDX
             }
         }
 
+        private static int _NextDelegateHook(IntPtr __instance, uint cElt, IntPtr rgElt, uint* pcEltFetched)
+        {
+            var __target = __GetInstance(__instance);
+            var __ret = __target.Next(cElt, IOleUndoUnit.__GetOrCreateInstance(rgElt == IntPtr.Zero ? IntPtr.Zero : *(IntPtr*) rgElt, false), ref *pcEltFetched);
+            return __ret;
+        }
+        
         /// <summary>
         /// cElt is the count of units to skip.
         /// </summary>
