@@ -107,6 +107,27 @@ namespace SpoutDX
             GC.SuppressFinalize(this);
         }
 
+        /// <summary>
+        /// Frees the string buffers this wrapper allocated (their pointers are read from the block,
+        /// so this comes first), unregisters the address, frees the block only if this wrapper owns
+        /// it, then zeroes __Instance so a repeat call returns early.
+        /// </summary>
+        protected internal virtual void Dispose(bool disposing, bool callNativeDtor)
+        {
+            if (__Instance == global::System.IntPtr.Zero)
+                return;
+            if (__SemanticName_OwnsNativeMemory)
+            {
+                Marshal.FreeHGlobal(((__Internal*)__Instance)->SemanticName);
+                ((__Internal*)__Instance)->SemanticName = global::System.IntPtr.Zero;
+                __SemanticName_OwnsNativeMemory = false;
+            }
+            NativeToManagedMap.TryRemove(__Instance, out _);
+            if (__ownsNativeInstance)
+                Marshal.FreeHGlobal(__Instance);
+            __Instance = global::System.IntPtr.Zero;
+        }
+
         internal static readonly global::System.Collections.Concurrent.ConcurrentDictionary<IntPtr, D3D11INPUT_ELEMENT_DESC> NativeToManagedMap = new global::System.Collections.Concurrent.ConcurrentDictionary<IntPtr, D3D11INPUT_ELEMENT_DESC>();
     }
 }

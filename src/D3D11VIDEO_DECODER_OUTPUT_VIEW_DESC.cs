@@ -122,7 +122,7 @@ namespace SpoutDX
         public struct __Internal
         {
             [FieldOffset(0)]
-            internal global::GUID.__Internal DecodeProfile;
+            internal global::SpoutDX.GUID.__Internal DecodeProfile;
 
             [FieldOffset(16)]
             internal global::SpoutDX.D3D11VDOV_DIMENSION ViewDimension;

@@ -125,5 +125,94 @@ namespace SpoutDX
             Dispose(disposing: true, callNativeDtor: __ownsNativeInstance);
             GC.SuppressFinalize(this);
         }
+
+        /// <summary>
+        /// Frees the string buffers this wrapper allocated (their pointers are read from the block,
+        /// so this comes first), unregisters the address, frees the block only if this wrapper owns
+        /// it, then zeroes __Instance so a repeat call returns early.
+        /// </summary>
+        protected internal virtual void Dispose(bool disposing, bool callNativeDtor)
+        {
+            if (__Instance == global::System.IntPtr.Zero)
+                return;
+            if (__Name_OwnsNativeMemory)
+            {
+                Marshal.FreeHGlobal(((__Internal*)__Instance)->Name);
+                ((__Internal*)__Instance)->Name = global::System.IntPtr.Zero;
+                __Name_OwnsNativeMemory = false;
+            }
+            if (__Definition_OwnsNativeMemory)
+            {
+                Marshal.FreeHGlobal(((__Internal*)__Instance)->Definition);
+                ((__Internal*)__Instance)->Definition = global::System.IntPtr.Zero;
+                __Definition_OwnsNativeMemory = false;
+            }
+            NativeToManagedMap.TryRemove(__Instance, out _);
+            if (__ownsNativeInstance)
+                Marshal.FreeHGlobal(__Instance);
+            __Instance = global::System.IntPtr.Zero;
+        }
+
+        /// <summary>
+        /// Reads the native UTF-8 string, or null when the pointer is zero. Setting frees the old
+        /// buffer only if this wrapper allocated it, then stores a new UTF-8 copy with a NUL
+        /// terminator that this wrapper owns and frees in Dispose.
+        /// </summary>
+        public string Name
+        {
+            get
+            {
+                return CppSharp.Runtime.MarshalUtil.GetString(global::System.Text.Encoding.UTF8, ((__Internal*)__Instance)->Name);
+            }
+
+            set
+            {
+                if (__Name_OwnsNativeMemory)
+                    Marshal.FreeHGlobal(((__Internal*)__Instance)->Name);
+                if (value == null)
+                {
+                    ((__Internal*)__Instance)->Name = global::System.IntPtr.Zero;
+                    __Name_OwnsNativeMemory = false;
+                    return;
+                }
+                var __bytes0 = global::System.Text.Encoding.UTF8.GetBytes(value);
+                var __bytePtr0 = Marshal.AllocHGlobal(__bytes0.Length + 1);
+                Marshal.Copy(__bytes0, 0, __bytePtr0, __bytes0.Length);
+                Marshal.WriteByte(__bytePtr0 + __bytes0.Length, 0);
+                ((__Internal*)__Instance)->Name = __bytePtr0;
+                __Name_OwnsNativeMemory = true;
+            }
+        }
+
+        /// <summary>
+        /// Reads the native UTF-8 string, or null when the pointer is zero. Setting frees the old
+        /// buffer only if this wrapper allocated it, then stores a new UTF-8 copy with a NUL
+        /// terminator that this wrapper owns and frees in Dispose.
+        /// </summary>
+        public string Definition
+        {
+            get
+            {
+                return CppSharp.Runtime.MarshalUtil.GetString(global::System.Text.Encoding.UTF8, ((__Internal*)__Instance)->Definition);
+            }
+
+            set
+            {
+                if (__Definition_OwnsNativeMemory)
+                    Marshal.FreeHGlobal(((__Internal*)__Instance)->Definition);
+                if (value == null)
+                {
+                    ((__Internal*)__Instance)->Definition = global::System.IntPtr.Zero;
+                    __Definition_OwnsNativeMemory = false;
+                    return;
+                }
+                var __bytes0 = global::System.Text.Encoding.UTF8.GetBytes(value);
+                var __bytePtr0 = Marshal.AllocHGlobal(__bytes0.Length + 1);
+                Marshal.Copy(__bytes0, 0, __bytePtr0, __bytes0.Length);
+                Marshal.WriteByte(__bytePtr0 + __bytes0.Length, 0);
+                ((__Internal*)__Instance)->Definition = __bytePtr0;
+                __Definition_OwnsNativeMemory = true;
+            }
+        }
     }
 }

@@ -420,6 +420,58 @@ namespace SpoutDX
             Dispose(disposing: true, callNativeDtor: __ownsNativeInstance);
             global::System.GC.SuppressFinalize(this);
         }
+
+        /// <summary>
+        /// Frees the string buffers this wrapper allocated (their pointers are read from the block,
+        /// so this comes first), unregisters the address, frees the block only if this wrapper owns
+        /// it, then zeroes __Instance so a repeat call returns early.
+        /// </summary>
+        protected internal virtual void Dispose(bool disposing, bool callNativeDtor)
+        {
+            if (__Instance == global::System.IntPtr.Zero)
+                return;
+            if (__SemanticName_OwnsNativeMemory)
+            {
+                Marshal.FreeHGlobal(((__Internal*)__Instance)->SemanticName);
+                ((__Internal*)__Instance)->SemanticName = global::System.IntPtr.Zero;
+                __SemanticName_OwnsNativeMemory = false;
+            }
+            NativeToManagedMap.TryRemove(__Instance, out _);
+            if (__ownsNativeInstance)
+                Marshal.FreeHGlobal(__Instance);
+            __Instance = global::System.IntPtr.Zero;
+        }
+
+        /// <summary>
+        /// Reads the native UTF-8 string, or null when the pointer is zero. Setting frees the old
+        /// buffer only if this wrapper allocated it, then stores a new UTF-8 copy with a NUL
+        /// terminator that this wrapper owns and frees in Dispose.
+        /// </summary>
+        public string SemanticName
+        {
+            get
+            {
+                return CppSharp.Runtime.MarshalUtil.GetString(global::System.Text.Encoding.UTF8, ((__Internal*)__Instance)->SemanticName);
+            }
+
+            set
+            {
+                if (__SemanticName_OwnsNativeMemory)
+                    Marshal.FreeHGlobal(((__Internal*)__Instance)->SemanticName);
+                if (value == null)
+                {
+                    ((__Internal*)__Instance)->SemanticName = global::System.IntPtr.Zero;
+                    __SemanticName_OwnsNativeMemory = false;
+                    return;
+                }
+                var __bytes0 = global::System.Text.Encoding.UTF8.GetBytes(value);
+                var __bytePtr0 = Marshal.AllocHGlobal(__bytes0.Length + 1);
+                Marshal.Copy(__bytes0, 0, __bytePtr0, __bytes0.Length);
+                Marshal.WriteByte(__bytePtr0 + __bytes0.Length, 0);
+                ((__Internal*)__Instance)->SemanticName = __bytePtr0;
+                __SemanticName_OwnsNativeMemory = true;
+            }
+        }
     }
 
     public unsafe partial class D3D10SO_DECLARATION_ENTRY : IDisposable
@@ -532,6 +584,58 @@ namespace SpoutDX
         {
             Dispose(disposing: true, callNativeDtor: __ownsNativeInstance);
             global::System.GC.SuppressFinalize(this);
+        }
+
+        /// <summary>
+        /// Frees the string buffers this wrapper allocated (their pointers are read from the block,
+        /// so this comes first), unregisters the address, frees the block only if this wrapper owns
+        /// it, then zeroes __Instance so a repeat call returns early.
+        /// </summary>
+        protected internal virtual void Dispose(bool disposing, bool callNativeDtor)
+        {
+            if (__Instance == global::System.IntPtr.Zero)
+                return;
+            if (__SemanticName_OwnsNativeMemory)
+            {
+                Marshal.FreeHGlobal(((__Internal*)__Instance)->SemanticName);
+                ((__Internal*)__Instance)->SemanticName = global::System.IntPtr.Zero;
+                __SemanticName_OwnsNativeMemory = false;
+            }
+            NativeToManagedMap.TryRemove(__Instance, out _);
+            if (__ownsNativeInstance)
+                Marshal.FreeHGlobal(__Instance);
+            __Instance = global::System.IntPtr.Zero;
+        }
+
+        /// <summary>
+        /// Reads the native UTF-8 string, or null when the pointer is zero. Setting frees the old
+        /// buffer only if this wrapper allocated it, then stores a new UTF-8 copy with a NUL
+        /// terminator that this wrapper owns and frees in Dispose.
+        /// </summary>
+        public string SemanticName
+        {
+            get
+            {
+                return CppSharp.Runtime.MarshalUtil.GetString(global::System.Text.Encoding.UTF8, ((__Internal*)__Instance)->SemanticName);
+            }
+
+            set
+            {
+                if (__SemanticName_OwnsNativeMemory)
+                    Marshal.FreeHGlobal(((__Internal*)__Instance)->SemanticName);
+                if (value == null)
+                {
+                    ((__Internal*)__Instance)->SemanticName = global::System.IntPtr.Zero;
+                    __SemanticName_OwnsNativeMemory = false;
+                    return;
+                }
+                var __bytes0 = global::System.Text.Encoding.UTF8.GetBytes(value);
+                var __bytePtr0 = Marshal.AllocHGlobal(__bytes0.Length + 1);
+                Marshal.Copy(__bytes0, 0, __bytePtr0, __bytes0.Length);
+                Marshal.WriteByte(__bytePtr0 + __bytes0.Length, 0);
+                ((__Internal*)__Instance)->SemanticName = __bytePtr0;
+                __SemanticName_OwnsNativeMemory = true;
+            }
         }
     }
 

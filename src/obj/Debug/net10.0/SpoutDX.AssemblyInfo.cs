@@ -13,7 +13,7 @@ using System.Reflection;
 [assembly: System.Reflection.AssemblyCompanyAttribute("SpoutDX")]
 [assembly: System.Reflection.AssemblyConfigurationAttribute("Debug")]
 [assembly: System.Reflection.AssemblyFileVersionAttribute("1.0.0.0")]
-[assembly: System.Reflection.AssemblyInformationalVersionAttribute("1.0.0+425c490b108b76923fe081592f48117a583b815b")]
+[assembly: System.Reflection.AssemblyInformationalVersionAttribute("1.0.0+9c0293b6bf1291fb7d864d9a055626e511de286d")]
 [assembly: System.Reflection.AssemblyProductAttribute("SpoutDX")]
 [assembly: System.Reflection.AssemblyTitleAttribute("SpoutDX")]
 [assembly: System.Reflection.AssemblyVersionAttribute("1.0.0.0")]
