@@ -13,7 +13,7 @@ using System.Reflection;
 [assembly: System.Reflection.AssemblyCompanyAttribute("CppSharp.Runtime")]
 [assembly: System.Reflection.AssemblyConfigurationAttribute("Debug")]
 [assembly: System.Reflection.AssemblyFileVersionAttribute("0.10.6.0")]
-[assembly: System.Reflection.AssemblyInformationalVersionAttribute("1.0.0+425c490b108b76923fe081592f48117a583b815b")]
+[assembly: System.Reflection.AssemblyInformationalVersionAttribute("1.0.0+b02cb912dae44b3fe3844849bfeef449302b3504")]
 [assembly: System.Reflection.AssemblyProductAttribute("CppSharp.Runtime")]
 [assembly: System.Reflection.AssemblyTitleAttribute("CppSharp.Runtime")]
 [assembly: System.Reflection.AssemblyVersionAttribute("0.10.6.0")]
