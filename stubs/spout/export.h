@@ -18,7 +18,7 @@
 
 // An exported data symbol: NATIVE_DATA(type, "decorated~name", local name) = value;
 #define NATIVE_DATA(type, sym, name) \
-    SPOUT_EXPORT type name __asm__("\"" sym "\""); \
+    extern "C" __attribute__((visibility("default"))) type name __asm__("\"" sym "\""); \
     type name
 
 // By-value bool parameters reach native code as 4-byte BOOL; returns are one byte (C++ bool).

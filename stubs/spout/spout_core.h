@@ -14,20 +14,27 @@ bool block_release(const void* self);  // true once for a live block, false for 
 
 // ---- named shared memory (shm.cpp) ----
 // Maps the POSIX shared memory object named `name` (any text; '/' and other unsafe characters are replaced).
-// create: makes it with `size` zeroed bytes when absent (sets *created), or opens it when present.
-// !create: opens only; fails (nullptr) when nobody created it. *mapped_size gets the object's real size.
+// create: makes it with `size` zeroed bytes when absent (sets *created), or opens it when present (and grows it
+// to `size` when it is smaller). !create: opens only; fails (nullptr) when nobody created it.
+// *mapped_size gets the size mapped (the object's real size): pass it to shm_unmap.
 void* shm_map(const char* name, size_t size, bool create, bool* created = nullptr, size_t* mapped_size = nullptr);
 void shm_unmap(void* data, size_t size);
 void shm_remove(const char* name);
 bool shm_exists(const char* name);
+// The same, for memory that counts its users in every process: shm_attach maps it (as shm_map does; the size and
+// the pointer are those of the caller's bytes) and counts one more user; shm_detach unmaps it and, for the last
+// user, removes the name.
+void* shm_attach(const char* name, size_t size, bool create, bool* created = nullptr, size_t* mapped_size = nullptr);
+void shm_detach(void* data);
 
 // ---- pixel work (copy.cpp) ----
 // Copies and converts `width` x `height` pixels; source and destination pitches are in bytes.
-// Formats are the GL format numbers: GL_RGBA 0x1908, GL_BGRA 0x80E1, GL_RGB 0x1907, GL_BGR 0x80E0.
-// `invert` flips the rows. Returns false for a format it does not know.
+// Formats are the GL format numbers: GL_RGBA 0x1908, GL_BGRA 0x80E1, GL_RGB 0x1907, GL_BGR 0x80E0 (and
+// GL_LUMINANCE 0x1909, copied only to itself). `invert` flips the rows. Source and destination may overlap.
+// Returns false for a format it does not know.
 bool pixels_convert(const uint8_t* src, unsigned src_pitch, unsigned src_format, uint8_t* dst, unsigned dst_pitch,
                     unsigned dst_format, unsigned width, unsigned height, bool invert);
-enum : unsigned { GL_RGBA_ = 0x1908, GL_BGRA_ = 0x80E1, GL_RGB_ = 0x1907, GL_BGR_ = 0x80E0 };
+enum : unsigned { GL_RGBA_ = 0x1908, GL_BGRA_ = 0x80E1, GL_RGB_ = 0x1907, GL_BGR_ = 0x80E0, GL_LUMINANCE_ = 0x1909 };
 
 // ---- Direct3D 11 stand-in (d3d11.cpp) ----
 // Device, immediate context and 2D texture objects whose vtables answer the slots the binding calls.
@@ -59,25 +66,29 @@ unsigned d3d_bytes_per_pixel(uint32_t dxgi_format);             // 0 for a forma
 
 // ---- graphics adapters (adapters.cpp) ----
 int adapters_count();
-bool adapters_name(int index, char* name, int maxchars);  // false out of range
+bool adapters_name(int index, char* name, int maxchars);    // false out of range
+bool adapters_output(int index, char* name, int maxchars);  // its display output ("" for none); false out of range
 
 // ---- frame counter (framecount.cpp) ----
-// The state of one spoutFrameCount; fits its 648-byte block and owns no heap memory, so it survives a byte copy.
+// The state of one spoutFrameCount; fits its 648-byte block and owns no heap memory, so it survives a byte copy
+// (clean up only the live block: block_release). Everything it opens is named shared memory, so a sender and
+// its receivers in any processes see the same counter and sync.
 struct FrameCounter
 {
-    void init();
-    void cleanup();
+    void init();                            // in the constructor (zeroes the state)
+    void cleanup();                         // in the destructor: closes the counter, the frame sync, the access lock
     void enable(const char* sender_name);   // sender or receiver: open (or create) the counter of that sender
-    void disable();
-    bool enabled() const;
+    void disable();                         // close the counter; enable() does nothing after it
+    bool enabled() const;                   // the counter is open
     void set_new_frame();                   // sender: one more frame, with its time for the fps
     bool get_new_frame();                   // receiver: true when the sender's frame moved on since the last call
+                                            // (always true when not enabled, or while the sender counts no frames)
     bool is_frame_new() const;              // the result of the last get_new_frame
     long frame() const;                     // the sender's frame number, as the receiver last saw it
     double fps() const;                     // the sender's frames per second, from the frame times
     void hold_fps(int fps);                 // sleeps so that successive calls come at most fps times a second
-    void set_frame_sync(const char* name);
-    bool wait_frame_sync(const char* name, unsigned timeout_ms);
+    void set_frame_sync(const char* name);  // signals the sync of that name (it stays set until a wait takes it)
+    bool wait_frame_sync(const char* name, unsigned timeout_ms);  // true once set; false on timeout
     void close_frame_sync();
     unsigned char storage[600];
 };
@@ -116,7 +127,8 @@ bool membuf_delete(const char* name);
 
 // ---- OpenGL stand-in (gl.cpp) ----
 // Textures, framebuffers, renderbuffers and buffers known by GL id; textures hold RGBA8 pixels, rows bottom-up
-// as GL keeps them. Id 0 is never a texture.
+// as GL keeps them. Id 0 is never a texture. The WGL_NV_DX_interop calls link a DX texture to a GL texture row for
+// row, as shared memory does (DX row 0, the top, is GL row 0, the bottom): flip in the copy where upright matters.
 struct GlTexture
 {
     unsigned width, height;
