@@ -38,7 +38,8 @@ enum : unsigned { GL_RGBA_ = 0x1908, GL_BGRA_ = 0x80E1, GL_RGB_ = 0x1907, GL_BGR
 
 // ---- Direct3D 11 stand-in (d3d11.cpp) ----
 // Device, immediate context and 2D texture objects whose vtables answer the slots the binding calls.
-// All three are IUnknown-like: slot 1 AddRef, slot 2 Release, created with one reference.
+// All three are IUnknown-like: slot 1 AddRef, slot 2 Release, created with one reference. The immediate context
+// counts its references with its device's; a texture holds a reference on its device.
 struct D3D11Texture2DDesc
 {
     uint32_t Width, Height, MipLevels, ArraySize, Format, SampleCount, SampleQuality, Usage, BindFlags, CPUAccessFlags, MiscFlags;
@@ -56,7 +57,7 @@ unsigned d3d_release(void* object);         // frees at zero
 bool d3d_is_device(void* object);
 // New ID3D11Texture2D* holding desc and its pixels (copied from `pixels` with `pitch` when given, else zero).
 // A texture whose MiscFlags has D3D11_RESOURCE_MISC_SHARED_ keeps its pixels in named shared memory and gets
-// a share handle that any process can open.
+// a share handle (below 2^31) that any process can open while that texture lives; releasing it removes the name.
 void* d3d_create_texture(void* device, const D3D11Texture2DDesc* desc, const void* pixels = nullptr, unsigned pitch = 0);
 // A stand-in texture's description and pixels (row pitch in bytes). False for anything else.
 bool d3d_texture_data(void* texture, D3D11Texture2DDesc* desc, uint8_t** pixels, unsigned* pitch);
