@@ -6,6 +6,7 @@
 #include <cstring>
 #include <string>
 #include <sched.h>
+#include <unistd.h>
 
 namespace
 {
@@ -102,6 +103,12 @@ BufferHeader* map_buffer(const char* name, size_t* size)
     return h;
 }
 }  // namespace
+
+void host_path(char* path, size_t size)
+{
+    ssize_t n = readlink("/proc/self/exe", path, size - 1);
+    path[n > 0 ? n : 0] = 0;
+}
 
 bool senders_add(const char* name, const SenderInfo& info)
 {

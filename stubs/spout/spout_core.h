@@ -107,6 +107,7 @@ struct SenderInfo
     int32_t adapter;         // index of the sender's adapter
     char description[256];   // host path of the sending program
 };
+void host_path(char* path, size_t size);                      // the running program's path, for SenderInfo.description
 bool senders_add(const char* name, const SenderInfo& info);   // false when the name is taken or the list is full
 bool senders_update(const char* name, const SenderInfo& info);
 void senders_remove(const char* name);

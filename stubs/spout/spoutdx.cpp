@@ -6,7 +6,6 @@
 #include <cstring>
 #include <new>
 #include <utility>
-#include <unistd.h>
 
 namespace
 {
@@ -77,8 +76,7 @@ SenderInfo sender_info(const State& s)
     info.share_handle = (uint64_t)(uintptr_t)d3d_texture_share_handle(s.shared);
     info.format = s.format;
     info.adapter = s.adapter;
-    ssize_t n = readlink("/proc/self/exe", info.description, sizeof(info.description) - 1);
-    info.description[n > 0 ? n : 0] = 0;
+    host_path(info.description, sizeof info.description);
     return info;
 }
 }  // namespace

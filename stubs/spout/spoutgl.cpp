@@ -4,7 +4,6 @@
 
 #include <cstdio>
 #include <cstring>
-#include <unistd.h>
 
 namespace {
 
@@ -12,12 +11,6 @@ struct Block { const void* vtable; GLSpout* state; };
 void* const gl_vtable[] = { reinterpret_cast<void*>(&gls_destroy) };
 
 void copy_name(char* dst, const char* src, size_t size = 256) { snprintf(dst, size, "%s", src ? src : ""); }
-
-void host_path(char* out, size_t size)
-{
-    ssize_t n = readlink("/proc/self/exe", out, size - 1);
-    out[n > 0 ? n : 0] = 0;
-}
 
 void default_name(char* out)  // the program's name, as a sender without a name gets
 {
