@@ -527,17 +527,18 @@ namespace SpoutDX
         
         /// <summary>
         /// Lookups go through the base class map. A native address that was registered by this type
-        /// or by the base type comes back as the same wrapper.
+        /// comes back as the same wrapper. One registered by the base type gets a new wrapper that
+        /// does not own the memory and does not replace the base registration.
         /// </summary>
         internal new static global::SpoutDX.CD3D11SHADER_RESOURCE_VIEW_DESC __GetOrCreateInstance(global::System.IntPtr native, bool saveInstance = false, bool skipVTables = false)
         {
             if (native == System.IntPtr.Zero)
                 return null;
-            if (global::SpoutDX.D3D11SHADER_RESOURCE_VIEW_DESC.NativeToManagedMap.TryGetValue(native, out var managed))
-                return (global::SpoutDX.CD3D11SHADER_RESOURCE_VIEW_DESC) managed;
+            if (global::SpoutDX.D3D11SHADER_RESOURCE_VIEW_DESC.NativeToManagedMap.TryGetValue(native, out var managed) && managed is global::SpoutDX.CD3D11SHADER_RESOURCE_VIEW_DESC derived)
+                return derived;
             var result = __CreateInstance(native, skipVTables);
             if (saveInstance)
-                global::SpoutDX.D3D11SHADER_RESOURCE_VIEW_DESC.NativeToManagedMap[native] = result;
+                global::SpoutDX.D3D11SHADER_RESOURCE_VIEW_DESC.NativeToManagedMap.TryAdd(native, result);
             return result;
         }
         
