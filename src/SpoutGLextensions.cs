@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using System.Security;
 
@@ -72,8 +73,8 @@ namespace SpoutDX
         }
         public static void ExtLog(LogLevel level, string format)
         {
-            // The text goes to the native logger unchanged, with no extra arguments after it.
-            __Internal.ExtLog(level, format);
+            // Percent signs are doubled so the native logger prints the text literally, with no extra arguments after it.
+            __Internal.ExtLog(level, format == null ? null : format.Replace("%", "%%"));
         }
 
         // Reads the function pointer stored in a native slot and wraps it as a delegate.
@@ -87,9 +88,14 @@ namespace SpoutDX
                 return null;
             return (T)Marshal.GetDelegateForFunctionPointer(pointer, typeof(T));
         }
+        // Delegates written into native slots, held here so they stay alive while native code may call them.
+        static readonly Dictionary<IntPtr, Delegate> storedProcs = new Dictionary<IntPtr, Delegate>();
+
         // Writes a delegate's function pointer into a native slot, or clears it.
         static unsafe void SetProc<T>(IntPtr slot, T value) where T : Delegate
         {
+            lock (storedProcs)
+                storedProcs[slot] = value;
             *(IntPtr*)slot = value == null ? IntPtr.Zero : Marshal.GetFunctionPointerForDelegate(value);
         }
 

@@ -10,6 +10,7 @@
 
 #include <algorithm>
 #include <cmath>
+#include <cstdarg>
 #include <cstdio>
 #include <cstring>
 #include <map>
@@ -690,9 +691,15 @@ NATIVE(bool, "?InitializeGlew~~YA_NXZ", InitializeGlew)
 {
     return loadGLextensions() != 0;  // the stand-in is its own loader
 }
-// Bound with the format string only (the native form is variadic); LOG_SILENT (0) and LOG_NONE (6) write nothing.
-NATIVE(void, "?ExtLog~~YAXW4LogLevel~~PEBDZZ", ExtLog, int level, const char* text)
+// A printf format and its arguments, as in the native form; LOG_SILENT (0) and LOG_NONE (6) write nothing.
+NATIVE(void, "?ExtLog~~YAXW4LogLevel~~PEBDZZ", ExtLog, int level, const char* format, ...)
 {
     static const char* const names[] = {"", "VERBOSE", "NOTICE", "WARNING", "ERROR", "FATAL"};
-    if (level >= 1 && level <= 5 && text) std::fprintf(stderr, "GL extensions - %s : %s\n", names[level], text);
+    if (level < 1 || level > 5 || !format) return;
+    std::fprintf(stderr, "GL extensions - %s : ", names[level]);
+    va_list args;
+    va_start(args, format);
+    std::vfprintf(stderr, format, args);
+    va_end(args);
+    std::fputc('\n', stderr);
 }

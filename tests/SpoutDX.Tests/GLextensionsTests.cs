@@ -1,4 +1,8 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
 using SpoutDX;
 using Xunit;
 
@@ -73,4 +77,44 @@ public unsafe class GLextensionsTests
         Assert.Equal(0, SpoutGLextensions.WglDXCloseDeviceNV(handle));
         dx.ReleaseDX11Device(device);
     }
+
+    [Fact]
+    public void ProcSetFromManagedCodeStaysCallableAfterACollection()
+    {
+        var bound = SetBindFramebuffer();
+        GC.Collect();
+        GC.WaitForPendingFinalizers();
+        GC.Collect();
+        SpoutGLextensions.GlBindFramebufferEXT(FRAMEBUFFER, 7);
+        Assert.Equal(new uint[] { 7 }, bound);
+        Assert.True(SpoutGLextensions.LoadFBOextensions());
+    }
+
+    // The delegate is made here so that nothing but the native slot refers to it afterwards.
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    static List<uint> SetBindFramebuffer()
+    {
+        var bound = new List<uint>();
+        SpoutGLextensions.GlBindFramebufferEXT = (target, framebuffer) => bound.Add(framebuffer);
+        return bound;
+    }
+
+    [Fact]
+    public void ExtLogPrintsPercentSignsLiterally()
+    {
+        string path = Path.GetTempFileName();
+        int file = open(path, 1 /* O_WRONLY */), saved = dup(2);
+        dup2(file, 2);
+        SpoutGLextensions.ExtLog(LogLevel.LOG_WARNING, "100% done");
+        dup2(saved, 2);
+        close(file);
+        close(saved);
+        Assert.Contains("WARNING : 100% done\n", File.ReadAllText(path));
+        File.Delete(path);
+    }
+
+    [DllImport("libc.so.6")] static extern int open(string path, int flags);
+    [DllImport("libc.so.6")] static extern int dup(int fd);
+    [DllImport("libc.so.6")] static extern int dup2(int fd, int to);
+    [DllImport("libc.so.6")] static extern int close(int fd);
 }
