@@ -52,7 +52,6 @@ namespace SpoutDX
                     {
                         if (!initialized)
                         {
-                            initialized = true;
                             VTables.Tables = new IntPtr[1];
 
                             // This saves the native vtable pointer of the first instance. Dispose
@@ -72,6 +71,7 @@ namespace SpoutDX
                             ManagedVTables[0][6] = Thunks[2];
 
                             VTables.Methods[0] = new Delegate[7];
+                            initialized = true;
 
                             // When only the destructor is wanted, this returns before the
                             // instance's vtable pointer is swapped. The object then keeps its
@@ -251,17 +251,19 @@ namespace SpoutDX
 
         /// <summary>
         /// The order matters. The map entry goes first so that no callback can reach a half-freed
-        /// object. Then the native vtable is restored, and the memory is freed only if this wrapper
-        /// allocated it. callNativeDtor is not read here.
+        /// object. Then, only if this wrapper allocated the object, the native vtable is restored
+        /// and the memory is freed. callNativeDtor is not read here.
         /// </summary>
         protected internal virtual void Dispose(bool disposing, bool callNativeDtor)
         {
             if (__Instance == IntPtr.Zero)
                 return;
             NativeToManagedMap.TryRemove(__Instance, out _);
-            *((IntPtr*) ((IntPtr) __Instance + 0)) = __VTables.Tables[0];
             if (__ownsNativeInstance)
+            {
+                *((IntPtr*) ((IntPtr) __Instance + 0)) = __VTables.Tables[0];
                 Marshal.FreeHGlobal(__Instance);
+            }
             __Instance = IntPtr.Zero;
         }
 
