@@ -211,7 +211,6 @@ namespace SpoutDX
                     {
                         if (!initialized)
                         {
-                            initialized = true;
                             // The first instance seen supplies the original table, which all later
                             // instances then share.
                             VTables.Tables = new System.IntPtr[] { *(System.IntPtr*)(instance + 0).ToPointer() };
@@ -221,6 +220,7 @@ namespace SpoutDX
                             ManagedVTables[0] = CppSharp.Runtime.VTables.CloneTable(SafeHandles, instance, 0, 9);
                             ((void**)ManagedVTables[0])[8] = Thunks[0].ToPointer();
                             VTables.Methods[0] = new System.Delegate[9];
+                            initialized = true;
                             // On this early return the instance keeps its native vtable, because
                             // the swap further down is skipped. Later calls still reach that swap.
                             if (destructorOnly)

@@ -203,7 +203,6 @@ namespace SpoutDX
                     {
                         if (!initialized)
                         {
-                            initialized = true;
                             // Saves the original vtable so Dispose can restore it.
                             VTables.Tables = new IntPtr[] { *(IntPtr*)((IntPtr)instance + 0) };
                             VTables.Methods = new Delegate[1][];
@@ -223,6 +222,7 @@ namespace SpoutDX
                             {
                                 VTables.Methods[0] = new Delegate[8];
                             }
+                            initialized = true;
 
                             // On destructor-only setup the first instance keeps its original
                             // vtable; later instances are patched.

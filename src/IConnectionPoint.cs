@@ -199,7 +199,6 @@ namespace SpoutDX
                     {
                         if (!initialized)
                         {
-                            initialized = true;
                             VTables.Tables = new IntPtr[]{(*(global::System.IntPtr*) instance)};
                             VTables.Methods = new Delegate[1][];
                             // Clones 8 entries; slots 4, 6 and 7 get the container, Unadvise and
@@ -209,6 +208,7 @@ namespace SpoutDX
                             ManagedVTables[0][ 6] = Thunks[1];
                             ManagedVTables[0][ 7] = Thunks[2];
                             VTables.Methods[0] = new Delegate[8];
+                            initialized = true;
                             // On this path the first instance keeps its native table; only later
                             // calls patch the object.
                             if (destructorOnly)

@@ -199,7 +199,6 @@ namespace SpoutDX
                     {
                         if (!initialized)
                         {
-                            initialized = true;
                             // Saves the original vtable so Dispose can put it back.
                             VTables.Tables = new IntPtr[] { *(IntPtr*)((IntPtr)instance + 0) };
                             VTables.Methods = new Delegate[1][];
@@ -215,6 +214,7 @@ namespace SpoutDX
                             {
                                 VTables.Methods[0] = new Delegate[5];
                             }
+                            initialized = true;
 
                             // Destructor-only setup leaves the instance on its original vtable for
                             // this first call only.

@@ -347,7 +347,6 @@ namespace SpoutDX
                     {
                         if (!initialized)
                         {
-                            initialized = true;
                             // The original table is read only from the first instance passed in.
                             // Every later instance receives the same cloned table, which assumes
                             // they all share one native vtable.
@@ -373,6 +372,7 @@ namespace SpoutDX
                             ManagedVTables[0][112] = Thunks[12];
                             ManagedVTables[0][113] = Thunks[13];
                             VTables.Methods[0] = new System.Delegate[115];
+                            initialized = true;
 
                             // Only on the very first call does destructorOnly return before the
                             // instance's vtable pointer is replaced. Every later call patches the

@@ -135,8 +135,6 @@ namespace SpoutDX
                     {
                         if (!initialized)
                         {
-                            initialized = true;
-
                             VTables.Tables = new IntPtr[1];
                             // The first instance's vtable is taken as the original for all
                             // instances.
@@ -149,6 +147,7 @@ namespace SpoutDX
                             ManagedVTables[0][10] = Thunks[0];
                             
                             VTables.Methods[0] = new Delegate[11];
+                            initialized = true;
                             
                             // With destructorOnly on the first call the table is built but this
                             // instance's vtable pointer is left unpatched.

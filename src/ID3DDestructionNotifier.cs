@@ -210,7 +210,6 @@ namespace SpoutDX
                     {
                         if (!initialized)
                         {
-                            initialized = true;
                             VTables.Tables = new[] { *((IntPtr*)instance) };
                             VTables.Methods = new Delegate[1][];
                             // Five slots are cloned; slots 3 and 4 are replaced, so the first
@@ -220,6 +219,7 @@ namespace SpoutDX
                             ((IntPtr*)ManagedVTables[0])[3] = Thunks[0];
                             ((IntPtr*)ManagedVTables[0])[4] = Thunks[1];
                             VTables.Methods[0] = new Delegate[5];
+                            initialized = true;
 
                             // With destructorOnly set on the first call, the instance keeps its
                             // native table and is not patched.

@@ -226,7 +226,6 @@ namespace SpoutDX
                     {
                         if (!initialized)
                         {
-                            initialized = true;
                             VTables.Tables = new[] { *((IntPtr*)instance) };
                             VTables.Methods = new Delegate[1][];
                             // Both slots are replaced, so no native entry remains in the managed
@@ -236,6 +235,7 @@ namespace SpoutDX
                             ((IntPtr*)ManagedVTables[0])[0] = Thunks[0];
                             ((IntPtr*)ManagedVTables[0])[1] = Thunks[1];
                             VTables.Methods[0] = new Delegate[2];
+                            initialized = true;
 
                             // When destructorOnly is set on the first call, patching this instance
                             // is skipped.

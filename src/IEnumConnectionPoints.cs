@@ -209,7 +209,6 @@ namespace SpoutDX
                     {
                         if (!initialized)
                         {
-                            initialized = true;
                             VTables.Tables = new IntPtr[]{(*(global::System.IntPtr*) instance)};
                             VTables.Methods = new Delegate[1][];
                             // Clones 7 entries; slots 3 to 6 become the Next, Skip, Reset and
@@ -220,6 +219,7 @@ namespace SpoutDX
                             ManagedVTables[0][ 5] = Thunks[2];
                             ManagedVTables[0][ 6] = Thunks[3];
                             VTables.Methods[0] = new Delegate[7];
+                            initialized = true;
                             if (destructorOnly)
                                 return VTables;
                         }

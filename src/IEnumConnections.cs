@@ -213,7 +213,6 @@ namespace SpoutDX
                     {
                         if (!initialized)
                         {
-                            initialized = true;
                             VTables.Tables = new IntPtr[]{(*(global::System.IntPtr*) instance)};
                             VTables.Methods = new Delegate[1][];
                             // Clones 7 entries of the native table; slots 3 to 6 (after the three
@@ -225,6 +224,7 @@ namespace SpoutDX
                             ManagedVTables[0][ 5] = Thunks[2];
                             ManagedVTables[0][ 6] = Thunks[3];
                             VTables.Methods[0] = new Delegate[7];
+                            initialized = true;
                             // With destructorOnly the first caller gets the table record but its
                             // own object keeps the native table pointer.
                             if (destructorOnly)

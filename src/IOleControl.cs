@@ -193,10 +193,6 @@ namespace SpoutDX
                     {
                         if (!initialized)
                         {
-                            // Set inside the lock before the work below; the volatile read outside
-                            // the lock lets later callers skip locking once it is true.
-                            initialized = true;
-
                             VTables.Tables = new IntPtr[] { ((__Internal*) instance)->vfptr_IUnknown };
                             VTables.Methods = new Delegate[1][];
                             // Seven slots are copied from the first instance's table, and only the
@@ -209,6 +205,9 @@ namespace SpoutDX
                             ManagedVTables[0][5] = Thunks[1];
                             ManagedVTables[0][6] = Thunks[2];
                             VTables.Methods[0] = new Delegate[7];
+                            // Raised only once the table is built, so that a caller reading it outside the
+                            // lock never installs a half-built table.
+                            initialized = true;
                             // On the destructor-only path the first caller's object keeps its
                             // native table pointer, but the shared table is still built for later
                             // instances.

@@ -207,10 +207,6 @@ namespace SpoutDX
                     {
                         if (!initialized)
                         {
-                            // Double-checked setup: the flag is raised under the lock, and the
-                            // volatile read lets later callers bypass the lock.
-                            initialized = true;
-
                             VTables.Tables = new IntPtr[] { ((__Internal*) instance)->vfptr_IUnknown };
                             VTables.Methods = new Delegate[1][];
                             // Ten slots are cloned from the first instance's table, so that table
@@ -224,6 +220,9 @@ namespace SpoutDX
                             ManagedVTables[0][8] = Thunks[2];
                             ManagedVTables[0][9] = Thunks[3];
                             VTables.Methods[0] = new Delegate[10];
+                            // Raised only once the table is built, so that a caller reading it outside the
+                            // lock never installs a half-built table.
+                            initialized = true;
                             // The first destructor-only caller keeps its native table, while the
                             // shared managed table is built for later instances.
                             if (destructorOnly)

@@ -192,8 +192,6 @@ namespace SpoutDX
                     {
                         if (!initialized)
                         {
-                            initialized = true;
-
                             VTables.Tables = new global::System.IntPtr[] {*(global::System.IntPtr*)((IntPtr) instance + 0)};
                             VTables.Methods = new Delegate[1][];
 
@@ -204,6 +202,7 @@ namespace SpoutDX
                             ManagedVTables[0][9] = Thunks[0];
 
                             VTables.Methods[0] = new Delegate[11];
+                            initialized = true;
 
                             // If the first caller asks for destructor-only setup, its instance
                             // keeps the native vtable, while later callers still get the patched

@@ -220,8 +220,6 @@ namespace SpoutDX
                     {
                         if (!initialized)
                         {
-                            initialized = true;
-
                             VTables.Tables = new global::System.IntPtr[] {*(global::System.IntPtr*)((IntPtr) instance + 0)};
                             VTables.Methods = new Delegate[1][];
 
@@ -236,6 +234,7 @@ namespace SpoutDX
                             ManagedVTables[0][17] = Thunks[2];
 
                             VTables.Methods[0] = new Delegate[18];
+                            initialized = true;
 
                             // A destructor-only first call returns before the swap, leaving that
                             // instance on its native vtable.

@@ -303,7 +303,6 @@ namespace SpoutDX
                     {
                         if (!initialized)
                         {
-                            initialized = true;
                             // The first instance's native vtable is taken as the original table
                             // for all later instances.
                             VTables.Tables = new global::System.IntPtr[] { ((global::SpoutDX.IOleInPlaceSiteWindowless.__Internal*) instance)->vfptr_IUnknown };
@@ -324,6 +323,7 @@ namespace SpoutDX
                             ManagedVTables[0][22] = Thunks[7];
                             ManagedVTables[0][29] = Thunks[8];
                             VTables.Methods[0] = new global::System.Delegate[30];
+                            initialized = true;
                             // On this first-call path with destructorOnly, the instance is not
                             // patched and keeps its native vtable pointer.
                             if (destructorOnly)

@@ -366,7 +366,6 @@ namespace SpoutDX
                     {
                         if (!initialized)
                         {
-                            initialized = true;
                             // The first instance's native vtable becomes the single saved original
                             // for all instances.
                             VTables.Tables = new IntPtr[] { *(IntPtr*) (instance + 0) };
@@ -390,6 +389,7 @@ namespace SpoutDX
                             ManagedVTables[(int) 0][13] =  Thunks[(int) 10];
                             ManagedVTables[(int) 0][14] =  Thunks[(int) 11];
                             VTables.Methods[0] = new Delegate[15];
+                            initialized = true;
                             // On the first call only, destructor-only setup returns before the
                             // instance is pointed at the managed table; later calls skip this
                             // check.

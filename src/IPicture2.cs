@@ -333,11 +333,6 @@ namespace SpoutDX
                     {
                         if (!initialized)
                         {
-                            // The flag is set before building finishes. The lock keeps other
-                            // callers out until the build is done, and they then skip straight to
-                            // the pointer swap.
-                            initialized = true;
-
                             VTables.Tables = new global::System.IntPtr[] {*(global::System.IntPtr*)((IntPtr) instance + 0)};
                             VTables.Methods = new Delegate[1][];
 
@@ -359,6 +354,9 @@ namespace SpoutDX
                             ManagedVTables[0][16] = Thunks[9];
 
                             VTables.Methods[0] = new Delegate[17];
+                            // Raised only once the table is built, so that a caller reading it outside the
+                            // lock never installs a half-built table.
+                            initialized = true;
 
                             // Even when destructorOnly is true on that first call, this returns
                             // before the instance's vtable pointer is swapped, so that one

@@ -188,7 +188,6 @@ namespace SpoutDX
                     {
                         if (!initialized)
                         {
-                            initialized = true;
                             VTables.Tables = new IntPtr[] { *(IntPtr*) (instance + 0) };
                             VTables.Methods = new Delegate[1][];
                             
@@ -199,6 +198,7 @@ namespace SpoutDX
                                 SafeHandles, instance, 0, 6);
                             ManagedVTables[(int) 0][3] =  Thunks[(int) 0];
                             VTables.Methods[0] = new Delegate[6];
+                            initialized = true;
                             if (destructorOnly) return VTables;
                         }
                     }

@@ -336,8 +336,6 @@ namespace SpoutDX
                     {
                         if (!initialized)
                         {
-                            initialized = true;
-
                             // Records the native table of the first instance seen. It is shared as
                             // the "original" for all instances of this type.
                             VTables.Tables = new System.IntPtr[]
@@ -361,6 +359,7 @@ namespace SpoutDX
                             ManagedVTables[0][12] = Thunks[6];
 
                             VTables.Methods[0] = new global::System.Delegate[14];
+                            initialized = true;
 
                             if (destructorOnly)
                                 return VTables;

@@ -277,8 +277,6 @@ namespace SpoutDX
                     {
                         if (!initialized)
                         {
-                            initialized = true;
-
                             VTables.Tables = new System.IntPtr[]
                             {
                                 *(global::System.IntPtr*) ((global::System.IntPtr) instance + 0)
@@ -301,6 +299,7 @@ namespace SpoutDX
                             ManagedVTables[0][14] = Thunks[7];
 
                             VTables.Methods[0] = new global::System.Delegate[15];
+                            initialized = true;
 
                             if (destructorOnly)
                                 return VTables;

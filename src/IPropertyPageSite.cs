@@ -210,8 +210,6 @@ namespace SpoutDX
                     {
                         if (!initialized)
                         {
-                            initialized = true;
-
                             VTables.Tables = new System.IntPtr[]
                             {
                                 *(global::System.IntPtr*) ((global::System.IntPtr) instance + 0)
@@ -226,6 +224,7 @@ namespace SpoutDX
                             ManagedVTables[0][4] = Thunks[1];
 
                             VTables.Methods[0] = new global::System.Delegate[7];
+                            initialized = true;
 
                             if (destructorOnly)
                                 return VTables;

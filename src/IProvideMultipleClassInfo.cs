@@ -210,7 +210,6 @@ namespace SpoutDX
                     {
                         if (!initialized)
                         {
-                            initialized = true;
                             // Saves the original vtable so Dispose can restore it.
                             VTables.Tables = new IntPtr[] { *(IntPtr*)((IntPtr)instance + 0) };
                             VTables.Methods = new Delegate[1][];
@@ -225,6 +224,7 @@ namespace SpoutDX
                             {
                                 VTables.Methods[0] = new Delegate[7];
                             }
+                            initialized = true;
 
                             // Destructor-only setup leaves the first instance on its original
                             // vtable.

@@ -189,13 +189,13 @@ namespace SpoutDX
                     {
                         if (!initialized)
                         {
-                            initialized = true;
                             VTables.Tables = new System.IntPtr[] { *(System.IntPtr*)(instance + 0).ToPointer() };
                             VTables.Methods = new System.Delegate[1][];
                             // Copies 6 vtable entries from the first instance's table.
                             ManagedVTables[0] = CppSharp.Runtime.VTables.CloneTable(SafeHandles, instance, 0, 6);
                             ((void**)ManagedVTables[0])[3] = Thunks[0].ToPointer();
                             VTables.Methods[0] = new System.Delegate[6];
+                            initialized = true;
                             // With destructorOnly the cloned table is built but not installed on
                             // this instance.
                             if (destructorOnly)

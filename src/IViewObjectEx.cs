@@ -199,7 +199,6 @@ namespace SpoutDX
                     {
                         if (!initialized)
                         {
-                            initialized = true;
                             VTables.Tables = new global::System.IntPtr[] { ((global::SpoutDX.IViewObjectEx.__Internal*) instance)->vfptr_IUnknown };
                             VTables.Methods = new global::System.Delegate[1][];
                             // Clones 15 native vtable entries into unmanaged memory kept alive by
@@ -209,6 +208,7 @@ namespace SpoutDX
                             // slots keep their native targets.
                             ManagedVTables[0][11] = Thunks[0];
                             VTables.Methods[0] = new global::System.Delegate[15];
+                            initialized = true;
                             // On this first-call path with destructorOnly, the instance keeps its
                             // native vtable pointer.
                             if (destructorOnly)

@@ -738,7 +738,6 @@ namespace SpoutDX
                     {
                         if (!initialized)
                         {
-                            initialized = true;
                             VTables.Tables = new IntPtr[] {*(IntPtr*) ((IntPtr) instance + 0)};
                             VTables.Methods = new global::System.Delegate[1][];
                             ManagedVTablesDtorOnly[0] = CppSharp.Runtime.VTables.CloneTable(SafeHandles, instance, 0, 1);
@@ -746,6 +745,7 @@ namespace SpoutDX
                             ManagedVTables[0] = CppSharp.Runtime.VTables.CloneTable(SafeHandles, instance, 0, 1);
                             *ManagedVTables[0] = Thunks[0];
                             VTables.Methods[0] = new global::System.Delegate[1];
+                            initialized = true;
                         }
                     }
                 }

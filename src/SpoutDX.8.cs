@@ -200,11 +200,6 @@ namespace SpoutDX
                     {
                         if (!initialized)
                         {
-                            // The flag is set before the table is built; a thread that reads it as
-                            // true outside the lock can reach the table write below, so the
-                            // ordering inside this block matters.
-                            initialized = true;
-
                             // The first instance's original table pointer is recorded here, and
                             // Dispose writes Tables[0] back into the instance before freeing it.
                             VTables.Tables = new IntPtr[] { *(IntPtr*) (void*) ((IntPtr) instance + 0) };
@@ -219,6 +214,9 @@ namespace SpoutDX
                             ManagedVTables[0][4] = Thunks[1];
 
                             VTables.Methods[0] = new  Delegate[5];
+                            // Raised only once the table is built, so that a caller reading it outside the
+                            // lock never installs a half-built table.
+                            initialized = true;
 
                             // With destructorOnly the shared table is still built, but this first
                             // instance keeps its native table pointer; later callers skip this
@@ -535,8 +533,6 @@ namespace SpoutDX
                     {
                         if (!initialized)
                         {
-                            initialized = true;
-
                             VTables.Tables = new IntPtr[] { *(IntPtr*) (void*) ((IntPtr) instance + 0) };
                             VTables.Methods = new Delegate[1][];
                             // Four slots are copied; only slot 3 is replaced, so slots 0 to 2 stay
@@ -545,6 +541,7 @@ namespace SpoutDX
                             ManagedVTables[0][3] = Thunks[0];
 
                             VTables.Methods[0] = new  Delegate[4];
+                            initialized = true;
 
                             if (destructorOnly)
                                 return VTables;
@@ -773,8 +770,6 @@ namespace SpoutDX
                     {
                         if (!initialized)
                         {
-                            initialized = true;
-
                             VTables.Tables = new IntPtr[] { *(IntPtr*) (void*) ((IntPtr) instance + 0) };
                             VTables.Methods = new Delegate[1][];
                             // Nine slots are copied from the first instance's table; slots 0 to 3
@@ -788,6 +783,7 @@ namespace SpoutDX
                             ManagedVTables[0][8] = Thunks[4];
 
                             VTables.Methods[0] = new  Delegate[9];
+                            initialized = true;
 
                             if (destructorOnly)
                                 return VTables;

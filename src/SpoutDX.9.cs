@@ -184,7 +184,6 @@ namespace SpoutDX
                     {
                         if (!initialized)
                         {
-                            initialized = true;
                             // Records the native table pointer of the first instance passed in.
                             // Dispose later writes it back into every instance, which relies on
                             // all native instances of this type sharing one table.
@@ -201,6 +200,7 @@ namespace SpoutDX
                             ManagedVTables[0][3] = Thunks[0];
                             ManagedVTables[0][5] = Thunks[1];
                             VTables.Methods[0] = new Delegate[7];
+                            initialized = true;
                             // Only the first call honours destructorOnly, and it leaves that
                             // instance on its native table. Later calls install the managed table
                             // whatever the flag says.
@@ -533,7 +533,6 @@ namespace SpoutDX
                     {
                         if (!initialized)
                         {
-                            initialized = true;
                             VTables.Tables = new IntPtr[] { *(IntPtr*) (instance + 0) };
                             VTables.Methods = new Delegate[1][];
                             // Clones 8 entries. Slots 5 and 6 are redirected to the
@@ -543,6 +542,7 @@ namespace SpoutDX
                             ManagedVTables[0][5] = Thunks[0];
                             ManagedVTables[0][6] = Thunks[1];
                             VTables.Methods[0] = new Delegate[8];
+                            initialized = true;
                             if (destructorOnly)
                                 return VTables;
                         }
@@ -762,7 +762,6 @@ namespace SpoutDX
                     {
                         if (!initialized)
                         {
-                            initialized = true;
                             VTables.Tables = new IntPtr[] { *(IntPtr*) (instance + 0) };
                             VTables.Methods = new Delegate[1][];
                             // Clones 8 entries. Slots 4, 6 and 7 go to the InitNew, Save and
@@ -773,6 +772,7 @@ namespace SpoutDX
                             ManagedVTables[0][6] = Thunks[1];
                             ManagedVTables[0][7] = Thunks[2];
                             VTables.Methods[0] = new Delegate[8];
+                            initialized = true;
                             if (destructorOnly)
                                 return VTables;
                         }

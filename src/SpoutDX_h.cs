@@ -223,11 +223,6 @@ namespace SpoutDX
                     {
                         if (!initialized)
                         {
-                            // The flag is set before the table is built, but the lock still holds
-                            // any other thread until the clone and slot writes are done. A thread
-                            // that reads the flag as true outside the lock skips straight to the
-                            // pointer write below.
-                            initialized = true;
                             // The first instance seen supplies the native table pointer that is
                             // recorded here and cloned below, so every later instance is given the
                             // same managed table whatever its own table was.
@@ -240,6 +235,9 @@ namespace SpoutDX
                             ((IntPtr*) ManagedVTables[0])[4] = Thunks[0];
                             ((IntPtr*) ManagedVTables[0])[8] = Thunks[1];
                             VTables.Methods[0] = new Delegate[9];
+                            // Raised only once the table is built, so that a caller reading it outside the
+                            // lock never installs a half-built table.
+                            initialized = true;
                             // With destructorOnly the table is built but this first instance keeps
                             // its native table pointer. A later call for any instance skips this
                             // block and gets the managed table written in.
@@ -415,7 +413,6 @@ namespace SpoutDX
                     {
                         if (!initialized)
                         {
-                            initialized = true;
                             VTables.Tables = new IntPtr[] { *((IntPtr*) ((byte*) instance + 0)) };
                             VTables.Methods = new Delegate[1][];
                             // The cloned IPersistPropertyBag table holds 7 slots and only slot 4
@@ -424,6 +421,7 @@ namespace SpoutDX
                             ManagedVTables[0] = CppSharp.Runtime.VTables.CloneTable(SafeHandles, instance, (int) 0, (int) 7);
                             ((IntPtr*) ManagedVTables[0])[4] = Thunks[0];
                             VTables.Methods[0] = new Delegate[7];
+                            initialized = true;
                             if (destructorOnly)
                                 return VTables;
                         }
@@ -707,7 +705,6 @@ namespace SpoutDX
                     {
                         if (!initialized)
                         {
-                            initialized = true;
                             VTables.Tables = new IntPtr[] { *((IntPtr*) ((byte*) instance + 0)) };
                             VTables.Methods = new Delegate[1][];
                             // The cloned IPicture table holds 17 slots; thunks go into slots 3–7,
@@ -727,6 +724,7 @@ namespace SpoutDX
                             ((IntPtr*) ManagedVTables[0])[14] = Thunks[8];
                             ((IntPtr*) ManagedVTables[0])[16] = Thunks[9];
                             VTables.Methods[0] = new Delegate[17];
+                            initialized = true;
                             if (destructorOnly)
                                 return VTables;
                         }

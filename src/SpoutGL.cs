@@ -1527,7 +1527,6 @@ namespace SpoutDX
                     {
                         if (!initialized)
                         {
-                            initialized = true;
                             // This stores the native vtable pointer of the first instance. All
                             // instances are assumed to share that native vtable.
                             VTables.Tables = new global::System.IntPtr[] { *(global::System.IntPtr*) instance };
@@ -1544,6 +1543,7 @@ namespace SpoutDX
                             *ManagedVTables[0] = Thunks[0];
 
                             VTables.Methods[0] = new global::System.Delegate[1];
+                            initialized = true;
                         }
                     }
                 }

@@ -302,7 +302,6 @@ namespace SpoutDX
                     {
                         if (!initialized)
                         {
-                            initialized = true;
                             // Records the original native table so Dispose can restore it.
                             VTables.Tables = new [] { *(IntPtr*) instance };
                             VTables.Methods = new System.Delegate[1][];
@@ -324,6 +323,7 @@ namespace SpoutDX
                             // One delegate slot per table entry, sized to match the 43-entry
                             // clone.
                             VTables.Methods[0] = new System.Delegate[43];
+                            initialized = true;
 
                             if (destructorOnly)
                                 return VTables;

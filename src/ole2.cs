@@ -351,7 +351,6 @@ namespace SpoutDX
                     {
                         if (!initialized)
                         {
-                            initialized = true;
                             VTables.Tables = new IntPtr[1];
 
                             VTables.Tables[0] = *(IntPtr*)(instance + 0);
@@ -369,6 +368,7 @@ namespace SpoutDX
                             ManagedVTables[0][11] = Thunks[7];
 
                             VTables.Methods[0] = new Delegate[12];
+                            initialized = true;
 
                             if (destructorOnly) 
                                 return VTables;
@@ -633,7 +633,6 @@ namespace SpoutDX
                     {
                         if (!initialized)
                         {
-                            initialized = true;
                             VTables.Tables = new IntPtr[1];
 
                             VTables.Tables[0] = *(IntPtr*)(instance + 0);
@@ -647,6 +646,7 @@ namespace SpoutDX
                             ManagedVTables[0][6] = Thunks[3];
 
                             VTables.Methods[0] = new Delegate[7];
+                            initialized = true;
 
                             if (destructorOnly) 
                                 return VTables;
