@@ -111,9 +111,11 @@ namespace SpoutDX
                 return;
             IClassFactory2 __dummy;
             NativeToManagedMap.TryRemove((IntPtr) __Instance, out __dummy);
-            ((__Internal*) __Instance)->vfptr_IUnknown = __VTables.Tables[0];
             if (__ownsNativeInstance)
+            {
+                ((__Internal*) __Instance)->vfptr_IUnknown = __VTables.Tables[0];
                 Marshal.FreeHGlobal((IntPtr) __Instance);
+            }
             __Instance = IntPtr.Zero;
         }
 

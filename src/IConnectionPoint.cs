@@ -106,9 +106,11 @@ namespace SpoutDX
                 return;
             IConnectionPoint __dummy;
             NativeToManagedMap.TryRemove(__Instance, out __dummy);
-            ((global::SpoutDX.IConnectionPoint.__Internal*) __Instance)->vfptr_IUnknown = __VTables.Tables[0];
             if (__ownsNativeInstance)
+            {
+                ((global::SpoutDX.IConnectionPoint.__Internal*) __Instance)->vfptr_IUnknown = __VTables.Tables[0];
                 Marshal.FreeHGlobal(__Instance);
+            }
             __Instance = IntPtr.Zero;
         }
 

@@ -154,9 +154,11 @@ namespace SpoutDX
                 return;
             ID3D11DeviceContext __dummy;
             NativeToManagedMap.TryRemove(__Instance, out __dummy);
-            ((__Internal*) __Instance)->vfptr_IUnknown = __VTables.Tables[0];
             if (__ownsNativeInstance)
+            {
+                ((__Internal*) __Instance)->vfptr_IUnknown = __VTables.Tables[0];
                 Marshal.FreeHGlobal(__Instance);
+            }
             __Instance = global::System.IntPtr.Zero;
         }
 

@@ -92,9 +92,11 @@ namespace SpoutDX
                 return;
             ID3D11Texture2D __dummy;
             NativeToManagedMap.TryRemove(__Instance, out __dummy);
-            ((IntPtr*) __Instance)[0] = __VTables.Tables[0];
             if (__ownsNativeInstance)
+            {
+                ((IntPtr*) __Instance)[0] = __VTables.Tables[0];
                 Marshal.FreeHGlobal(__Instance);
+            }
             __Instance = IntPtr.Zero;
         }
         /// <summary>

@@ -120,9 +120,11 @@ namespace SpoutDX
                 return;
             ID3DDestructionNotifier __dummy;
             NativeToManagedMap.TryRemove(__Instance, out __dummy);
-            ((void**) __Instance)[0] = (void*) __VTables.Tables[0];
             if (__ownsNativeInstance)
+            {
+                ((void**) __Instance)[0] = (void*) __VTables.Tables[0];
                 Marshal.FreeHGlobal(__Instance);
+            }
             __Instance = IntPtr.Zero;
         }
 

@@ -109,9 +109,11 @@ namespace SpoutDX
                 return;
             IEnumConnectionPoints __dummy;
             NativeToManagedMap.TryRemove(__Instance, out __dummy);
-            ((global::SpoutDX.IEnumConnectionPoints.__Internal*) __Instance)->vfptr_IUnknown = __VTables.Tables[0];
             if (__ownsNativeInstance)
+            {
+                ((global::SpoutDX.IEnumConnectionPoints.__Internal*) __Instance)->vfptr_IUnknown = __VTables.Tables[0];
                 Marshal.FreeHGlobal(__Instance);
+            }
             __Instance = IntPtr.Zero;
         }
 

@@ -110,9 +110,11 @@ namespace SpoutDX
                 return;
             IEnumConnections __dummy;
             NativeToManagedMap.TryRemove(__Instance, out __dummy);
-            ((global::SpoutDX.IEnumConnections.__Internal*) __Instance)->vfptr_IUnknown = __VTables.Tables[0];
             if (__ownsNativeInstance)
+            {
+                ((global::SpoutDX.IEnumConnections.__Internal*) __Instance)->vfptr_IUnknown = __VTables.Tables[0];
                 Marshal.FreeHGlobal(__Instance);
+            }
             __Instance = IntPtr.Zero;
         }
 

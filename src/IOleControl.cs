@@ -94,9 +94,11 @@ namespace SpoutDX
             // Removing the entry first means a late native callback on this address fails lookup
             // instead of reaching a disposed wrapper.
             NativeToManagedMap.TryRemove(__Instance, out _);
-            ((__Internal*) __Instance)->vfptr_IUnknown = __VTables.Tables[0];
             if (__ownsNativeInstance)
-                 Marshal.FreeHGlobal(__Instance);
+            {
+                ((__Internal*) __Instance)->vfptr_IUnknown = __VTables.Tables[0];
+                Marshal.FreeHGlobal(__Instance);
+            }
             __Instance = IntPtr.Zero;
         }
 

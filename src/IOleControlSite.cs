@@ -96,9 +96,11 @@ namespace SpoutDX
             // Unregistering first makes stray native calls on this address fail lookup rather than
             // call into a disposed wrapper.
             NativeToManagedMap.TryRemove(__Instance, out _);
-            ((__Internal*) __Instance)->vfptr_IUnknown = __VTables.Tables[0];
             if (__ownsNativeInstance)
-                 Marshal.FreeHGlobal(__Instance);
+            {
+                ((__Internal*) __Instance)->vfptr_IUnknown = __VTables.Tables[0];
+                Marshal.FreeHGlobal(__Instance);
+            }
             __Instance = IntPtr.Zero;
         }
 

@@ -134,9 +134,11 @@ namespace SpoutDX
             if (__Instance == IntPtr.Zero)
                 return;
             NativeToManagedMap.TryRemove(__Instance, out _);
-            *(void**)((IntPtr) __Instance + 0) = (void*) __VTables.Tables[0];
             if (__ownsNativeInstance)
+            {
+                *(void**)((IntPtr) __Instance + 0) = (void*) __VTables.Tables[0];
                 Marshal.FreeHGlobal(__Instance);
+            }
             __Instance = IntPtr.Zero;
         }
 

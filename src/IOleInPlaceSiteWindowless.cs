@@ -126,11 +126,13 @@ namespace SpoutDX
                 return;
             global::SpoutDX.IOleInPlaceSiteEx __dummy;
             global::SpoutDX.IOleInPlaceSiteEx.NativeToManagedMap.TryRemove(__Instance, out __dummy);
-            ((global::SpoutDX.IOleInPlaceSiteWindowless.__Internal*) __Instance)->vfptr_IUnknown = __VTables.Tables[0];
             // Memory handed in from native code (owns flag false) is left to its owner; only
             // memory this wrapper allocated is freed.
             if (__ownsNativeInstance)
+            {
+                ((global::SpoutDX.IOleInPlaceSiteWindowless.__Internal*) __Instance)->vfptr_IUnknown = __VTables.Tables[0];
                 global::System.Runtime.InteropServices.Marshal.FreeHGlobal(__Instance);
+            }
             __Instance = IntPtr.Zero;
         }
 

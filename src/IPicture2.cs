@@ -172,11 +172,13 @@ namespace SpoutDX
             // code holding the object never calls into managed thunks that no longer have a
             // wrapper.
             NativeToManagedMap.TryRemove(__Instance, out _);
-            *(void**)((IntPtr) __Instance + 0) = (void*) __VTables.Tables[0];
             // Memory is freed only when this wrapper allocated it; borrowed native objects are
             // left alive.
             if (__ownsNativeInstance)
+            {
+                *(void**)((IntPtr) __Instance + 0) = (void*) __VTables.Tables[0];
                 Marshal.FreeHGlobal(__Instance);
+            }
             __Instance = IntPtr.Zero;
         }
 

@@ -113,9 +113,11 @@ namespace SpoutDX
 
             IPropertyPageSite __dummy;
             NativeToManagedMap.TryRemove(__Instance, out __dummy);
-            *(global::System.IntPtr*) ((global::System.IntPtr) __Instance + 0) = __VTables.Tables[0];
             if (__ownsNativeInstance)
+            {
+                *(global::System.IntPtr*) ((global::System.IntPtr) __Instance + 0) = __VTables.Tables[0];
                 Marshal.FreeHGlobal(__Instance);
+            }
             __Instance = global::System.IntPtr.Zero;
         }
 

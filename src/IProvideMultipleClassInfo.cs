@@ -133,9 +133,11 @@ namespace SpoutDX
                 return;
             IProvideMultipleClassInfo __dummy;
             NativeToManagedMap.TryRemove((IntPtr) __Instance, out __dummy);
-            ((__Internal*) __Instance)->vfptr_IUnknown = __VTables.Tables[0];
             if (__ownsNativeInstance)
+            {
+                ((__Internal*) __Instance)->vfptr_IUnknown = __VTables.Tables[0];
                 Marshal.FreeHGlobal((IntPtr) __Instance);
+            }
             __Instance = IntPtr.Zero;
         }
 

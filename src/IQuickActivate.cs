@@ -110,9 +110,11 @@ namespace SpoutDX
             }
             global::SpoutDX.IQuickActivate __dummy;
             NativeToManagedMap.TryRemove(__Instance, out __dummy);
-            *(void**)((byte*) __Instance + 0) = __VTables.Tables[0].ToPointer();
             if (__ownsNativeInstance)
+            {
+                *(void**)((byte*) __Instance + 0) = __VTables.Tables[0].ToPointer();
                 Marshal.FreeHGlobal(__Instance);
+            }
             __Instance = IntPtr.Zero;
         }
 

@@ -120,9 +120,11 @@ namespace SpoutDX
                 return;
             global::SpoutDX.IViewObjectEx __dummy;
             NativeToManagedMap.TryRemove(__Instance, out __dummy);
-            ((global::SpoutDX.IViewObjectEx.__Internal*) __Instance)->vfptr_IUnknown = __VTables.Tables[0];
             if (__ownsNativeInstance)
+            {
+                ((global::SpoutDX.IViewObjectEx.__Internal*) __Instance)->vfptr_IUnknown = __VTables.Tables[0];
                 Marshal.FreeHGlobal(__Instance);
+            }
             __Instance = IntPtr.Zero;
         }
 

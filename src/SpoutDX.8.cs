@@ -121,9 +121,11 @@ namespace SpoutDX
             // Removal comes first so that callbacks can no longer find this object while it is
             // being torn down.
             NativeToManagedMap.TryRemove(__Instance, out __dummy);
-            *(IntPtr*) (void*) ((IntPtr) __Instance + 0) = __VTables.Tables[0]; // Vftable ptr;
             if (__ownsNativeInstance)
+            {
+                *(IntPtr*) (void*) ((IntPtr) __Instance + 0) = __VTables.Tables[0]; // Vftable ptr;
                 Marshal.FreeHGlobal(__Instance);
+            }
             __Instance = IntPtr.Zero;
         }
 
@@ -465,9 +467,11 @@ namespace SpoutDX
                 return;
             ISpecifyPropertyPages __dummy;
             NativeToManagedMap.TryRemove(__Instance, out __dummy);
-            *(IntPtr*) (void*) ((IntPtr) __Instance + 0) = __VTables.Tables[0]; // Vftable ptr;
             if (__ownsNativeInstance)
+            {
+                *(IntPtr*) (void*) ((IntPtr) __Instance + 0) = __VTables.Tables[0]; // Vftable ptr;
                 Marshal.FreeHGlobal(__Instance);
+            }
             __Instance = IntPtr.Zero;
         }
 
@@ -667,9 +671,11 @@ namespace SpoutDX
                 return;
             IPersistMemory __dummy;
             NativeToManagedMap.TryRemove(__Instance, out __dummy);
-            *(IntPtr*) (void*) ((IntPtr) __Instance + 0) = __VTables.Tables[0]; // Vftable ptr;
             if (__ownsNativeInstance)
+            {
+                *(IntPtr*) (void*) ((IntPtr) __Instance + 0) = __VTables.Tables[0]; // Vftable ptr;
                 Marshal.FreeHGlobal(__Instance);
+            }
             __Instance = IntPtr.Zero;
         }
 

@@ -120,13 +120,15 @@ namespace SpoutDX
             // finalizer run after Dispose does nothing.
             if (__Instance == IntPtr.Zero)
                 return;
-            // Order matters. The instance is unregistered, then its table pointer is set back from
-            // __VTables, then the block is freed if owned. If no managed table was installed, the
-            // getter reads the current pointer, so the write-back changes nothing.
+            // Order matters. The instance is unregistered, then, if this wrapper owns the block, its
+            // table pointer is set back from __VTables and the block is freed. A borrowed object
+            // is not touched, as its owner may have released it already.
             NativeToManagedMap.TryRemove(__Instance, out _);
-            *(IntPtr*) (__Instance + 0) = __VTables.Tables[0];
             if (__ownsNativeInstance)
+            {
+                *(IntPtr*) (__Instance + 0) = __VTables.Tables[0];
                 Marshal.FreeHGlobal(__Instance);
+            }
             __Instance = IntPtr.Zero;
         }
 
@@ -483,9 +485,11 @@ namespace SpoutDX
             if (__Instance == IntPtr.Zero)
                 return;
             NativeToManagedMap.TryRemove(__Instance, out _);
-            *(IntPtr*) (__Instance + 0) = __VTables.Tables[0];
             if (__ownsNativeInstance)
+            {
+                *(IntPtr*) (__Instance + 0) = __VTables.Tables[0];
                 Marshal.FreeHGlobal(__Instance);
+            }
             __Instance = IntPtr.Zero;
         }
 
@@ -688,9 +692,11 @@ namespace SpoutDX
             if (__Instance == IntPtr.Zero)
                 return;
             NativeToManagedMap.TryRemove(__Instance, out _);
-            *(IntPtr*) (__Instance + 0) = __VTables.Tables[0];
             if (__ownsNativeInstance)
+            {
+                *(IntPtr*) (__Instance + 0) = __VTables.Tables[0];
                 Marshal.FreeHGlobal(__Instance);
+            }
             __Instance = IntPtr.Zero;
         }
         

@@ -125,11 +125,13 @@ namespace SpoutDX
                 return;
             global::SpoutDX.IPersistStreamInit __dummy;
             NativeToManagedMap.TryRemove(__Instance, out __dummy);
-            *(void**) ((byte*) __Instance + 0) = (void*) __VTables.Tables[0];
             // Only memory allocated by the parameterless constructor is freed here; wrapped native
             // pointers belong to their creator and are only unmapped.
             if (__ownsNativeInstance)
+            {
+                *(void**) ((byte*) __Instance + 0) = (void*) __VTables.Tables[0];
                 Marshal.FreeHGlobal(__Instance);
+            }
             __Instance = IntPtr.Zero;
         }
 
@@ -350,9 +352,11 @@ namespace SpoutDX
                 return;
             global::SpoutDX.IPersistPropertyBag __dummy;
             NativeToManagedMap.TryRemove(__Instance, out __dummy);
-            *(void**) ((byte*) __Instance + 0) = (void*) __VTables.Tables[0];
             if (__ownsNativeInstance)
+            {
+                *(void**) ((byte*) __Instance + 0) = (void*) __VTables.Tables[0];
                 Marshal.FreeHGlobal(__Instance);
+            }
             __Instance = IntPtr.Zero;
         }
 
@@ -531,9 +535,11 @@ namespace SpoutDX
                 return;
             global::SpoutDX.IPicture __dummy;
             NativeToManagedMap.TryRemove(__Instance, out __dummy);
-            *(void**) ((byte*) __Instance + 0) = (void*) __VTables.Tables[0];
             if (__ownsNativeInstance)
+            {
+                *(void**) ((byte*) __Instance + 0) = (void*) __VTables.Tables[0];
                 Marshal.FreeHGlobal(__Instance);
+            }
             __Instance = IntPtr.Zero;
         }
 

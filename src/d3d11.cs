@@ -117,7 +117,8 @@ namespace SpoutDX
             // Puts back the table pointer recorded when __VTables was first read or set, undoing
             // the managed table installed by SetupVTables.
             var __slot = (IntPtr) __Instance;
-            *((IntPtr*) __slot + 0) = __VTables.Tables[0];
+            if (__ownsNativeInstance)
+                *((IntPtr*) __slot + 0) = __VTables.Tables[0];
 
             // Only memory from __CopyValue is freed. A borrowed pointer stays with its native
             // owner.

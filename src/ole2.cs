@@ -551,9 +551,11 @@ namespace SpoutDX
             if (__Instance == IntPtr.Zero)
                 return;
             NativeToManagedMap.TryRemove(__Instance, out _);
-            *((IntPtr*) ((IntPtr) __Instance + 0)) = __VTables.Tables[0];
             if (__ownsNativeInstance)
+            {
+                *((IntPtr*) ((IntPtr) __Instance + 0)) = __VTables.Tables[0];
                 Marshal.FreeHGlobal(__Instance);
+            }
             __Instance = IntPtr.Zero;
         }
 
@@ -811,9 +813,11 @@ namespace SpoutDX
             if (__Instance == IntPtr.Zero)
                 return;
             NativeToManagedMap.TryRemove(__Instance, out _);
-            *((IntPtr*) ((IntPtr) __Instance + 0)) = __VTables.Tables[0];
             if (__ownsNativeInstance)
+            {
+                *((IntPtr*) ((IntPtr) __Instance + 0)) = __VTables.Tables[0];
                 Marshal.FreeHGlobal(__Instance);
+            }
             __Instance = IntPtr.Zero;
         }
 
