@@ -43,13 +43,13 @@ namespace SpoutDX
                 return null;
             // A pointer registered earlier returns that same wrapper, so one native record maps to
             // one managed object.
-            if (NativeToManagedMap.TryGetValue(native, out global::SpoutDX.D3D11BOX __result0))
-                return (CD3D11BOX) __result0;
+            if (NativeToManagedMap.TryGetValue(native, out global::SpoutDX.D3D11BOX __result0) && __result0 is CD3D11BOX derived)
+                return derived;
             var __instance = __CreateInstance(native, skipVTables);
             // Only saved wrappers are found by later lookups; unsaved ones give a new wrapper on
             // each call.
             if (saveInstance)
-                NativeToManagedMap[native] = __instance;
+                NativeToManagedMap.TryAdd(native, __instance);
             return __instance;
         }
 

@@ -63,13 +63,13 @@ namespace SpoutDX
         {
             if (native == global::System.IntPtr.Zero)
                 return null;
-            if (NativeToManagedMap.TryGetValue(native, out var __result0))
-                return (CD3D11BUFFER_DESC) __result0;
+            if (NativeToManagedMap.TryGetValue(native, out var __result0) && __result0 is CD3D11BUFFER_DESC derived)
+                return derived;
             var __result1 = CD3D11BUFFER_DESC.__CreateInstance(native, skipVTables);
             // Without saveInstance the new wrapper is not registered, and a later lookup of the
             // same pointer builds another one.
             if (saveInstance)
-                NativeToManagedMap[native] = __result1;
+                NativeToManagedMap.TryAdd(native, __result1);
             return __result1;
         }
         

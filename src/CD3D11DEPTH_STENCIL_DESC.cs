@@ -42,18 +42,18 @@ namespace SpoutDX
             return new CD3D11DEPTH_STENCIL_DESC((CD3D11DEPTH_STENCIL_DESC.__Internal*) native, skipVTables);
         }
         /// <summary>
-        /// Uses the base class map, so the cast fails if a plain D3D11DEPTH_STENCIL_DESC is already
-        /// registered at this address.
+        /// Uses the base class map. A plain D3D11DEPTH_STENCIL_DESC already registered at this
+        /// address gets a new wrapper that does not own the memory or replace that registration.
         /// </summary>
         internal static new CD3D11DEPTH_STENCIL_DESC __GetOrCreateInstance(global::System.IntPtr native, bool saveInstance = false, bool skipVTables = false)
         {
             if (native == global::System.IntPtr.Zero)
                 return null;
-            if (NativeToManagedMap.TryGetValue(native, out global::SpoutDX.D3D11DEPTH_STENCIL_DESC __result0))
-                return (CD3D11DEPTH_STENCIL_DESC) __result0;
+            if (NativeToManagedMap.TryGetValue(native, out global::SpoutDX.D3D11DEPTH_STENCIL_DESC __result0) && __result0 is CD3D11DEPTH_STENCIL_DESC derived)
+                return derived;
             var __instance = __CreateInstance(native, skipVTables);
             if (saveInstance)
-                NativeToManagedMap[native] = __instance;
+                NativeToManagedMap.TryAdd(native, __instance);
             return __instance;
         }
 

@@ -53,11 +53,11 @@ namespace SpoutDX
         {
             if (native == global::System.IntPtr.Zero)
                 return null;
-            if (NativeToManagedMap.TryGetValue(native, out var managed))
-                return (CD3D11QUERY_DESC)managed;
+            if (NativeToManagedMap.TryGetValue(native, out var managed) && managed is CD3D11QUERY_DESC derived)
+                return derived;
             var result = global::SpoutDX.CD3D11QUERY_DESC.__CreateInstance(native, skipVTables);
             if (saveInstance)
-                NativeToManagedMap[native] = result;
+                NativeToManagedMap.TryAdd(native, result);
             return result;
         }
 

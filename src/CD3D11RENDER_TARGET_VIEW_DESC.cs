@@ -75,13 +75,13 @@ namespace SpoutDX
         {
             if (native == global::System.IntPtr.Zero)
                 return null;
-            if (NativeToManagedMap.TryGetValue(native, out var managed))
-                return (CD3D11RENDER_TARGET_VIEW_DESC) managed;
+            if (NativeToManagedMap.TryGetValue(native, out var managed) && managed is CD3D11RENDER_TARGET_VIEW_DESC derived)
+                return derived;
             var result = CD3D11RENDER_TARGET_VIEW_DESC.__CreateInstance(native, skipVTables);
             // Untracked wrappers created here do not own the memory, so disposing them never frees
             // it.
             if (saveInstance)
-                NativeToManagedMap[native] = result;
+                NativeToManagedMap.TryAdd(native, result);
             return result;
         }
 

@@ -55,12 +55,12 @@ namespace SpoutDX
         {
             if (native == global::System.IntPtr.Zero)
                 return null;
-            // The cast throws if this pointer was registered as a plain base wrapper.
-            if (NativeToManagedMap.TryGetValue(native, out var __result0))
-                return (CD3D11TEXTURE1D_DESC) __result0;
+            // A pointer registered as a plain base wrapper gets a new, unregistered wrapper.
+            if (NativeToManagedMap.TryGetValue(native, out var __result0) && __result0 is CD3D11TEXTURE1D_DESC derived)
+                return derived;
             var __result1 = CD3D11TEXTURE1D_DESC.__CreateInstance(native, skipVTables);
             if (saveInstance)
-                NativeToManagedMap[native] = __result1;
+                NativeToManagedMap.TryAdd(native, __result1);
             return __result1;
         }
         

@@ -58,11 +58,11 @@ namespace SpoutDX
         {
             if (native == global::System.IntPtr.Zero)
                 return null;
-            if (NativeToManagedMap.TryGetValue(native, out var managed))
-                return (CD3D11VIEWPORT) managed;
+            if (NativeToManagedMap.TryGetValue(native, out var managed) && managed is CD3D11VIEWPORT derived)
+                return derived;
             var result = CD3D11VIEWPORT.__CreateInstance(native, skipVTables);
             if (saveInstance)
-                NativeToManagedMap[native] = result;
+                NativeToManagedMap.TryAdd(native, result);
             return result;
         }
 

@@ -72,11 +72,11 @@ namespace SpoutDX
         {
             if (native == global::System.IntPtr.Zero)
                 return null;
-            if (NativeToManagedMap.TryGetValue(native, out var managed))
-                return (global::SpoutDX.CD3D10BUFFER_DESC) managed;
+            if (NativeToManagedMap.TryGetValue(native, out var managed) && managed is global::SpoutDX.CD3D10BUFFER_DESC derived)
+                return derived;
             var result = __CreateInstance(native, skipVTables);
             if (saveInstance)
-                NativeToManagedMap[native] = result;
+                NativeToManagedMap.TryAdd(native, result);
             return result;
         }
 
@@ -389,18 +389,18 @@ namespace SpoutDX
         }
 
         /// <summary>
-        /// The cast is needed because the shared map stores base-typed wrappers. The cast can fail
-        /// if a plain D3D10TEXTURE1D_DESC was registered at the same address.
+        /// The shared map stores base-typed wrappers. A plain D3D10TEXTURE1D_DESC registered at the
+        /// same address gets a new wrapper that does not replace that registration.
         /// </summary>
         internal static new global::SpoutDX.CD3D10TEXTURE1D_DESC __GetOrCreateInstance(global::System.IntPtr native, bool saveInstance = false, bool skipVTables = false)
         {
             if (native == global::System.IntPtr.Zero)
                 return null;
-            if (NativeToManagedMap.TryGetValue(native, out var managed))
-                return (global::SpoutDX.CD3D10TEXTURE1D_DESC) managed;
+            if (NativeToManagedMap.TryGetValue(native, out var managed) && managed is global::SpoutDX.CD3D10TEXTURE1D_DESC derived)
+                return derived;
             var result = __CreateInstance(native, skipVTables);
             if (saveInstance)
-                NativeToManagedMap[native] = result;
+                NativeToManagedMap.TryAdd(native, result);
             return result;
         }
 
@@ -549,11 +549,11 @@ namespace SpoutDX
         {
             if (native == global::System.IntPtr.Zero)
                 return null;
-            if (NativeToManagedMap.TryGetValue(native, out var managed))
-                return (global::SpoutDX.CD3D10TEXTURE2D_DESC) managed;
+            if (NativeToManagedMap.TryGetValue(native, out var managed) && managed is global::SpoutDX.CD3D10TEXTURE2D_DESC derived)
+                return derived;
             var result = __CreateInstance(native, skipVTables);
             if (saveInstance)
-                NativeToManagedMap[native] = result;
+                NativeToManagedMap.TryAdd(native, result);
             return result;
         }
 

@@ -218,14 +218,14 @@ namespace SpoutDX
             if (native == global::System.IntPtr.Zero)
                 return null;
             global::SpoutDX.D3D11DEPTH_STENCIL_VIEW_DESC ret;
-            if (NativeToManagedMap.TryGetValue(native, out ret))
-                return (CD3D11DEPTH_STENCIL_VIEW_DESC) ret;
+            if (NativeToManagedMap.TryGetValue(native, out ret) && ret is CD3D11DEPTH_STENCIL_VIEW_DESC derived)
+                return derived;
             var result = CD3D11DEPTH_STENCIL_VIEW_DESC.__CreateInstance(native, skipVTables);
             if (saveInstance)
             {
                 // The entry goes into the base-typed map, so a later base lookup of this address
                 // returns this derived wrapper.
-                NativeToManagedMap[native] = (global::SpoutDX.D3D11DEPTH_STENCIL_VIEW_DESC) result;
+                NativeToManagedMap.TryAdd(native, result);
             }
 
             return result;

@@ -342,19 +342,19 @@ namespace SpoutDX
         }
 
         /// <summary>
-        /// Looks up the base table, because the derived type has no table of its own. Whatever is
-        /// registered at that address is cast to the derived type.
+        /// Looks up the base table, because the derived type has no table of its own. A plain base
+        /// wrapper registered at that address gets a new wrapper that does not replace it.
         /// </summary>
         internal static new CD3D10TEXTURE3D_DESC __GetOrCreateInstance(global::System.IntPtr native, bool saveInstance = false, bool skipVTables = false)
         {
             if (native == global::System.IntPtr.Zero)
                 return null;
             global::SpoutDX.D3D10TEXTURE3D_DESC ret;
-            if (global::SpoutDX.D3D10TEXTURE3D_DESC.NativeToManagedMap.TryGetValue(native, out ret))
-                return (CD3D10TEXTURE3D_DESC) ret;
+            if (global::SpoutDX.D3D10TEXTURE3D_DESC.NativeToManagedMap.TryGetValue(native, out ret) && ret is CD3D10TEXTURE3D_DESC derived)
+                return derived;
             var result = __CreateInstance(native, skipVTables);
             if (saveInstance)
-                global::SpoutDX.D3D10TEXTURE3D_DESC.NativeToManagedMap[native] = result;
+                global::SpoutDX.D3D10TEXTURE3D_DESC.NativeToManagedMap.TryAdd(native, result);
             return result;
         }
 

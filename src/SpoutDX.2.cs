@@ -62,11 +62,11 @@ namespace SpoutDX
             if (native == global::System.IntPtr.Zero)
                 return null;
             global::SpoutDX.D3D11BLEND_DESC managed;
-            if (NativeToManagedMap.TryGetValue(native, out managed))
-                return (CD3D11BLEND_DESC)managed;
+            if (NativeToManagedMap.TryGetValue(native, out managed) && managed is CD3D11BLEND_DESC derived)
+                return derived;
             var result = __CreateInstance(native, skipVTables);
             if (saveInstance)
-                NativeToManagedMap[native] = result;
+                NativeToManagedMap.TryAdd(native, result);
             return result;
         }
 
@@ -370,11 +370,11 @@ namespace SpoutDX
             if (native == global::System.IntPtr.Zero)
                 return null;
             global::SpoutDX.D3D11RASTERIZER_DESC managed;
-            if (NativeToManagedMap.TryGetValue(native, out managed))
-                return (CD3D11RASTERIZER_DESC)managed;
+            if (NativeToManagedMap.TryGetValue(native, out managed) && managed is CD3D11RASTERIZER_DESC derived)
+                return derived;
             var result = __CreateInstance(native, skipVTables);
             if (saveInstance)
-                NativeToManagedMap[native] = result;
+                NativeToManagedMap.TryAdd(native, result);
             return result;
         }
 

@@ -223,11 +223,11 @@ namespace SpoutDX
             if (native == global::System.IntPtr.Zero)
                 return null;
             global::SpoutDX.D3D11TEXTURE3D_DESC ret;
-            if (global::SpoutDX.D3D11TEXTURE3D_DESC.NativeToManagedMap.TryGetValue(native, out ret))
-                return (global::SpoutDX.CD3D11TEXTURE3D_DESC) ret;
+            if (global::SpoutDX.D3D11TEXTURE3D_DESC.NativeToManagedMap.TryGetValue(native, out ret) && ret is global::SpoutDX.CD3D11TEXTURE3D_DESC derived)
+                return derived;
             var result = global::SpoutDX.CD3D11TEXTURE3D_DESC.__CreateInstance(native, skipVTables);
             if (saveInstance)
-                global::SpoutDX.D3D11TEXTURE3D_DESC.NativeToManagedMap[native] = result;
+                global::SpoutDX.D3D11TEXTURE3D_DESC.NativeToManagedMap.TryAdd(native, result);
             return result;
         }
 

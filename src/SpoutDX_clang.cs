@@ -495,13 +495,13 @@ namespace SpoutDX
         {
             if (native == global::System.IntPtr.Zero)
                 return null;
-            // The lookup uses the base class's shared map, so an entry stored there by a plain
-            // D3D11COUNTER_DESC would make this cast throw InvalidCastException.
-            if (D3D11COUNTER_DESC.NativeToManagedMap.TryGetValue((IntPtr) native, out var managed))
-                return (CD3D11COUNTER_DESC) managed;
+            // The lookup uses the base class's shared map; an entry stored there by a plain
+            // D3D11COUNTER_DESC gets a new wrapper and stays registered.
+            if (D3D11COUNTER_DESC.NativeToManagedMap.TryGetValue((IntPtr) native, out var managed) && managed is CD3D11COUNTER_DESC derived)
+                return derived;
             var result = __CreateInstance(native, skipVTables);
             if (saveInstance)
-                D3D11COUNTER_DESC.NativeToManagedMap[(IntPtr) native] = result;
+                D3D11COUNTER_DESC.NativeToManagedMap.TryAdd((IntPtr) native, result);
             return result;
         }
 
