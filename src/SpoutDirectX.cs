@@ -404,7 +404,8 @@ namespace SpoutDX
         protected void DebugLog(global::SpoutDX.ID3D11Device pd3dDevice, string format)
         {
             var arg0 = pd3dDevice is null ? global::System.IntPtr.Zero : pd3dDevice.__Instance;
-            __Internal.DebugLog((__Instance), arg0, format);
+            // Percent signs are doubled so the variadic native logger prints the text literally.
+            __Internal.DebugLog((__Instance), arg0, format == null ? null : format.Replace("%", "%%"));
         }
 
         // Get the device pointer
