@@ -45,12 +45,12 @@ namespace SpoutDX
             // one managed object.
             if (NativeToManagedMap.TryGetValue(native, out global::SpoutDX.D3D11BOX __result0) && __result0 is CD3D11BOX derived)
                 return derived;
-            var __instance = __CreateInstance(native, skipVTables);
+            var result = __CreateInstance(native, skipVTables);
             // Only saved wrappers are found by later lookups; unsaved ones give a new wrapper on
             // each call.
             if (saveInstance)
-                NativeToManagedMap.TryAdd(native, __instance);
-            return __instance;
+                NativeToManagedMap.TryAdd(native, result);
+            return result;
         }
 
         internal static new CD3D11BOX __CreateInstance(global::SpoutDX.CD3D11BOX.__Internal native, bool skipVTables = false)

@@ -51,10 +51,10 @@ namespace SpoutDX
                 return null;
             if (NativeToManagedMap.TryGetValue(native, out global::SpoutDX.D3D11DEPTH_STENCIL_DESC __result0) && __result0 is CD3D11DEPTH_STENCIL_DESC derived)
                 return derived;
-            var __instance = __CreateInstance(native, skipVTables);
+            var result = __CreateInstance(native, skipVTables);
             if (saveInstance)
-                NativeToManagedMap.TryAdd(native, __instance);
-            return __instance;
+                NativeToManagedMap.TryAdd(native, result);
+            return result;
         }
 
         internal static new CD3D11DEPTH_STENCIL_DESC __CreateInstance(global::SpoutDX.CD3D11DEPTH_STENCIL_DESC.__Internal native, bool skipVTables = false)

@@ -12,7 +12,7 @@ namespace SpoutDX
     {
         /// <summary>
         /// Explicit 8-byte layout. FirstElement and ElementOffset share bytes 0 to 3, and
-        /// FirstElement1 and ElementOffset1 share bytes 4 to 7, so writing one name also changes
+        /// NumElements and ElementWidth share bytes 4 to 7, so writing one name also changes
         /// its partner.
         /// </summary>
         [StructLayout(LayoutKind.Explicit, Size = 8)]
@@ -25,10 +25,10 @@ namespace SpoutDX
             internal uint ElementOffset;
 
             [FieldOffset(4)]
-            internal uint FirstElement1;
+            internal uint NumElements;
 
             [FieldOffset(4)]
-            internal uint ElementOffset1;
+            internal uint ElementWidth;
 
             [SuppressUnmanagedCodeSecurity]
             [DllImport("SpoutDX", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl,

@@ -591,10 +591,10 @@ namespace SpoutDX
             internal uint ElementOffset;
 
             [FieldOffset(4)]
-            internal uint FirstElement1;
+            internal uint NumElements;
 
             [FieldOffset(4)]
-            internal uint ElementOffset1;
+            internal uint ElementWidth;
 
             [SuppressUnmanagedCodeSecurity]
             [DllImport("SpoutDX", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl,

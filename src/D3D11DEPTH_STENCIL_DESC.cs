@@ -44,10 +44,10 @@ namespace SpoutDX
             // same map.
             if (NativeToManagedMap.TryGetValue(native, out global::SpoutDX.D3D11DEPTH_STENCIL_DESC __result0))
                 return __result0;
-            var __instance = __CreateInstance(native, skipVTables);
+            var result = __CreateInstance(native, skipVTables);
             if (saveInstance)
-                NativeToManagedMap[native] = __instance;
-            return __instance;
+                NativeToManagedMap[native] = result;
+            return result;
         }
 
         internal static global::SpoutDX.D3D11DEPTH_STENCIL_DESC __CreateInstance(global::SpoutDX.D3D11DEPTH_STENCIL_DESC.__Internal native, bool skipVTables = false)

@@ -508,12 +508,12 @@ namespace SpoutDX
             /// </summary>
             [StructLayout(LayoutKind.Sequential, Size = 256)]
             [global::System.Runtime.CompilerServices.UnsafeValueType]
-            public struct am
+            public struct __Internal_RenderTarget_e__FixedBuffer
             {
                 public byte FixedElementField;
             }
 
-            internal global::SpoutDX.D3D10BLEND_DESC1.__Internal.am RenderTarget;
+            internal global::SpoutDX.D3D10BLEND_DESC1.__Internal.__Internal_RenderTarget_e__FixedBuffer RenderTarget;
         }
 
         public global::System.IntPtr __Instance { get; protected set; }

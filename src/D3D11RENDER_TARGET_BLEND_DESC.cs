@@ -43,10 +43,10 @@ namespace SpoutDX
             // An existing wrapper is returned even when saveInstance is false.
             if (NativeToManagedMap.TryGetValue(native, out global::SpoutDX.D3D11RENDER_TARGET_BLEND_DESC __result0))
                 return __result0;
-            var __instance = __CreateInstance(native, skipVTables);
+            var result = __CreateInstance(native, skipVTables);
             if (saveInstance)
-                NativeToManagedMap[native] = __instance;
-            return __instance;
+                NativeToManagedMap[native] = result;
+            return result;
         }
 
         internal static global::SpoutDX.D3D11RENDER_TARGET_BLEND_DESC __CreateInstance(global::SpoutDX.D3D11RENDER_TARGET_BLEND_DESC.__Internal native, bool skipVTables = false)

@@ -739,7 +739,7 @@ namespace SpoutDX
         
         /// <summary>
         /// The fields overlap in pairs. FirstElement and ElementOffset share bytes 0 to 3, and
-        /// FirstElement1 and ElementOffset1 share bytes 4 to 7. Writing either name of a pair
+        /// NumElements and ElementWidth share bytes 4 to 7. Writing either name of a pair
         /// changes the value read through the other.
         /// </summary>
         [StructLayout(LayoutKind.Explicit, Size = 8)]
@@ -752,10 +752,10 @@ namespace SpoutDX
             internal uint ElementOffset;
 
             [FieldOffset(4)]
-            internal uint FirstElement1;
+            internal uint NumElements;
 
             [FieldOffset(4)]
-            internal uint ElementOffset1;
+            internal uint ElementWidth;
         }
         
         ~D3D11BUFFER_RTV()

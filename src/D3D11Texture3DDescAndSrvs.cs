@@ -324,7 +324,7 @@ namespace SpoutDX
     {
         /// <summary>
         /// A union of two 4-byte slots, 8 bytes in total. FirstElement and ElementOffset share
-        /// offset 0, and FirstElement1 and ElementOffset1 share offset 4, so writing one name
+        /// offset 0, and NumElements and ElementWidth share offset 4, so writing one name
         /// overwrites the other.
         /// </summary>
         [StructLayout(LayoutKind.Explicit, Size = 8)]
@@ -344,10 +344,10 @@ namespace SpoutDX
             /// 0.
             /// </summary>
             [FieldOffset(4)]
-            internal uint FirstElement1;
+            internal uint NumElements;
 
             [FieldOffset(4)]
-            internal uint ElementOffset1;
+            internal uint ElementWidth;
 
         }
 

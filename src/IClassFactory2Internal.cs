@@ -51,10 +51,10 @@ namespace SpoutDX
         public override int GetLicInfo(global::SpoutDX.TagLICINFO pLicInfo)
         {
             // Slot 5 of table 0; slots 0 to 2 are taken by the IUnknown methods.
-            var __ptr0 = __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_int___IntPtr___IntPtr>(0, 5);
+            var __delegate = __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_int___IntPtr___IntPtr>(0, 5);
             // A null managed argument is passed as a null native pointer, not rejected.
             var __arg0 = pLicInfo is null ? global::System.IntPtr.Zero : pLicInfo.__Instance;
-            var __ret = __ptr0(__Instance, __arg0);
+            var __ret = __delegate(__Instance, __arg0);
             return __ret;
         }
 

@@ -132,8 +132,8 @@ namespace SpoutDX
             var __target = __GetInstance(__instance);
             // ppEnum is dereferenced once; a zero ppEnum or a zero pointee both yield a null
             // wrapper.
-            var __ret = IEnumConnectionPoints.__GetOrCreateInstance(ppEnum == IntPtr.Zero ? IntPtr.Zero : new global::System.IntPtr((void*) *(IntPtr*) ppEnum), saveInstance: false, skipVTables: false);
-            return __target.EnumConnectionPoints(__ret);
+            var __ppEnum = IEnumConnectionPoints.__GetOrCreateInstance(ppEnum == IntPtr.Zero ? IntPtr.Zero : new global::System.IntPtr((void*) *(IntPtr*) ppEnum), saveInstance: false, skipVTables: false);
+            return __target.EnumConnectionPoints(__ppEnum);
         }
 
         public abstract int EnumConnectionPoints(IEnumConnectionPoints ppEnum);

@@ -40,10 +40,10 @@ namespace SpoutDX
 
         public override int GetControlInfo(global::SpoutDX.TagCONTROLINFO pCI)
         {
-            var __ptr0 = __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_int___IntPtr___IntPtr>(0, 3);
+            var __delegate = __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_int___IntPtr___IntPtr>(0, 3);
             // A null control-info argument goes to native code as a zero pointer.
             var __arg0 = pCI is null ? global::System.IntPtr.Zero : pCI.__Instance;
-            var __ret = __ptr0(__Instance, __arg0);
+            var __ret = __delegate(__Instance, __arg0);
             return __ret;
         }
 

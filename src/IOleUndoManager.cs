@@ -77,11 +77,11 @@ namespace SpoutDX
             if (!NativeToManagedMap.TryGetValue(native, out ret))
                 throw new global::System.Exception("No managed instance was found");
 
-            var __dummy = (IOleUndoManager) ret;
+            var managed = (IOleUndoManager) ret;
             // Owned instances get their vtable slot rewritten to the managed table again, so calls
             // keep reaching the overrides.
-            if (__dummy.__ownsNativeInstance)
-                __dummy.SetupVTables();
+            if (managed.__ownsNativeInstance)
+                managed.SetupVTables();
             return ret;
         }
 
@@ -176,64 +176,64 @@ namespace SpoutDX
         /// </summary>
         private static int _OpenDelegateHook(global::System.IntPtr __instance, global::System.IntPtr pPUU)
         {
-            var __ret = __GetInstance(__instance);
+            var __target = __GetInstance(__instance);
             var _pPUU = IOleParentUndoUnit.__GetOrCreateInstance(pPUU);
-            var __result0 = __ret.Open(_pPUU);
-            return __result0;
+            var __ret = __target.Open(_pPUU);
+            return __ret;
         }
         private static global::SpoutDX.Delegates.Func_int___IntPtr___IntPtr_int _CloseDelegateInstance;
         
         private static int _CloseDelegateHook(global::System.IntPtr __instance, global::System.IntPtr pPUU, int fCommit)
         {
-            var __ret = __GetInstance(__instance);
+            var __target = __GetInstance(__instance);
             var _pPUU = IOleParentUndoUnit.__GetOrCreateInstance(pPUU);
-            var __result0 = __ret.Close(_pPUU, fCommit);
-            return __result0;
+            var __ret = __target.Close(_pPUU, fCommit);
+            return __ret;
         }
         private static global::SpoutDX.Delegates.Func_int___IntPtr___IntPtr _AddDelegateInstance;
         
         private static int _AddDelegateHook(global::System.IntPtr __instance, global::System.IntPtr pUU)
         {
-            var __ret = __GetInstance(__instance);
+            var __target = __GetInstance(__instance);
             var _pUU = IOleUndoUnit.__GetOrCreateInstance(pUU);
-            var __result0 = __ret.Add(_pUU);
-            return __result0;
+            var __ret = __target.Add(_pUU);
+            return __ret;
         }
         private static global::SpoutDX.Delegates.Func_int___IntPtr_uintPtr _GetOpenParentStateDelegateInstance;
         
         private static int _GetOpenParentStateDelegateHook(global::System.IntPtr __instance, uint* pdwState)
         {
-            var __ret = __GetInstance(__instance);
-            var __result0 = __ret.GetOpenParentState(ref *pdwState);
-            return __result0;
+            var __target = __GetInstance(__instance);
+            var __ret = __target.GetOpenParentState(ref *pdwState);
+            return __ret;
         }
 
         private static global::SpoutDX.Delegates.Func_int___IntPtr___IntPtr _DiscardFromDelegateInstance;
         
         private static int _DiscardFromDelegateHook(global::System.IntPtr __instance, global::System.IntPtr pUU)
         {
-            var __ret = __GetInstance(__instance);
+            var __target = __GetInstance(__instance);
             var _pUU = IOleUndoUnit.__GetOrCreateInstance(pUU);
-            var __result0 = __ret.DiscardFrom(_pUU);
-            return __result0;
+            var __ret = __target.DiscardFrom(_pUU);
+            return __ret;
         }
         private static global::SpoutDX.Delegates.Func_int___IntPtr___IntPtr _UndoToDelegateInstance;
         
         private static int _UndoToDelegateHook(global::System.IntPtr __instance, global::System.IntPtr pUU)
         {
-            var __ret = __GetInstance(__instance);
+            var __target = __GetInstance(__instance);
             var _pUU = IOleUndoUnit.__GetOrCreateInstance(pUU);
-            var __result0 = __ret.UndoTo(_pUU);
-            return __result0;
+            var __ret = __target.UndoTo(_pUU);
+            return __ret;
         }
         private static global::SpoutDX.Delegates.Func_int___IntPtr___IntPtr _RedoToDelegateInstance;
         
         private static int _RedoToDelegateHook(global::System.IntPtr __instance, global::System.IntPtr pUU)
         {
-            var __ret = __GetInstance(__instance);
+            var __target = __GetInstance(__instance);
             var _pUU = IOleUndoUnit.__GetOrCreateInstance(pUU);
-            var __result0 = __ret.RedoTo(_pUU);
-            return __result0;
+            var __ret = __target.RedoTo(_pUU);
+            return __ret;
         }
         private static global::SpoutDX.Delegates.Func_int___IntPtr___IntPtr _EnumUndoableDelegateInstance;
         
@@ -243,19 +243,19 @@ namespace SpoutDX
         /// </summary>
         private static int _EnumUndoableDelegateHook(global::System.IntPtr __instance, global::System.IntPtr ppEnum)
         {
-            var __ret = __GetInstance(__instance);
+            var __target = __GetInstance(__instance);
             var _ppEnum = IEnumOleUndoUnits.__GetOrCreateInstance(ppEnum == IntPtr.Zero ? IntPtr.Zero : new IntPtr(*((void**) ppEnum)));
-            var __result0 = __ret.EnumUndoable(_ppEnum);
-            return __result0;
+            var __ret = __target.EnumUndoable(_ppEnum);
+            return __ret;
         }
         private static global::SpoutDX.Delegates.Func_int___IntPtr___IntPtr _EnumRedoableDelegateInstance;
         
         private static int _EnumRedoableDelegateHook(global::System.IntPtr __instance, global::System.IntPtr ppEnum)
         {
-            var __ret = __GetInstance(__instance);
+            var __target = __GetInstance(__instance);
             var _ppEnum = IEnumOleUndoUnits.__GetOrCreateInstance(ppEnum == IntPtr.Zero ? IntPtr.Zero : new IntPtr(*((void**) ppEnum)));
-            var __result0 = __ret.EnumRedoable(_ppEnum);
-            return __result0;
+            var __ret = __target.EnumRedoable(_ppEnum);
+            return __ret;
         }
         private static global::SpoutDX.Delegates.Func_int___IntPtr_charPtrPtr _GetLastUndoDescriptionDelegateInstance;
         
@@ -265,25 +265,25 @@ namespace SpoutDX
         /// </summary>
         private static int _GetLastUndoDescriptionDelegateHook(global::System.IntPtr __instance, char** pBstr)
         {
-            var __ret = __GetInstance(__instance);
-            var __result0 = __ret.GetLastUndoDescription(pBstr);
-            return __result0;
+            var __target = __GetInstance(__instance);
+            var __ret = __target.GetLastUndoDescription(pBstr);
+            return __ret;
         }
         private static global::SpoutDX.Delegates.Func_int___IntPtr_charPtrPtr _GetLastRedoDescriptionDelegateInstance;
         
         private static int _GetLastRedoDescriptionDelegateHook(global::System.IntPtr __instance, char** pBstr)
         {
-            var __ret = __GetInstance(__instance);
-            var __result0 = __ret.GetLastRedoDescription(pBstr);
-            return __result0;
+            var __target = __GetInstance(__instance);
+            var __ret = __target.GetLastRedoDescription(pBstr);
+            return __ret;
         }
         private static global::SpoutDX.Delegates.Func_int___IntPtr_int _EnableDelegateInstance;
         
         private static int _EnableDelegateHook(global::System.IntPtr __instance, int fEnable)
         {
-            var __ret = __GetInstance(__instance);
-            var __result0 = __ret.Enable(fEnable);
-            return __result0;
+            var __target = __GetInstance(__instance);
+            var __ret = __target.Enable(fEnable);
+            return __ret;
         }
         
         /// <summary>

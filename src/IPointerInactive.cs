@@ -66,9 +66,9 @@ namespace SpoutDX
             if (!NativeToManagedMap.TryGetValue(native, out ret))
                 throw new global::System.Exception("No managed instance was found");
 
-            var __dummy = (IPointerInactive) ret;
-            if (__dummy.__ownsNativeInstance)
-                __dummy.SetupVTables();
+            var managed = (IPointerInactive) ret;
+            if (managed.__ownsNativeInstance)
+                managed.SetupVTables();
             return ret;
         }
 

@@ -125,8 +125,8 @@ namespace SpoutDX
         private static int _SetPageSiteDelegateHook(global::System.IntPtr __instance, global::System.IntPtr pPageSite)
         {
             var __target = __GetInstance(__instance);
-            var __ret = IPropertyPageSite.__GetOrCreateInstance(pPageSite, false);
-            var __slotResult = __target.SetPageSite(__ret);
+            var __pPageSite = IPropertyPageSite.__GetOrCreateInstance(pPageSite, false);
+            var __slotResult = __target.SetPageSite(__pPageSite);
             return __slotResult;
         }
 
@@ -144,8 +144,8 @@ namespace SpoutDX
         private static int _GetPageInfoDelegateHook(global::System.IntPtr __instance, global::System.IntPtr pPageInfo)
         {
             var __target = __GetInstance(__instance);
-            var __ret = global::SpoutDX.TagPROPPAGEINFO.__GetOrCreateInstance(pPageInfo, false);
-            var __slotResult = __target.GetPageInfo(__ret);
+            var __pPageInfo = global::SpoutDX.TagPROPPAGEINFO.__GetOrCreateInstance(pPageInfo, false);
+            var __slotResult = __target.GetPageInfo(__pPageInfo);
             return __slotResult;
         }
 

@@ -43,10 +43,10 @@ namespace SpoutDX
 
         public override int SetPageSite(global::SpoutDX.IPropertyPageSite pPageSite)
         {
-            var __ptr0 = __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_int___IntPtr___IntPtr>(0, 3);
+            var __delegate = __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_int___IntPtr___IntPtr>(0, 3);
             // A null site is sent as a zero pointer; how the native page handles that is up to it.
             var __arg0 = pPageSite is null ? global::System.IntPtr.Zero : pPageSite.__Instance;
-            var __ret = __ptr0(__Instance, __arg0);
+            var __ret = __delegate(__Instance, __arg0);
             return __ret;
         }
 
@@ -58,9 +58,9 @@ namespace SpoutDX
 
         public override int GetPageInfo(global::SpoutDX.TagPROPPAGEINFO pPageInfo)
         {
-            var __ptr0 = __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_int___IntPtr___IntPtr>(0, 6);
+            var __delegate = __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_int___IntPtr___IntPtr>(0, 6);
             var __arg0 = pPageInfo is null ? global::System.IntPtr.Zero : pPageInfo.__Instance;
-            var __ret = __ptr0(__Instance, __arg0);
+            var __ret = __delegate(__Instance, __arg0);
             return __ret;
         }
 

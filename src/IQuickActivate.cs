@@ -130,9 +130,9 @@ namespace SpoutDX
         {
                 var __target = (global::SpoutDX.IQuickActivate) global::SpoutDX.IQuickActivate.__GetInstance(__instance);
                 // A null native pointer reaches the override as a null argument.
-                var __slot2 = global::SpoutDX.TagQACONTAINER.__GetOrCreateInstance(pQaContainer);
-                var __slot3 = global::SpoutDX.TagQACONTROL.__GetOrCreateInstance(pQaControl);
-                return __target.QuickActivate(__slot2, __slot3);
+                var __pQaContainer = global::SpoutDX.TagQACONTAINER.__GetOrCreateInstance(pQaContainer);
+                var __pQaControl = global::SpoutDX.TagQACONTROL.__GetOrCreateInstance(pQaControl);
+                return __target.QuickActivate(__pQaContainer, __pQaControl);
         }
 
         internal static readonly global::System.Collections.Concurrent.ConcurrentDictionary<IntPtr, global::SpoutDX.IQuickActivate> NativeToManagedMap = new global::System.Collections.Concurrent.ConcurrentDictionary<IntPtr, global::SpoutDX.IQuickActivate>();

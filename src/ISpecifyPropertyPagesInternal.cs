@@ -40,10 +40,10 @@ namespace SpoutDX
 
         public override int GetPages(global::SpoutDX.TagCAUUID pPages)
         {
-            var __ptr0 = __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_int___IntPtr___IntPtr>(0, 3);
+            var __delegate = __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_int___IntPtr___IntPtr>(0, 3);
             // A null output structure is sent as a zero pointer rather than rejected.
             var __arg0 = pPages is null ? global::System.IntPtr.Zero : pPages.__Instance;
-            var __ret = __ptr0(__Instance, __arg0);
+            var __ret = __delegate(__Instance, __arg0);
             return __ret;
         }
 

@@ -152,10 +152,10 @@ namespace SpoutDX
             var __target = global::SpoutDX.IPerPropertyBrowsing.__GetInstance(__instance);
             // Both arguments are wrapped without registering them and without ownership. Disposing
             // those wrappers never frees the caller's memory.
-            var __ret = global::SpoutDX.TagCALPOLESTR.__GetOrCreateInstance(pCaStringsOut, false);
-            var __ret1 = global::SpoutDX.TagCADWORD.__GetOrCreateInstance(pCaCookiesOut, false);
-            var __ret0 = __target.GetPredefinedStrings(dispID, __ret, __ret1);
-            return __ret0;
+            var __pCaStringsOut = global::SpoutDX.TagCALPOLESTR.__GetOrCreateInstance(pCaStringsOut, false);
+            var __pCaCookiesOut = global::SpoutDX.TagCADWORD.__GetOrCreateInstance(pCaCookiesOut, false);
+            var __ret = __target.GetPredefinedStrings(dispID, __pCaStringsOut, __pCaCookiesOut);
+            return __ret;
         }
 
         internal static class VTableLoader
@@ -507,8 +507,8 @@ namespace SpoutDX
             global::System.IntPtr pPropBag, uint* pcProperties)
         {
             var __target = global::SpoutDX.IPropertyBag2.__GetInstance(__instance);
-            var __ret = global::SpoutDX.TagPROPBAG2.__GetOrCreateInstance(pPropBag, false);
-            return __target.GetPropertyInfo(iProperty, cProperties, __ret, ref *pcProperties);
+            var __pPropBag = global::SpoutDX.TagPROPBAG2.__GetOrCreateInstance(pPropBag, false);
+            return __target.GetPropertyInfo(iProperty, cProperties, __pPropBag, ref *pcProperties);
         }
 
         internal static class VTableLoader
@@ -721,9 +721,9 @@ namespace SpoutDX
             // A bag address already registered returns its existing wrapper. Otherwise a
             // non-owning, unregistered wrapper is made for this call. A zero address reaches Save
             // as null.
-            var __ret = global::SpoutDX.IPropertyBag2.__GetOrCreateInstance(pPropBag, false);
-            var __ret0 = __target.Save(__ret, fClearDirty, fSaveAllProperties);
-            return __ret0;
+            var __pPropBag = global::SpoutDX.IPropertyBag2.__GetOrCreateInstance(pPropBag, false);
+            var __ret = __target.Save(__pPropBag, fClearDirty, fSaveAllProperties);
+            return __ret;
         }
         
         private static global::SpoutDX.Delegates.Func_int___IntPtr _IsDirtyDelegateInstance;

@@ -46,8 +46,8 @@ namespace SpoutDX
             var __delegate = __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_int___IntPtr___IntPtr_int_int>(0, 6, 0);
             // A null managed bag is passed as a zero handle, so the native side sees a null
             // pointer rather than a dangling one.
-            var ___ret = __delegate(__Instance, pPropBag == null ? global::System.IntPtr.Zero : pPropBag.__Instance, fClearDirty, fSaveAllProperties);
-            return ___ret;
+            var __ret = __delegate(__Instance, pPropBag == null ? global::System.IntPtr.Zero : pPropBag.__Instance, fClearDirty, fSaveAllProperties);
+            return __ret;
         }
         
         /// <summary>
@@ -59,15 +59,15 @@ namespace SpoutDX
             // In the COM layout, slot 1 is AddRef and slot 2 is Release, after QueryInterface in
             // slot 0. Each AddRef call must be balanced by one Release call.
             var __delegate = __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_uint___IntPtr>(0, 1, 0);
-            var ___ret = __delegate(__Instance);
-            return ___ret;
+            var __ret = __delegate(__Instance);
+            return __ret;
         }
         
         public new virtual uint Release()
         {
             var __delegate = __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_uint___IntPtr>(0, 2, 0);
-            var ___ret = __delegate(__Instance);
-            return ___ret;
+            var __ret = __delegate(__Instance);
+            return __ret;
         }
         
         public override int InitNew
@@ -77,8 +77,8 @@ namespace SpoutDX
                 // Reading this property calls into native code every time; it is not a cached
                 // value.
                 var __delegate = __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_int___IntPtr>(0, 4, 0);
-                var ___ret = __delegate(__Instance);
-                return ___ret;
+                var __ret = __delegate(__Instance);
+                return __ret;
             }
         }
         
@@ -88,8 +88,8 @@ namespace SpoutDX
             {
                 // This returns the raw native status code for the dirty check.
                 var __delegate = __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_int___IntPtr>(0, 7, 0);
-                var ___ret = __delegate(__Instance);
-                return ___ret;
+                var __ret = __delegate(__Instance);
+                return __ret;
             }
         }
     }
@@ -150,15 +150,15 @@ namespace SpoutDX
         public new virtual uint AddRef()
         {
             var __delegate = __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_uint___IntPtr>(0, 1, 0);
-            var ___ret = __delegate(__Instance);
-            return ___ret;
+            var __ret = __delegate(__Instance);
+            return __ret;
         }
         
         public new virtual uint Release()
         {
             var __delegate = __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_uint___IntPtr>(0, 2, 0);
-            var ___ret = __delegate(__Instance);
-            return ___ret;
+            var __ret = __delegate(__Instance);
+            return __ret;
         }
     }
     public unsafe class IQuickActivateInternal : global::SpoutDX.IQuickActivate, global::System.IDisposable
@@ -193,22 +193,22 @@ namespace SpoutDX
             var __delegate = __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_int___IntPtr___IntPtr___IntPtr>(0, 3, 0);
             // Either argument may be null and is then sent as a zero handle. The native method
             // decides how it handles that.
-            var ___ret = __delegate(__Instance, pQaContainer == null ? global::System.IntPtr.Zero : pQaContainer.__Instance, pQaControl == null ? global::System.IntPtr.Zero : pQaControl.__Instance);
-            return ___ret;
+            var __ret = __delegate(__Instance, pQaContainer == null ? global::System.IntPtr.Zero : pQaContainer.__Instance, pQaControl == null ? global::System.IntPtr.Zero : pQaControl.__Instance);
+            return __ret;
         }
         
         public new virtual uint AddRef()
         {
             var __delegate = __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_uint___IntPtr>(0, 1, 0);
-            var ___ret = __delegate(__Instance);
-            return ___ret;
+            var __ret = __delegate(__Instance);
+            return __ret;
         }
         
         public new virtual uint Release()
         {
             var __delegate = __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_uint___IntPtr>(0, 2, 0);
-            var ___ret = __delegate(__Instance);
-            return ___ret;
+            var __ret = __delegate(__Instance);
+            return __ret;
         }
     }
 }

@@ -484,12 +484,12 @@ namespace SpoutDX
 
         private static int _GetPagesDelegateHook(global::System.IntPtr instance, global::System.IntPtr pPages)
         {
-            var __ret = __GetInstance(instance);
+            var __target = __GetInstance(instance);
             // The page list is wrapped without being registered or owned, so the native caller
             // keeps the memory and the wrapper never frees it.
             var __pPages = global::SpoutDX.TagCAUUID.__GetOrCreateInstance(pPages, false);
-            var __rawRet = __ret.GetPages(__pPages);
-            return __rawRet;
+            var __ret = __target.GetPages(__pPages);
+            return __ret;
         }
 
         protected CppSharp.Runtime.VTables __vtables;

@@ -21,7 +21,7 @@ namespace SpoutDX
 
             [StructLayout(LayoutKind.Sequential, Size = 256)]
             [global::System.Runtime.CompilerServices.UnsafeValueType]
-            public struct aq
+            public struct __Internal_description_e__FixedBuffer
             {
                 public System.Char FixedElementField;
             }
@@ -36,7 +36,7 @@ namespace SpoutDX
 
             internal uint usage;
 
-            internal global::SpoutDX.SharedTextureInfo.__Internal.aq description;
+            internal global::SpoutDX.SharedTextureInfo.__Internal.__Internal_description_e__FixedBuffer description;
 
             internal uint partnerId;
         }
