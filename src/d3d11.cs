@@ -80,10 +80,7 @@ namespace SpoutDX
                 // nothing cached. nint is 8 bytes in a 64-bit process and 4 in a 32-bit one. The
                 // native variable must be pointer-sized in the same process, so that this read
                 // covers exactly one value.
-                var __dref = *__ptr;
-                // __dref is already an nint, so reading it back through its own address returns
-                // the same value unchanged.
-                return *(nint*)&__dref;
+                return *__ptr;
             }
 
             set
@@ -94,8 +91,7 @@ namespace SpoutDX
                 // sets from several threads are not ordered against each other or against native
                 // readers.
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0000_v0_0_c_ifspec;
-                var __dref = value;
-                *(nint*)__ptr = __dref;
+                *__ptr = value;
             }
         }
 
@@ -108,15 +104,13 @@ namespace SpoutDX
             get
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0000_v0_0_s_ifspec;
-                var __dref = *__ptr;
-                return *(nint*)&__dref;
+                return *__ptr;
             }
 
             set
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0000_v0_0_s_ifspec;
-                var __dref = value;
-                *(nint*)__ptr = __dref;
+                *__ptr = value;
             }
         }
 
@@ -125,15 +119,13 @@ namespace SpoutDX
             get
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0001_v0_0_c_ifspec;
-                var __dref = *__ptr;
-                return *(nint*)&__dref;
+                return *__ptr;
             }
 
             set
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0001_v0_0_c_ifspec;
-                var __dref = value;
-                *(nint*)__ptr = __dref;
+                *__ptr = value;
             }
         }
 
@@ -142,15 +134,13 @@ namespace SpoutDX
             get
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0001_v0_0_s_ifspec;
-                var __dref = *__ptr;
-                return *(nint*)&__dref;
+                return *__ptr;
             }
 
             set
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0001_v0_0_s_ifspec;
-                var __dref = value;
-                *(nint*)__ptr = __dref;
+                *__ptr = value;
             }
         }
 
@@ -159,15 +149,13 @@ namespace SpoutDX
             get
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0002_v0_0_c_ifspec;
-                var __dref = *__ptr;
-                return *(nint*)&__dref;
+                return *__ptr;
             }
 
             set
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0002_v0_0_c_ifspec;
-                var __dref = value;
-                *(nint*)__ptr = __dref;
+                *__ptr = value;
             }
         }
 
@@ -176,15 +164,13 @@ namespace SpoutDX
             get
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0002_v0_0_s_ifspec;
-                var __dref = *__ptr;
-                return *(nint*)&__dref;
+                return *__ptr;
             }
 
             set
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0002_v0_0_s_ifspec;
-                var __dref = value;
-                *(nint*)__ptr = __dref;
+                *__ptr = value;
             }
         }
 
@@ -193,15 +179,13 @@ namespace SpoutDX
             get
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0003_v0_0_c_ifspec;
-                var __dref = *__ptr;
-                return *(nint*)&__dref;
+                return *__ptr;
             }
 
             set
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0003_v0_0_c_ifspec;
-                var __dref = value;
-                *(nint*)__ptr = __dref;
+                *__ptr = value;
             }
         }
 
@@ -210,15 +194,13 @@ namespace SpoutDX
             get
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0003_v0_0_s_ifspec;
-                var __dref = *__ptr;
-                return *(nint*)&__dref;
+                return *__ptr;
             }
 
             set
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0003_v0_0_s_ifspec;
-                var __dref = value;
-                *(nint*)__ptr = __dref;
+                *__ptr = value;
             }
         }
 
@@ -227,15 +209,13 @@ namespace SpoutDX
             get
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0004_v0_0_c_ifspec;
-                var __dref = *__ptr;
-                return *(nint*)&__dref;
+                return *__ptr;
             }
 
             set
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0004_v0_0_c_ifspec;
-                var __dref = value;
-                *(nint*)__ptr = __dref;
+                *__ptr = value;
             }
         }
 
@@ -244,15 +224,13 @@ namespace SpoutDX
             get
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0004_v0_0_s_ifspec;
-                var __dref = *__ptr;
-                return *(nint*)&__dref;
+                return *__ptr;
             }
 
             set
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0004_v0_0_s_ifspec;
-                var __dref = value;
-                *(nint*)__ptr = __dref;
+                *__ptr = value;
             }
         }
 
@@ -261,15 +239,13 @@ namespace SpoutDX
             get
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0005_v0_0_c_ifspec;
-                var __dref = *__ptr;
-                return *(nint*)&__dref;
+                return *__ptr;
             }
 
             set
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0005_v0_0_c_ifspec;
-                var __dref = value;
-                *(nint*)__ptr = __dref;
+                *__ptr = value;
             }
         }
 
@@ -278,15 +254,13 @@ namespace SpoutDX
             get
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0005_v0_0_s_ifspec;
-                var __dref = *__ptr;
-                return *(nint*)&__dref;
+                return *__ptr;
             }
 
             set
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0005_v0_0_s_ifspec;
-                var __dref = value;
-                *(nint*)__ptr = __dref;
+                *__ptr = value;
             }
         }
 
@@ -295,15 +269,13 @@ namespace SpoutDX
             get
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0006_v0_0_c_ifspec;
-                var __dref = *__ptr;
-                return *(nint*)&__dref;
+                return *__ptr;
             }
 
             set
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0006_v0_0_c_ifspec;
-                var __dref = value;
-                *(nint*)__ptr = __dref;
+                *__ptr = value;
             }
         }
 
@@ -312,15 +284,13 @@ namespace SpoutDX
             get
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0006_v0_0_s_ifspec;
-                var __dref = *__ptr;
-                return *(nint*)&__dref;
+                return *__ptr;
             }
 
             set
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0006_v0_0_s_ifspec;
-                var __dref = value;
-                *(nint*)__ptr = __dref;
+                *__ptr = value;
             }
         }
 
@@ -329,15 +299,13 @@ namespace SpoutDX
             get
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0007_v0_0_c_ifspec;
-                var __dref = *__ptr;
-                return *(nint*)&__dref;
+                return *__ptr;
             }
 
             set
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0007_v0_0_c_ifspec;
-                var __dref = value;
-                *(nint*)__ptr = __dref;
+                *__ptr = value;
             }
         }
 
@@ -346,15 +314,13 @@ namespace SpoutDX
             get
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0007_v0_0_s_ifspec;
-                var __dref = *__ptr;
-                return *(nint*)&__dref;
+                return *__ptr;
             }
 
             set
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0007_v0_0_s_ifspec;
-                var __dref = value;
-                *(nint*)__ptr = __dref;
+                *__ptr = value;
             }
         }
 
@@ -363,15 +329,13 @@ namespace SpoutDX
             get
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0008_v0_0_c_ifspec;
-                var __dref = *__ptr;
-                return *(nint*)&__dref;
+                return *__ptr;
             }
 
             set
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0008_v0_0_c_ifspec;
-                var __dref = value;
-                *(nint*)__ptr = __dref;
+                *__ptr = value;
             }
         }
 
@@ -380,15 +344,13 @@ namespace SpoutDX
             get
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0008_v0_0_s_ifspec;
-                var __dref = *__ptr;
-                return *(nint*)&__dref;
+                return *__ptr;
             }
 
             set
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0008_v0_0_s_ifspec;
-                var __dref = value;
-                *(nint*)__ptr = __dref;
+                *__ptr = value;
             }
         }
 
@@ -397,15 +359,13 @@ namespace SpoutDX
             get
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0009_v0_0_c_ifspec;
-                var __dref = *__ptr;
-                return *(nint*)&__dref;
+                return *__ptr;
             }
 
             set
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0009_v0_0_c_ifspec;
-                var __dref = value;
-                *(nint*)__ptr = __dref;
+                *__ptr = value;
             }
         }
 
@@ -414,15 +374,13 @@ namespace SpoutDX
             get
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0009_v0_0_s_ifspec;
-                var __dref = *__ptr;
-                return *(nint*)&__dref;
+                return *__ptr;
             }
 
             set
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0009_v0_0_s_ifspec;
-                var __dref = value;
-                *(nint*)__ptr = __dref;
+                *__ptr = value;
             }
         }
 
@@ -431,15 +389,13 @@ namespace SpoutDX
             get
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0010_v0_0_c_ifspec;
-                var __dref = *__ptr;
-                return *(nint*)&__dref;
+                return *__ptr;
             }
 
             set
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0010_v0_0_c_ifspec;
-                var __dref = value;
-                *(nint*)__ptr = __dref;
+                *__ptr = value;
             }
         }
 
@@ -448,15 +404,13 @@ namespace SpoutDX
             get
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0010_v0_0_s_ifspec;
-                var __dref = *__ptr;
-                return *(nint*)&__dref;
+                return *__ptr;
             }
 
             set
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0010_v0_0_s_ifspec;
-                var __dref = value;
-                *(nint*)__ptr = __dref;
+                *__ptr = value;
             }
         }
 
@@ -465,15 +419,13 @@ namespace SpoutDX
             get
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0011_v0_0_c_ifspec;
-                var __dref = *__ptr;
-                return *(nint*)&__dref;
+                return *__ptr;
             }
 
             set
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0011_v0_0_c_ifspec;
-                var __dref = value;
-                *(nint*)__ptr = __dref;
+                *__ptr = value;
             }
         }
 
@@ -482,15 +434,13 @@ namespace SpoutDX
             get
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0011_v0_0_s_ifspec;
-                var __dref = *__ptr;
-                return *(nint*)&__dref;
+                return *__ptr;
             }
 
             set
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0011_v0_0_s_ifspec;
-                var __dref = value;
-                *(nint*)__ptr = __dref;
+                *__ptr = value;
             }
         }
 
@@ -499,15 +449,13 @@ namespace SpoutDX
             get
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0012_v0_0_c_ifspec;
-                var __dref = *__ptr;
-                return *(nint*)&__dref;
+                return *__ptr;
             }
 
             set
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0012_v0_0_c_ifspec;
-                var __dref = value;
-                *(nint*)__ptr = __dref;
+                *__ptr = value;
             }
         }
 
@@ -516,15 +464,13 @@ namespace SpoutDX
             get
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0012_v0_0_s_ifspec;
-                var __dref = *__ptr;
-                return *(nint*)&__dref;
+                return *__ptr;
             }
 
             set
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0012_v0_0_s_ifspec;
-                var __dref = value;
-                *(nint*)__ptr = __dref;
+                *__ptr = value;
             }
         }
 
@@ -533,15 +479,13 @@ namespace SpoutDX
             get
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0013_v0_0_c_ifspec;
-                var __dref = *__ptr;
-                return *(nint*)&__dref;
+                return *__ptr;
             }
 
             set
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0013_v0_0_c_ifspec;
-                var __dref = value;
-                *(nint*)__ptr = __dref;
+                *__ptr = value;
             }
         }
 
@@ -550,15 +494,13 @@ namespace SpoutDX
             get
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0013_v0_0_s_ifspec;
-                var __dref = *__ptr;
-                return *(nint*)&__dref;
+                return *__ptr;
             }
 
             set
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0013_v0_0_s_ifspec;
-                var __dref = value;
-                *(nint*)__ptr = __dref;
+                *__ptr = value;
             }
         }
 
@@ -567,15 +509,13 @@ namespace SpoutDX
             get
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0021_v0_0_c_ifspec;
-                var __dref = *__ptr;
-                return *(nint*)&__dref;
+                return *__ptr;
             }
 
             set
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0021_v0_0_c_ifspec;
-                var __dref = value;
-                *(nint*)__ptr = __dref;
+                *__ptr = value;
             }
         }
 
@@ -584,15 +524,13 @@ namespace SpoutDX
             get
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0021_v0_0_s_ifspec;
-                var __dref = *__ptr;
-                return *(nint*)&__dref;
+                return *__ptr;
             }
 
             set
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0021_v0_0_s_ifspec;
-                var __dref = value;
-                *(nint*)__ptr = __dref;
+                *__ptr = value;
             }
         }
 
@@ -601,15 +539,13 @@ namespace SpoutDX
             get
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0022_v0_0_c_ifspec;
-                var __dref = *__ptr;
-                return *(nint*)&__dref;
+                return *__ptr;
             }
 
             set
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0022_v0_0_c_ifspec;
-                var __dref = value;
-                *(nint*)__ptr = __dref;
+                *__ptr = value;
             }
         }
 
@@ -618,15 +554,13 @@ namespace SpoutDX
             get
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0022_v0_0_s_ifspec;
-                var __dref = *__ptr;
-                return *(nint*)&__dref;
+                return *__ptr;
             }
 
             set
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0022_v0_0_s_ifspec;
-                var __dref = value;
-                *(nint*)__ptr = __dref;
+                *__ptr = value;
             }
         }
 
@@ -635,15 +569,13 @@ namespace SpoutDX
             get
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0023_v0_0_c_ifspec;
-                var __dref = *__ptr;
-                return *(nint*)&__dref;
+                return *__ptr;
             }
 
             set
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0023_v0_0_c_ifspec;
-                var __dref = value;
-                *(nint*)__ptr = __dref;
+                *__ptr = value;
             }
         }
 
@@ -652,15 +584,13 @@ namespace SpoutDX
             get
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0023_v0_0_s_ifspec;
-                var __dref = *__ptr;
-                return *(nint*)&__dref;
+                return *__ptr;
             }
 
             set
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0023_v0_0_s_ifspec;
-                var __dref = value;
-                *(nint*)__ptr = __dref;
+                *__ptr = value;
             }
         }
 
@@ -669,15 +599,13 @@ namespace SpoutDX
             get
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0025_v0_0_c_ifspec;
-                var __dref = *__ptr;
-                return *(nint*)&__dref;
+                return *__ptr;
             }
 
             set
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0025_v0_0_c_ifspec;
-                var __dref = value;
-                *(nint*)__ptr = __dref;
+                *__ptr = value;
             }
         }
 
@@ -686,15 +614,13 @@ namespace SpoutDX
             get
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0025_v0_0_s_ifspec;
-                var __dref = *__ptr;
-                return *(nint*)&__dref;
+                return *__ptr;
             }
 
             set
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0025_v0_0_s_ifspec;
-                var __dref = value;
-                *(nint*)__ptr = __dref;
+                *__ptr = value;
             }
         }
 
@@ -703,15 +629,13 @@ namespace SpoutDX
             get
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0026_v0_0_c_ifspec;
-                var __dref = *__ptr;
-                return *(nint*)&__dref;
+                return *__ptr;
             }
 
             set
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0026_v0_0_c_ifspec;
-                var __dref = value;
-                *(nint*)__ptr = __dref;
+                *__ptr = value;
             }
         }
 
@@ -720,15 +644,13 @@ namespace SpoutDX
             get
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0026_v0_0_s_ifspec;
-                var __dref = *__ptr;
-                return *(nint*)&__dref;
+                return *__ptr;
             }
 
             set
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0026_v0_0_s_ifspec;
-                var __dref = value;
-                *(nint*)__ptr = __dref;
+                *__ptr = value;
             }
         }
 
@@ -737,15 +659,13 @@ namespace SpoutDX
             get
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0029_v0_0_c_ifspec;
-                var __dref = *__ptr;
-                return *(nint*)&__dref;
+                return *__ptr;
             }
 
             set
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0029_v0_0_c_ifspec;
-                var __dref = value;
-                *(nint*)__ptr = __dref;
+                *__ptr = value;
             }
         }
 
@@ -754,15 +674,13 @@ namespace SpoutDX
             get
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0029_v0_0_s_ifspec;
-                var __dref = *__ptr;
-                return *(nint*)&__dref;
+                return *__ptr;
             }
 
             set
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0029_v0_0_s_ifspec;
-                var __dref = value;
-                *(nint*)__ptr = __dref;
+                *__ptr = value;
             }
         }
 
@@ -787,15 +705,13 @@ namespace SpoutDX
             get
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0030_v0_0_c_ifspec;
-                var __dref = *__ptr;
-                return *(nint*)&__dref;
+                return *__ptr;
             }
 
             set
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0030_v0_0_c_ifspec;
-                var __dref = value;
-                *(nint*)__ptr = __dref;
+                *__ptr = value;
             }
         }
 
@@ -804,15 +720,13 @@ namespace SpoutDX
             get
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0030_v0_0_s_ifspec;
-                var __dref = *__ptr;
-                return *(nint*)&__dref;
+                return *__ptr;
             }
 
             set
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0030_v0_0_s_ifspec;
-                var __dref = value;
-                *(nint*)__ptr = __dref;
+                *__ptr = value;
             }
         }
 
@@ -821,15 +735,13 @@ namespace SpoutDX
             get
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0031_v0_0_c_ifspec;
-                var __dref = *__ptr;
-                return *(nint*)&__dref;
+                return *__ptr;
             }
 
             set
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0031_v0_0_c_ifspec;
-                var __dref = value;
-                *(nint*)__ptr = __dref;
+                *__ptr = value;
             }
         }
 
@@ -838,15 +750,13 @@ namespace SpoutDX
             get
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0031_v0_0_s_ifspec;
-                var __dref = *__ptr;
-                return *(nint*)&__dref;
+                return *__ptr;
             }
 
             set
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0031_v0_0_s_ifspec;
-                var __dref = value;
-                *(nint*)__ptr = __dref;
+                *__ptr = value;
             }
         }
 
@@ -855,15 +765,13 @@ namespace SpoutDX
             get
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0032_v0_0_c_ifspec;
-                var __dref = *__ptr;
-                return *(nint*)&__dref;
+                return *__ptr;
             }
 
             set
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0032_v0_0_c_ifspec;
-                var __dref = value;
-                *(nint*)__ptr = __dref;
+                *__ptr = value;
             }
         }
 
@@ -872,15 +780,13 @@ namespace SpoutDX
             get
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0032_v0_0_s_ifspec;
-                var __dref = *__ptr;
-                return *(nint*)&__dref;
+                return *__ptr;
             }
 
             set
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0032_v0_0_s_ifspec;
-                var __dref = value;
-                *(nint*)__ptr = __dref;
+                *__ptr = value;
             }
         }
 
@@ -889,15 +795,13 @@ namespace SpoutDX
             get
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0033_v0_0_c_ifspec;
-                var __dref = *__ptr;
-                return *(nint*)&__dref;
+                return *__ptr;
             }
 
             set
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0033_v0_0_c_ifspec;
-                var __dref = value;
-                *(nint*)__ptr = __dref;
+                *__ptr = value;
             }
         }
 
@@ -906,15 +810,13 @@ namespace SpoutDX
             get
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0033_v0_0_s_ifspec;
-                var __dref = *__ptr;
-                return *(nint*)&__dref;
+                return *__ptr;
             }
 
             set
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0033_v0_0_s_ifspec;
-                var __dref = value;
-                *(nint*)__ptr = __dref;
+                *__ptr = value;
             }
         }
 
@@ -923,15 +825,13 @@ namespace SpoutDX
             get
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0034_v0_0_c_ifspec;
-                var __dref = *__ptr;
-                return *(nint*)&__dref;
+                return *__ptr;
             }
 
             set
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0034_v0_0_c_ifspec;
-                var __dref = value;
-                *(nint*)__ptr = __dref;
+                *__ptr = value;
             }
         }
 
@@ -940,15 +840,13 @@ namespace SpoutDX
             get
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0034_v0_0_s_ifspec;
-                var __dref = *__ptr;
-                return *(nint*)&__dref;
+                return *__ptr;
             }
 
             set
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0034_v0_0_s_ifspec;
-                var __dref = value;
-                *(nint*)__ptr = __dref;
+                *__ptr = value;
             }
         }
 
@@ -957,15 +855,13 @@ namespace SpoutDX
             get
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0035_v0_0_c_ifspec;
-                var __dref = *__ptr;
-                return *(nint*)&__dref;
+                return *__ptr;
             }
 
             set
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0035_v0_0_c_ifspec;
-                var __dref = value;
-                *(nint*)__ptr = __dref;
+                *__ptr = value;
             }
         }
 
@@ -974,15 +870,13 @@ namespace SpoutDX
             get
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0035_v0_0_s_ifspec;
-                var __dref = *__ptr;
-                return *(nint*)&__dref;
+                return *__ptr;
             }
 
             set
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0035_v0_0_s_ifspec;
-                var __dref = value;
-                *(nint*)__ptr = __dref;
+                *__ptr = value;
             }
         }
 
@@ -991,15 +885,13 @@ namespace SpoutDX
             get
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0036_v0_0_c_ifspec;
-                var __dref = *__ptr;
-                return *(nint*)&__dref;
+                return *__ptr;
             }
 
             set
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0036_v0_0_c_ifspec;
-                var __dref = value;
-                *(nint*)__ptr = __dref;
+                *__ptr = value;
             }
         }
 
@@ -1008,15 +900,13 @@ namespace SpoutDX
             get
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0036_v0_0_s_ifspec;
-                var __dref = *__ptr;
-                return *(nint*)&__dref;
+                return *__ptr;
             }
 
             set
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0036_v0_0_s_ifspec;
-                var __dref = value;
-                *(nint*)__ptr = __dref;
+                *__ptr = value;
             }
         }
 
@@ -1025,15 +915,13 @@ namespace SpoutDX
             get
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0037_v0_0_c_ifspec;
-                var __dref = *__ptr;
-                return *(nint*)&__dref;
+                return *__ptr;
             }
 
             set
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0037_v0_0_c_ifspec;
-                var __dref = value;
-                *(nint*)__ptr = __dref;
+                *__ptr = value;
             }
         }
 
@@ -1042,15 +930,13 @@ namespace SpoutDX
             get
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0037_v0_0_s_ifspec;
-                var __dref = *__ptr;
-                return *(nint*)&__dref;
+                return *__ptr;
             }
 
             set
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0037_v0_0_s_ifspec;
-                var __dref = value;
-                *(nint*)__ptr = __dref;
+                *__ptr = value;
             }
         }
 
@@ -1059,15 +945,13 @@ namespace SpoutDX
             get
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0040_v0_0_c_ifspec;
-                var __dref = *__ptr;
-                return *(nint*)&__dref;
+                return *__ptr;
             }
 
             set
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0040_v0_0_c_ifspec;
-                var __dref = value;
-                *(nint*)__ptr = __dref;
+                *__ptr = value;
             }
         }
 
@@ -1076,15 +960,13 @@ namespace SpoutDX
             get
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0040_v0_0_s_ifspec;
-                var __dref = *__ptr;
-                return *(nint*)&__dref;
+                return *__ptr;
             }
 
             set
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0040_v0_0_s_ifspec;
-                var __dref = value;
-                *(nint*)__ptr = __dref;
+                *__ptr = value;
             }
         }
 
@@ -1093,15 +975,13 @@ namespace SpoutDX
             get
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0041_v0_0_c_ifspec;
-                var __dref = *__ptr;
-                return *(nint*)&__dref;
+                return *__ptr;
             }
 
             set
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0041_v0_0_c_ifspec;
-                var __dref = value;
-                *(nint*)__ptr = __dref;
+                *__ptr = value;
             }
         }
 
@@ -1110,15 +990,13 @@ namespace SpoutDX
             get
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0041_v0_0_s_ifspec;
-                var __dref = *__ptr;
-                return *(nint*)&__dref;
+                return *__ptr;
             }
 
             set
             {
                 var __ptr = (nint*)global::SpoutDX.__Symbols.SpoutDX.__MIDL_itf_d3d11_0000_0041_v0_0_s_ifspec;
-                var __dref = value;
-                *(nint*)__ptr = __dref;
+                *__ptr = value;
             }
         }
     }
