@@ -28,8 +28,8 @@ namespace SpoutDX
 
             // Reuses the wrapper already registered for this address, so one native block keeps
             // one managed identity.
-            if (global::SpoutDX.CD3D11DEFAULT.NativeToManagedMap.TryGetValue((IntPtr)native, out var managed))
-                return (global::SpoutDX.CD3D11DEFAULT) managed;
+            if (global::SpoutDX.CD3D11DEFAULT.NativeToManagedMap.TryGetValue(native, out var managed))
+                return managed;
 
             var result = global::SpoutDX.CD3D11DEFAULT.__CreateInstance(native, skipVTables);
             // Only registered when asked; an unregistered wrapper is not found by later lookups
@@ -117,10 +117,10 @@ namespace SpoutDX
             global::SpoutDX.CD3D11DEFAULT __dummy;
             // Removed from the map before freeing so a lookup cannot return a wrapper over freed
             // memory.
-            NativeToManagedMap.TryRemove((IntPtr) __Instance, out __dummy);
+            NativeToManagedMap.TryRemove(__Instance, out __dummy);
             // Borrowed pointers are left to whoever allocated them.
             if (__ownsNativeInstance)
-                Marshal.FreeHGlobal((IntPtr) __Instance);
+                Marshal.FreeHGlobal(__Instance);
             // Clearing the pointer makes a later Dispose or finalizer run a no-op.
             __Instance = IntPtr.Zero;
         }

@@ -50,8 +50,8 @@ namespace SpoutDX
             if (native == global::System.IntPtr.Zero)
                 return null;
 
-            if (global::SpoutDX.CD3D11RECT.NativeToManagedMap.TryGetValue((IntPtr)native, out var managed))
-                return (global::SpoutDX.CD3D11RECT) managed;
+            if (global::SpoutDX.CD3D11RECT.NativeToManagedMap.TryGetValue(native, out var managed))
+                return managed;
 
             var result = global::SpoutDX.CD3D11RECT.__CreateInstance(native, skipVTables);
             // Unsaved wrappers are not found by later lookups.
@@ -139,12 +139,12 @@ namespace SpoutDX
                 return;
             global::SpoutDX.CD3D11RECT __dummy;
             // Unmapped first so no lookup sees the block during teardown.
-            NativeToManagedMap.TryRemove((IntPtr) __Instance, out __dummy);
+            NativeToManagedMap.TryRemove(__Instance, out __dummy);
             // The destructor must run before FreeHGlobal, since it operates on the block in place.
             if (callNativeDtor)
                 global::SpoutDX.CD3D11RECT.__Internal.dtor(__Instance);
             if (__ownsNativeInstance)
-                Marshal.FreeHGlobal((IntPtr) __Instance);
+                Marshal.FreeHGlobal(__Instance);
             // Cleared so the finalizer or a second Dispose does nothing.
             __Instance = IntPtr.Zero;
         }

@@ -155,11 +155,11 @@ namespace SpoutDX
                 return;
             global::SpoutDX.D3D11RENDER_TARGET_VIEW_DESC __dummy;
             // Unregister before freeing so a lookup cannot return a wrapper over freed memory.
-            NativeToManagedMap.TryRemove((IntPtr) __Instance, out __dummy);
+            NativeToManagedMap.TryRemove(__Instance, out __dummy);
             if (callNativeDtor)
                 __Internal.dtor(__Instance);
             if (__ownsNativeInstance)
-                Marshal.FreeHGlobal((IntPtr) __Instance);
+                Marshal.FreeHGlobal(__Instance);
             __Instance = IntPtr.Zero;
         }
     }

@@ -145,11 +145,11 @@ namespace SpoutDX
                 return;
             global::SpoutDX.D3D11VIEWPORT __dummy;
             // Removing the map entry before freeing keeps lookups from reaching freed memory.
-            NativeToManagedMap.TryRemove((IntPtr) __Instance, out __dummy);
+            NativeToManagedMap.TryRemove(__Instance, out __dummy);
             if (callNativeDtor)
                 __Internal.dtor(__Instance);
             if (__ownsNativeInstance)
-                Marshal.FreeHGlobal((IntPtr) __Instance);
+                Marshal.FreeHGlobal(__Instance);
             __Instance = IntPtr.Zero;
         }
     }

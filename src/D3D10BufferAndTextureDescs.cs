@@ -112,7 +112,7 @@ namespace SpoutDX
         /// zero, which the public constructors then replace with their own allocation.
         /// </summary>
         protected CD3D10BUFFER_DESC(void* native, bool skipVTables = false)
-            : base((void*) native, false)
+            : base(native, false)
         {
         }
 
@@ -424,7 +424,7 @@ namespace SpoutDX
         }
 
         protected CD3D10TEXTURE1D_DESC(void* native, bool skipVTables = false)
-            : base((void*) native, false)
+            : base(native, false)
         {
         }
 
@@ -577,7 +577,7 @@ namespace SpoutDX
         }
 
         protected CD3D10TEXTURE2D_DESC(void* native, bool skipVTables = false)
-            : base((void*) native, false)
+            : base(native, false)
         {
         }
 

@@ -72,7 +72,7 @@ namespace SpoutDX
 
             // Reuses an already registered wrapper for this address.
             if (NativeToManagedMap.TryGetValue(native, out var managed))
-                return (global::SpoutDX.D3D10DEPTH_STENCIL_VIEW_DESC)managed;
+                return managed;
 
 
             var __result0 = __CreateInstance(native, skipVTables);

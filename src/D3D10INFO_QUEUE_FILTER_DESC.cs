@@ -60,7 +60,7 @@ namespace SpoutDX
             if (native == global::System.IntPtr.Zero)
                 return null;
             if (NativeToManagedMap.TryGetValue(native, out var managed))
-                return (global::SpoutDX.D3D10INFO_QUEUE_FILTER_DESC) managed;
+                return managed;
             var result = global::SpoutDX.D3D10INFO_QUEUE_FILTER_DESC.__CreateInstance(native, skipVTables);
             if (saveInstance)
                 NativeToManagedMap[native] = result;

@@ -67,7 +67,7 @@ namespace SpoutDX
             if (native == global::System.IntPtr.Zero)
                 return null;
             if (NativeToManagedMap.TryGetValue(native, out var managed))
-                return (global::SpoutDX.D3D10MESSAGE) managed;
+                return managed;
             var result = global::SpoutDX.D3D10MESSAGE.__CreateInstance(native, skipVTables);
             if (saveInstance)
                 NativeToManagedMap[native] = result;

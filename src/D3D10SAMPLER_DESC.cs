@@ -63,7 +63,7 @@ namespace SpoutDX
 
             // An address already in the map returns the same wrapper each time.
             if (NativeToManagedMap.TryGetValue(native, out var managed))
-                return (global::SpoutDX.D3D10SAMPLER_DESC)managed;
+                return managed;
 
 
             var __result0 = __CreateInstance(native, skipVTables);

@@ -43,7 +43,7 @@ namespace SpoutDX
 
             // A known address returns its registered wrapper instead of a duplicate.
             if (NativeToManagedMap.TryGetValue(native, out var managed))
-                return (global::SpoutDX.D3D10TEX2DMS_ARRAY_DSV)managed;
+                return managed;
 
 
             var __result0 = __CreateInstance(native, skipVTables);

@@ -41,7 +41,7 @@ namespace SpoutDX
 
             // An existing mapping is returned so the same address always yields the same wrapper.
             if (NativeToManagedMap.TryGetValue(native, out var managed))
-                return (global::SpoutDX.D3D10TEX2DMS_DSV)managed;
+                return managed;
 
 
             var __result0 = __CreateInstance(native, skipVTables);

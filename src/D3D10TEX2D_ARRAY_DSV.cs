@@ -48,7 +48,7 @@ namespace SpoutDX
             // An address already in the map returns its existing wrapper, keeping one managed
             // object per block.
             if (NativeToManagedMap.TryGetValue(native, out var managed))
-                return (global::SpoutDX.D3D10TEX2D_ARRAY_DSV)managed;
+                return managed;
 
 
             var __result0 = __CreateInstance(native, skipVTables);

@@ -42,7 +42,7 @@ namespace SpoutDX
             // A wrapper already registered for this address is reused, so two lookups of the same
             // memory give the same object.
             if (NativeToManagedMap.TryGetValue(native, out var managed))
-                return (global::SpoutDX.D3D10TEX2D_DSV)managed;
+                return managed;
 
 
             var __result0 = __CreateInstance(native, skipVTables);

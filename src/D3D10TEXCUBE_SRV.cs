@@ -36,7 +36,7 @@ namespace SpoutDX
             if (native == System.IntPtr.Zero)
                 return null;
             if (NativeToManagedMap.TryGetValue(native, out var managed))
-                return (global::SpoutDX.D3D10TEXCUBE_SRV) managed;
+                return managed;
             var result = __CreateInstance(native, skipVTables);
             if (saveInstance)
                 NativeToManagedMap[native] = result;

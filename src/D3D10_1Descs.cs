@@ -87,7 +87,7 @@ namespace SpoutDX
             if (native == global::System.IntPtr.Zero)
                 return null;
             if (NativeToManagedMap.TryGetValue(native, out var managed))
-                return (D3D10SHADER_RESOURCE_VIEW_DESC1) managed;
+                return managed;
             var result = __CreateInstance(native, skipVTables);
             if (saveInstance)
                 NativeToManagedMap[native] = result;
@@ -187,9 +187,9 @@ namespace SpoutDX
             global::SpoutDX.D3D10SHADER_RESOURCE_VIEW_DESC1 __dummy;
             // Removed from the map before the memory is freed so that no lookup can hand out a
             // wrapper whose address is being released.
-            NativeToManagedMap.TryRemove((IntPtr) __Instance, out __dummy);
+            NativeToManagedMap.TryRemove(__Instance, out __dummy);
             if (__ownsNativeInstance)
-                Marshal.FreeHGlobal((IntPtr) __Instance);
+                Marshal.FreeHGlobal(__Instance);
             __Instance = IntPtr.Zero;
         }
     }
@@ -355,7 +355,7 @@ namespace SpoutDX
             if (native == global::System.IntPtr.Zero)
                 return null;
             if (NativeToManagedMap.TryGetValue(native, out var managed))
-                return (D3D10INPUT_ELEMENT_DESC) managed;
+                return managed;
             var result = __CreateInstance(native, skipVTables);
             if (saveInstance)
                 NativeToManagedMap[native] = result;
@@ -521,7 +521,7 @@ namespace SpoutDX
             if (native == global::System.IntPtr.Zero)
                 return null;
             if (NativeToManagedMap.TryGetValue(native, out var managed))
-                return (D3D10SO_DECLARATION_ENTRY) managed;
+                return managed;
             var result = __CreateInstance(native, skipVTables);
             if (saveInstance)
                 NativeToManagedMap[native] = result;
@@ -686,7 +686,7 @@ namespace SpoutDX
             if (native == global::System.IntPtr.Zero)
                 return null;
             if (NativeToManagedMap.TryGetValue(native, out var managed))
-                return (D3D10VIEWPORT) managed;
+                return managed;
             var result = __CreateInstance(native, skipVTables);
             if (saveInstance)
                 NativeToManagedMap[native] = result;
@@ -754,9 +754,9 @@ namespace SpoutDX
             if (__Instance == IntPtr.Zero)
                 return;
             global::SpoutDX.D3D10VIEWPORT __dummy;
-            NativeToManagedMap.TryRemove((IntPtr) __Instance, out __dummy);
+            NativeToManagedMap.TryRemove(__Instance, out __dummy);
             if (__ownsNativeInstance)
-                Marshal.FreeHGlobal((IntPtr) __Instance);
+                Marshal.FreeHGlobal(__Instance);
             __Instance = IntPtr.Zero;
         }
     }
@@ -805,7 +805,7 @@ namespace SpoutDX
             if (native == global::System.IntPtr.Zero)
                 return null;
             if (NativeToManagedMap.TryGetValue(native, out var managed))
-                return (D3D10BOX) managed;
+                return managed;
             var result = __CreateInstance(native, skipVTables);
             if (saveInstance)
                 NativeToManagedMap[native] = result;
@@ -873,9 +873,9 @@ namespace SpoutDX
             if (__Instance == IntPtr.Zero)
                 return;
             global::SpoutDX.D3D10BOX __dummy;
-            NativeToManagedMap.TryRemove((IntPtr) __Instance, out __dummy);
+            NativeToManagedMap.TryRemove(__Instance, out __dummy);
             if (__ownsNativeInstance)
-                Marshal.FreeHGlobal((IntPtr) __Instance);
+                Marshal.FreeHGlobal(__Instance);
             __Instance = IntPtr.Zero;
         }
     }

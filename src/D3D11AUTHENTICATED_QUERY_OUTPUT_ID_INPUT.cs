@@ -53,7 +53,7 @@ namespace SpoutDX
             // An already registered wrapper is returned as is, so one native address maps to at
             // most one saved wrapper.
             if (NativeToManagedMap.TryGetValue(native, out var managed))
-                return (global::SpoutDX.D3D11AUTHENTICATED_QUERY_OUTPUT_ID_INPUT) managed;
+                return managed;
             var result = __CreateInstance(native, skipVTables);
             // Unless saveInstance is set, later lookups of the same address create fresh wrappers.
             if (saveInstance)

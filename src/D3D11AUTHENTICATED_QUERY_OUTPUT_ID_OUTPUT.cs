@@ -50,7 +50,7 @@ namespace SpoutDX
             if (native == global::System.IntPtr.Zero)
                 return null;
             if (NativeToManagedMap.TryGetValue(native, out var managed))
-                return (global::SpoutDX.D3D11AUTHENTICATED_QUERY_OUTPUT_ID_OUTPUT) managed;
+                return managed;
             var result = __CreateInstance(native, skipVTables);
             if (saveInstance)
                 NativeToManagedMap[native] = result;

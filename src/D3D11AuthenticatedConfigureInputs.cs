@@ -51,7 +51,7 @@ namespace SpoutDX
             // A wrapper already registered for this address is returned as is, so one native block
             // maps to one managed object while it is registered.
             if (NativeToManagedMap.TryGetValue(native, out var managed))
-                return (global::SpoutDX.D3D11AUTHENTICATED_CONFIGURE_PROTECTION_INPUT) managed;
+                return managed;
             var result = __CreateInstance(native, skipVTables);
             // Without saveInstance the new wrapper is not registered, so a later lookup of the
             // same address creates another wrapper; such wrappers never own the memory and never
@@ -195,7 +195,7 @@ namespace SpoutDX
             if (native == global::System.IntPtr.Zero)
                 return null;
             if (NativeToManagedMap.TryGetValue(native, out var managed))
-                return (global::SpoutDX.D3D11AUTHENTICATED_CONFIGURE_CRYPTO_SESSION_INPUT) managed;
+                return managed;
             var result = __CreateInstance(native, skipVTables);
             if (saveInstance)
                 NativeToManagedMap[native] = result;
@@ -315,7 +315,7 @@ namespace SpoutDX
             if (native == global::System.IntPtr.Zero)
                 return null;
             if (NativeToManagedMap.TryGetValue(native, out var managed))
-                return (global::SpoutDX.D3D11AUTHENTICATED_CONFIGURE_SHARED_RESOURCE_INPUT) managed;
+                return managed;
             var result = __CreateInstance(native, skipVTables);
             if (saveInstance)
                 NativeToManagedMap[native] = result;
@@ -427,7 +427,7 @@ namespace SpoutDX
             if (native == global::System.IntPtr.Zero)
                 return null;
             if (NativeToManagedMap.TryGetValue(native, out var managed))
-                return (global::SpoutDX.D3D11AUTHENTICATED_CONFIGURE_ACCESSIBLE_ENCRYPTION_INPUT) managed;
+                return managed;
             var result = __CreateInstance(native, skipVTables);
             if (saveInstance)
                 NativeToManagedMap[native] = result;
@@ -537,7 +537,7 @@ namespace SpoutDX
             if (native == global::System.IntPtr.Zero)
                 return null;
             if (NativeToManagedMap.TryGetValue(native, out var managed))
-                return (global::SpoutDX.D3D11TEX2D_VDOV) managed;
+                return managed;
             var result = __CreateInstance(native, skipVTables);
             if (saveInstance)
                 NativeToManagedMap[native] = result;

@@ -61,7 +61,7 @@ namespace SpoutDX
                 return null;
             global::SpoutDX.D3D11AUTHENTICATED_QUERY_DEVICE_HANDLE_OUTPUT ret;
             if (NativeToManagedMap.TryGetValue(native, out var __result))
-                ret = (global::SpoutDX.D3D11AUTHENTICATED_QUERY_DEVICE_HANDLE_OUTPUT) __result;
+                ret = __result;
             else if (saveInstance)
             {
                 ret = __CreateInstance(native, skipVTables);
@@ -210,7 +210,7 @@ namespace SpoutDX
                 return null;
             global::SpoutDX.D3D11AUTHENTICATED_QUERY_CRYPTO_SESSION_INPUT ret;
             if (NativeToManagedMap.TryGetValue(native, out var __result))
-                ret = (global::SpoutDX.D3D11AUTHENTICATED_QUERY_CRYPTO_SESSION_INPUT) __result;
+                ret = __result;
             else if (saveInstance)
             {
                 ret = __CreateInstance(native, skipVTables);
@@ -349,7 +349,7 @@ namespace SpoutDX
                 return null;
             global::SpoutDX.D3D11AUTHENTICATED_QUERY_CRYPTO_SESSION_OUTPUT ret;
             if (NativeToManagedMap.TryGetValue(native, out var __result))
-                ret = (global::SpoutDX.D3D11AUTHENTICATED_QUERY_CRYPTO_SESSION_OUTPUT) __result;
+                ret = __result;
             else if (saveInstance)
             {
                 ret = __CreateInstance(native, skipVTables);
@@ -486,7 +486,7 @@ namespace SpoutDX
                 return null;
             global::SpoutDX.D3D11AUTHENTICATED_QUERY_RESTRICTED_SHARED_RESOURCE_PROCESS_COUNT_OUTPUT ret;
             if (NativeToManagedMap.TryGetValue(native, out var __result))
-                ret = (global::SpoutDX.D3D11AUTHENTICATED_QUERY_RESTRICTED_SHARED_RESOURCE_PROCESS_COUNT_OUTPUT) __result;
+                ret = __result;
             else if (saveInstance)
             {
                 ret = __CreateInstance(native, skipVTables);
@@ -621,7 +621,7 @@ namespace SpoutDX
                 return null;
             global::SpoutDX.D3D11AUTHENTICATED_QUERY_RESTRICTED_SHARED_RESOURCE_PROCESS_INPUT ret;
             if (NativeToManagedMap.TryGetValue(native, out var __result))
-                ret = (global::SpoutDX.D3D11AUTHENTICATED_QUERY_RESTRICTED_SHARED_RESOURCE_PROCESS_INPUT) __result;
+                ret = __result;
             else if (saveInstance)
             {
                 ret = __CreateInstance(native, skipVTables);

@@ -398,9 +398,8 @@ namespace SpoutDX
 
             set
             {
-                // The cast is a no-op because Value is already a uint. Writing Value replaces
-                // every bit that Flags views.
-                this.__instance.Value = (uint) value;
+                // Writing Value replaces every bit that Flags views.
+                this.__instance.Value = value;
             }
         }
     }

@@ -51,8 +51,8 @@ namespace SpoutDX
         {
             if (native == global::System.IntPtr.Zero)
                 return null;
-            if (NativeToManagedMap.TryGetValue((nint)native, out var managed))
-                return (global::SpoutDX.D3D11AUTHENTICATED_QUERY_RESTRICTED_SHARED_RESOURCE_PROCESS_OUTPUT) managed;
+            if (NativeToManagedMap.TryGetValue(native, out var managed))
+                return managed;
             var result = __CreateInstance(native, skipVTables);
             if (saveInstance)
                 NativeToManagedMap[native] = result;
@@ -204,8 +204,8 @@ namespace SpoutDX
         {
             if (native == global::System.IntPtr.Zero)
                 return null;
-            if (NativeToManagedMap.TryGetValue((nint)native, out var managed))
-                return (global::SpoutDX.D3D11AUTHENTICATED_QUERY_UNRESTRICTED_PROTECTED_SHARED_RESOURCE_COUNT_OUTPUT) managed;
+            if (NativeToManagedMap.TryGetValue(native, out var managed))
+                return managed;
             var result = __CreateInstance(native, skipVTables);
             if (saveInstance)
                 NativeToManagedMap[native] = result;
@@ -336,8 +336,8 @@ namespace SpoutDX
         {
             if (native == global::System.IntPtr.Zero)
                 return null;
-            if (NativeToManagedMap.TryGetValue((nint)native, out var managed))
-                return (global::SpoutDX.D3D11AUTHENTICATED_QUERY_OUTPUT_ID_COUNT_INPUT) managed;
+            if (NativeToManagedMap.TryGetValue(native, out var managed))
+                return managed;
             var result = __CreateInstance(native, skipVTables);
             if (saveInstance)
                 NativeToManagedMap[native] = result;
@@ -465,8 +465,8 @@ namespace SpoutDX
         {
             if (native == global::System.IntPtr.Zero)
                 return null;
-            if (NativeToManagedMap.TryGetValue((nint)native, out var managed))
-                return (global::SpoutDX.D3D11AUTHENTICATED_QUERY_OUTPUT_ID_COUNT_OUTPUT) managed;
+            if (NativeToManagedMap.TryGetValue(native, out var managed))
+                return managed;
             var result = __CreateInstance(native, skipVTables);
             if (saveInstance)
                 NativeToManagedMap[native] = result;

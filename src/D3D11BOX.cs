@@ -43,8 +43,8 @@ namespace SpoutDX
             if (native == global::System.IntPtr.Zero)
                 return null;
 
-            if (global::SpoutDX.D3D11BOX.NativeToManagedMap.TryGetValue((IntPtr)native, out var managed))
-                return (global::SpoutDX.D3D11BOX) managed;
+            if (global::SpoutDX.D3D11BOX.NativeToManagedMap.TryGetValue(native, out var managed))
+                return managed;
 
             var result = global::SpoutDX.D3D11BOX.__CreateInstance(native, skipVTables);
             // Only saved when requested.
@@ -102,9 +102,9 @@ namespace SpoutDX
                 return;
             global::SpoutDX.D3D11BOX __dummy;
             // Removed from the map before the memory is released.
-            NativeToManagedMap.TryRemove((IntPtr) __Instance, out __dummy);
+            NativeToManagedMap.TryRemove(__Instance, out __dummy);
             if (__ownsNativeInstance)
-                Marshal.FreeHGlobal((IntPtr) __Instance);
+                Marshal.FreeHGlobal(__Instance);
             // Zeroed so later disposal calls are no-ops.
             __Instance = IntPtr.Zero;
         }

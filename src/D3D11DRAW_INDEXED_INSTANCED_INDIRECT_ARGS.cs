@@ -46,8 +46,8 @@ namespace SpoutDX
             if (native == global::System.IntPtr.Zero)
                 return null;
 
-            if (global::SpoutDX.D3D11DRAW_INDEXED_INSTANCED_INDIRECT_ARGS.NativeToManagedMap.TryGetValue((IntPtr)native, out var managed))
-                return (global::SpoutDX.D3D11DRAW_INDEXED_INSTANCED_INDIRECT_ARGS) managed;
+            if (global::SpoutDX.D3D11DRAW_INDEXED_INSTANCED_INDIRECT_ARGS.NativeToManagedMap.TryGetValue(native, out var managed))
+                return managed;
 
             var result = global::SpoutDX.D3D11DRAW_INDEXED_INSTANCED_INDIRECT_ARGS.__CreateInstance(native, skipVTables);
             // Registration only on request.
@@ -129,9 +129,9 @@ namespace SpoutDX
                 return;
             global::SpoutDX.D3D11DRAW_INDEXED_INSTANCED_INDIRECT_ARGS __dummy;
             // Unmapped before free so lookups never return freed memory.
-            NativeToManagedMap.TryRemove((IntPtr) __Instance, out __dummy);
+            NativeToManagedMap.TryRemove(__Instance, out __dummy);
             if (__ownsNativeInstance)
-                Marshal.FreeHGlobal((IntPtr) __Instance);
+                Marshal.FreeHGlobal(__Instance);
             // Cleared so repeated disposal is a no-op.
             __Instance = IntPtr.Zero;
         }

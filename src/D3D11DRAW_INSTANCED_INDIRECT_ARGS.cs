@@ -45,8 +45,8 @@ namespace SpoutDX
             if (native == global::System.IntPtr.Zero)
                 return null;
 
-            if (global::SpoutDX.D3D11DRAW_INSTANCED_INDIRECT_ARGS.NativeToManagedMap.TryGetValue((IntPtr)native, out var managed))
-                return (global::SpoutDX.D3D11DRAW_INSTANCED_INDIRECT_ARGS) managed;
+            if (global::SpoutDX.D3D11DRAW_INSTANCED_INDIRECT_ARGS.NativeToManagedMap.TryGetValue(native, out var managed))
+                return managed;
 
             var result = global::SpoutDX.D3D11DRAW_INSTANCED_INDIRECT_ARGS.__CreateInstance(native, skipVTables);
             // Only saved when requested.
@@ -128,9 +128,9 @@ namespace SpoutDX
                 return;
             global::SpoutDX.D3D11DRAW_INSTANCED_INDIRECT_ARGS __dummy;
             // Removed from the map before the block is freed.
-            NativeToManagedMap.TryRemove((IntPtr) __Instance, out __dummy);
+            NativeToManagedMap.TryRemove(__Instance, out __dummy);
             if (__ownsNativeInstance)
-                Marshal.FreeHGlobal((IntPtr) __Instance);
+                Marshal.FreeHGlobal(__Instance);
             // Cleared so a later call does nothing.
             __Instance = IntPtr.Zero;
         }

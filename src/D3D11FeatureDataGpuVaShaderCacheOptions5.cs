@@ -60,7 +60,7 @@ namespace SpoutDX
             if (native == global::System.IntPtr.Zero)
                 return null;
             if (NativeToManagedMap.TryGetValue(native, out var managed))
-                return (global::SpoutDX.D3D11FEATURE_DATA_GPU_VIRTUAL_ADDRESS_SUPPORT) managed;
+                return managed;
             var result = global::SpoutDX.D3D11FEATURE_DATA_GPU_VIRTUAL_ADDRESS_SUPPORT.__CreateInstance(native, skipVTables);
             if (saveInstance)
                 NativeToManagedMap[native] = result;
@@ -206,7 +206,7 @@ namespace SpoutDX
             if (native == global::System.IntPtr.Zero)
                 return null;
             if (NativeToManagedMap.TryGetValue(native, out var managed))
-                return (global::SpoutDX.D3D11FEATURE_DATA_SHADER_CACHE) managed;
+                return managed;
             var result = global::SpoutDX.D3D11FEATURE_DATA_SHADER_CACHE.__CreateInstance(native, skipVTables);
             if (saveInstance)
                 NativeToManagedMap[native] = result;
@@ -326,7 +326,7 @@ namespace SpoutDX
             if (native == global::System.IntPtr.Zero)
                 return null;
             if (NativeToManagedMap.TryGetValue(native, out var managed))
-                return (global::SpoutDX.D3D11FEATURE_DATA_D3D11OPTIONS5) managed;
+                return managed;
             var result = global::SpoutDX.D3D11FEATURE_DATA_D3D11OPTIONS5.__CreateInstance(native, skipVTables);
             if (saveInstance)
                 NativeToManagedMap[native] = result;

@@ -52,8 +52,8 @@ namespace SpoutDX
             if (native == global::System.IntPtr.Zero)
                 return null;
 
-            if (global::SpoutDX.D3D11INPUT_ELEMENT_DESC.NativeToManagedMap.TryGetValue((IntPtr)native, out var managed))
-                return (global::SpoutDX.D3D11INPUT_ELEMENT_DESC) managed;
+            if (global::SpoutDX.D3D11INPUT_ELEMENT_DESC.NativeToManagedMap.TryGetValue(native, out var managed))
+                return managed;
 
             var result = global::SpoutDX.D3D11INPUT_ELEMENT_DESC.__CreateInstance(native, skipVTables);
             // Without saveInstance the new wrapper is not mapped, so repeated lookups give

@@ -497,11 +497,11 @@ namespace SpoutDX
                 return null;
             // The lookup uses the base class's shared map; an entry stored there by a plain
             // D3D11COUNTER_DESC gets a new wrapper and stays registered.
-            if (D3D11COUNTER_DESC.NativeToManagedMap.TryGetValue((IntPtr) native, out var managed) && managed is CD3D11COUNTER_DESC derived)
+            if (D3D11COUNTER_DESC.NativeToManagedMap.TryGetValue(native, out var managed) && managed is CD3D11COUNTER_DESC derived)
                 return derived;
             var result = __CreateInstance(native, skipVTables);
             if (saveInstance)
-                D3D11COUNTER_DESC.NativeToManagedMap.TryAdd((IntPtr) native, result);
+                D3D11COUNTER_DESC.NativeToManagedMap.TryAdd(native, result);
             return result;
         }
 

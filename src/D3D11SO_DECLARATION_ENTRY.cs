@@ -49,8 +49,8 @@ namespace SpoutDX
             if (native == global::System.IntPtr.Zero)
                 return null;
 
-            if (global::SpoutDX.D3D11SO_DECLARATION_ENTRY.NativeToManagedMap.TryGetValue((IntPtr)native, out var managed))
-                return (global::SpoutDX.D3D11SO_DECLARATION_ENTRY) managed;
+            if (global::SpoutDX.D3D11SO_DECLARATION_ENTRY.NativeToManagedMap.TryGetValue(native, out var managed))
+                return managed;
 
             var result = global::SpoutDX.D3D11SO_DECLARATION_ENTRY.__CreateInstance(native, skipVTables);
             // Registration is opt-in; unmapped wrappers are not returned by later lookups.

@@ -36,7 +36,7 @@ namespace SpoutDX
             if (native == global::System.IntPtr.Zero)
                 return null;
             if (NativeToManagedMap.TryGetValue(native, out var managed))
-                return (D3D11TEX1D_DSV) managed;
+                return managed;
             var result = D3D11TEX1D_DSV.__CreateInstance(native, skipVTables);
             if (saveInstance)
                 NativeToManagedMap[native] = result;
@@ -98,9 +98,9 @@ namespace SpoutDX
                 return;
             global::SpoutDX.D3D11TEX1D_DSV __dummy;
             // Unregister first so the map never holds a pointer to released memory.
-            NativeToManagedMap.TryRemove((IntPtr) __Instance, out __dummy);
+            NativeToManagedMap.TryRemove(__Instance, out __dummy);
             if (__ownsNativeInstance)
-                Marshal.FreeHGlobal((IntPtr) __Instance);
+                Marshal.FreeHGlobal(__Instance);
             __Instance = IntPtr.Zero;
         }
     }

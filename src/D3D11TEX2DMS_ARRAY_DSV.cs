@@ -38,7 +38,7 @@ namespace SpoutDX
             if (native == global::System.IntPtr.Zero)
                 return null;
             if (NativeToManagedMap.TryGetValue(native, out var managed))
-                return (D3D11TEX2DMS_ARRAY_DSV) managed;
+                return managed;
             var result = D3D11TEX2DMS_ARRAY_DSV.__CreateInstance(native, skipVTables);
             if (saveInstance)
                 NativeToManagedMap[native] = result;
@@ -98,9 +98,9 @@ namespace SpoutDX
                 return;
             global::SpoutDX.D3D11TEX2DMS_ARRAY_DSV __dummy;
             // Removing the entry before freeing keeps the map free of dangling pointers.
-            NativeToManagedMap.TryRemove((IntPtr) __Instance, out __dummy);
+            NativeToManagedMap.TryRemove(__Instance, out __dummy);
             if (__ownsNativeInstance)
-                Marshal.FreeHGlobal((IntPtr) __Instance);
+                Marshal.FreeHGlobal(__Instance);
             __Instance = IntPtr.Zero;
         }
     }

@@ -39,7 +39,7 @@ namespace SpoutDX
             if (native == global::System.IntPtr.Zero)
                 return null;
             if (NativeToManagedMap.TryGetValue(native, out var managed))
-                return (D3D11TEX2D_ARRAY_DSV) managed;
+                return managed;
             var result = D3D11TEX2D_ARRAY_DSV.__CreateInstance(native, skipVTables);
             if (saveInstance)
                 NativeToManagedMap[native] = result;
@@ -99,9 +99,9 @@ namespace SpoutDX
                 return;
             global::SpoutDX.D3D11TEX2D_ARRAY_DSV __dummy;
             // Unregister before freeing so the map holds no freed pointers.
-            NativeToManagedMap.TryRemove((IntPtr) __Instance, out __dummy);
+            NativeToManagedMap.TryRemove(__Instance, out __dummy);
             if (__ownsNativeInstance)
-                Marshal.FreeHGlobal((IntPtr) __Instance);
+                Marshal.FreeHGlobal(__Instance);
             __Instance = IntPtr.Zero;
         }
     }

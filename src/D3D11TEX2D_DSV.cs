@@ -34,7 +34,7 @@ namespace SpoutDX
             if (native == global::System.IntPtr.Zero)
                 return null;
             if (NativeToManagedMap.TryGetValue(native, out var managed))
-                return (D3D11TEX2D_DSV) managed;
+                return managed;
             var result = D3D11TEX2D_DSV.__CreateInstance(native, skipVTables);
             if (saveInstance)
                 NativeToManagedMap[native] = result;
@@ -94,9 +94,9 @@ namespace SpoutDX
                 return;
             global::SpoutDX.D3D11TEX2D_DSV __dummy;
             // Removing the map entry first prevents lookups from returning a freed wrapper.
-            NativeToManagedMap.TryRemove((IntPtr) __Instance, out __dummy);
+            NativeToManagedMap.TryRemove(__Instance, out __dummy);
             if (__ownsNativeInstance)
-                Marshal.FreeHGlobal((IntPtr) __Instance);
+                Marshal.FreeHGlobal(__Instance);
             __Instance = IntPtr.Zero;
         }
     }

@@ -60,7 +60,7 @@ namespace SpoutDX
             if (native == global::System.IntPtr.Zero)
                 return null;
             if (NativeToManagedMap.TryGetValue(native, out var __result0))
-                return (D3D11TEXTURE2D_DESC) __result0;
+                return __result0;
             var __result1 = D3D11TEXTURE2D_DESC.__CreateInstance(native, skipVTables);
             if (saveInstance)
                 NativeToManagedMap[native] = __result1;

@@ -43,8 +43,8 @@ namespace SpoutDX
             if (native == global::System.IntPtr.Zero)
                 return null;
 
-            if (global::SpoutDX.D3D11VIEWPORT.NativeToManagedMap.TryGetValue((IntPtr)native, out var managed))
-                return (global::SpoutDX.D3D11VIEWPORT) managed;
+            if (global::SpoutDX.D3D11VIEWPORT.NativeToManagedMap.TryGetValue(native, out var managed))
+                return managed;
 
             var result = global::SpoutDX.D3D11VIEWPORT.__CreateInstance(native, skipVTables);
             // Only saved when requested, so unsaved wrappers stay invisible to later lookups.
@@ -102,9 +102,9 @@ namespace SpoutDX
                 return;
             global::SpoutDX.D3D11VIEWPORT __dummy;
             // Unmapped before freeing so the map never holds a freed address.
-            NativeToManagedMap.TryRemove((IntPtr) __Instance, out __dummy);
+            NativeToManagedMap.TryRemove(__Instance, out __dummy);
             if (__ownsNativeInstance)
-                Marshal.FreeHGlobal((IntPtr) __Instance);
+                Marshal.FreeHGlobal(__Instance);
             // Zeroing here makes the finalizer a no-op if it runs later.
             __Instance = IntPtr.Zero;
         }

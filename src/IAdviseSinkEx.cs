@@ -139,7 +139,7 @@ namespace SpoutDX
 
         private static void _OnViewStatusChangeDelegateHook(global::System.IntPtr __instance, uint dwViewStatus)
         {
-                var __target = (global::SpoutDX.IAdviseSinkEx) global::SpoutDX.IAdviseSinkEx.__GetInstance(__instance);
+                var __target = global::SpoutDX.IAdviseSinkEx.__GetInstance(__instance);
                 __target.OnViewStatusChange(dwViewStatus);
         }
 

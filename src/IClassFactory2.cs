@@ -44,7 +44,7 @@ namespace SpoutDX
                 return null;
             IClassFactory2 managed;
             if (NativeToManagedMap.TryGetValue(native, out managed))
-                    return (IClassFactory2) managed;
+                    return managed;
             var result = __CreateInstance(native, skipVTables);
             if (saveInstance)
                 NativeToManagedMap[native] = result;
@@ -60,7 +60,7 @@ namespace SpoutDX
             if (!NativeToManagedMap.TryGetValue(native, out managed))
                 throw new global::System.Exception("No managed instance was found");
 
-            var result = (IClassFactory2) managed;
+            var result = managed;
             if (result.__ownsNativeInstance)
                 result.SetupVTables();
             return result;
@@ -110,11 +110,11 @@ namespace SpoutDX
             if (__Instance == IntPtr.Zero)
                 return;
             IClassFactory2 __dummy;
-            NativeToManagedMap.TryRemove((IntPtr) __Instance, out __dummy);
+            NativeToManagedMap.TryRemove(__Instance, out __dummy);
             if (__ownsNativeInstance)
             {
                 ((__Internal*) __Instance)->vfptr_IUnknown = __VTables.Tables[0];
-                Marshal.FreeHGlobal((IntPtr) __Instance);
+                Marshal.FreeHGlobal(__Instance);
             }
             __Instance = IntPtr.Zero;
         }
@@ -152,7 +152,7 @@ namespace SpoutDX
             get
             {
                 if (__vtables.IsEmpty)
-                    __vtables.Tables = new IntPtr[] { *(IntPtr*)((IntPtr)__Instance + 0) };
+                    __vtables.Tables = new IntPtr[] { *(IntPtr*)(__Instance + 0) };
                 return __vtables;
             }
 
@@ -206,7 +206,7 @@ namespace SpoutDX
                         if (!initialized)
                         {
                             // Saves the original vtable so Dispose can restore it.
-                            VTables.Tables = new IntPtr[] { *(IntPtr*)((IntPtr)instance + 0) };
+                            VTables.Tables = new IntPtr[] { *(IntPtr*)(instance + 0) };
                             VTables.Methods = new Delegate[1][];
 
                             // Copies 8 native entries, then overrides slot 5 with GetLicInfo and
@@ -234,7 +234,7 @@ namespace SpoutDX
                     }
                 }
 
-                *(void**)((IntPtr)instance + 0) = ManagedVTables[0];
+                *(void**)(instance + 0) = ManagedVTables[0];
 
                 return VTables;
             }

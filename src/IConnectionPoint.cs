@@ -55,7 +55,7 @@ namespace SpoutDX
             if (!NativeToManagedMap.TryGetValue(native, out managed))
                 throw new global::System.Exception("No managed instance was found");
     
-            var managedCasted = managed as IConnectionPoint;
+            var managedCasted = managed;
             // Registered owned instances get the thunk table applied before their managed method
             // runs.
             if (managedCasted.__ownsNativeInstance)

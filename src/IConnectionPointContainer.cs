@@ -45,7 +45,7 @@ namespace SpoutDX
                 return null;
             IConnectionPointContainer managed;
             if (NativeToManagedMap.TryGetValue(native, out managed))
-                    return (IConnectionPointContainer) managed;
+                    return managed;
             var result = __CreateInstance(native, skipVTables);
             // Only saved wrappers are found again later; unsaved ones give a fresh wrapper per
             // call.
@@ -64,7 +64,7 @@ namespace SpoutDX
             if (!NativeToManagedMap.TryGetValue(native, out managed))
                 throw new global::System.Exception("No managed instance was found");
 
-            var result = (IConnectionPointContainer) managed;
+            var result = managed;
             // Repeats the vtable patch for owned instances; SetupVTables does nothing once the
             // tables are no longer transient.
             if (result.__ownsNativeInstance)
@@ -118,11 +118,11 @@ namespace SpoutDX
             if (__Instance == IntPtr.Zero)
                 return;
             IConnectionPointContainer __dummy;
-            NativeToManagedMap.TryRemove((IntPtr) __Instance, out __dummy);
+            NativeToManagedMap.TryRemove(__Instance, out __dummy);
             if (__ownsNativeInstance)
             {
                 ((__Internal*) __Instance)->vfptr_IUnknown = __VTables.Tables[0];
-                Marshal.FreeHGlobal((IntPtr) __Instance);
+                Marshal.FreeHGlobal(__Instance);
             }
             __Instance = IntPtr.Zero;
         }
@@ -149,7 +149,7 @@ namespace SpoutDX
                 // Falls back to the instance's current vtable pointer at offset 0 when no tables
                 // were set up.
                 if (__vtables.IsEmpty)
-                    __vtables.Tables = new IntPtr[] { *(IntPtr*)((IntPtr)__Instance + 0) };
+                    __vtables.Tables = new IntPtr[] { *(IntPtr*)(__Instance + 0) };
                 return __vtables;
             }
 
@@ -202,7 +202,7 @@ namespace SpoutDX
                         if (!initialized)
                         {
                             // Saves the original vtable so Dispose can put it back.
-                            VTables.Tables = new IntPtr[] { *(IntPtr*)((IntPtr)instance + 0) };
+                            VTables.Tables = new IntPtr[] { *(IntPtr*)(instance + 0) };
                             VTables.Methods = new Delegate[1][];
 
                             // Copies 5 entries of the native table; slot 3 is then replaced with
@@ -226,7 +226,7 @@ namespace SpoutDX
                     }
                 }
 
-                *(void**)((IntPtr)instance + 0) = ManagedVTables[0];
+                *(void**)(instance + 0) = ManagedVTables[0];
 
                 return VTables;
             }

@@ -65,7 +65,7 @@ namespace SpoutDX
             if (!global::SpoutDX.ID3D11Device.NativeToManagedMap.TryGetValue(native, out var managed))
                 throw new global::System.Exception("No managed instance was found");
 
-            var device = (global::SpoutDX.ID3D11Device) managed;
+            var device = managed;
             // Only wrappers that own their memory are repointed at the managed table here.
             // Borrowed native objects keep whatever table they already had.
             if (device.__ownsNativeInstance)
@@ -116,7 +116,7 @@ namespace SpoutDX
             global::SpoutDX.ID3D11Device.NativeToManagedMap.TryRemove(__Instance, out __dummy);
             // Puts back the table pointer recorded when __VTables was first read or set, undoing
             // the managed table installed by SetupVTables.
-            var __slot = (IntPtr) __Instance;
+            var __slot = __Instance;
             if (__ownsNativeInstance)
                 *((IntPtr*) __slot + 0) = __VTables.Tables[0];
 
@@ -310,17 +310,17 @@ namespace SpoutDX
                             // memory. The handle is kept in SafeHandles, so the copy lives as long
                             // as the loader.
                             ManagedVTables[0] = Runtime.VTables.CloneTable(SafeHandles, instance, 0, 43);
-                            ManagedVTables[0][5] = (IntPtr) Thunks[0];
-                            ManagedVTables[0][27] = (IntPtr) Thunks[1];
-                            ManagedVTables[0][31] = (IntPtr) Thunks[2];
-                            ManagedVTables[0][32] = (IntPtr) Thunks[3];
-                            ManagedVTables[0][33] = (IntPtr) Thunks[4];
-                            ManagedVTables[0][37] = (IntPtr) Thunks[5];
-                            ManagedVTables[0][38] = (IntPtr) Thunks[6];
-                            ManagedVTables[0][39] = (IntPtr) Thunks[7];
-                            ManagedVTables[0][40] = (IntPtr) Thunks[8];
-                            ManagedVTables[0][41] = (IntPtr) Thunks[9];
-                            ManagedVTables[0][42] = (IntPtr) Thunks[10];
+                            ManagedVTables[0][5] = Thunks[0];
+                            ManagedVTables[0][27] = Thunks[1];
+                            ManagedVTables[0][31] = Thunks[2];
+                            ManagedVTables[0][32] = Thunks[3];
+                            ManagedVTables[0][33] = Thunks[4];
+                            ManagedVTables[0][37] = Thunks[5];
+                            ManagedVTables[0][38] = Thunks[6];
+                            ManagedVTables[0][39] = Thunks[7];
+                            ManagedVTables[0][40] = Thunks[8];
+                            ManagedVTables[0][41] = Thunks[9];
+                            ManagedVTables[0][42] = Thunks[10];
                             // One delegate slot per table entry, sized to match the 43-entry
                             // clone.
                             VTables.Methods[0] = new System.Delegate[43];
@@ -347,7 +347,7 @@ namespace SpoutDX
         internal virtual void SetupVTables(bool destructorOnly = false)
         {
             if (__VTables.IsTransient)
-                __VTables = global::SpoutDX.ID3D11Device.VTableLoader.SetupVTables((IntPtr) __Instance, destructorOnly);
+                __VTables = global::SpoutDX.ID3D11Device.VTableLoader.SetupVTables(__Instance, destructorOnly);
         }
 
         public abstract int CreateTexture2D(global::SpoutDX.D3D11TEXTURE2D_DESC pDesc, global::SpoutDX.D3D11SUBRESOURCE_DATA pInitialData, global::SpoutDX.ID3D11Texture2D ppTexture2D);

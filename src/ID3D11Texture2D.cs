@@ -37,7 +37,7 @@ namespace SpoutDX
             if (native == global::System.IntPtr.Zero)
                 return null;
             if (NativeToManagedMap.TryGetValue(native, out var __result0))
-                return (ID3D11Texture2D) __result0;
+                return __result0;
             var __result1 = ID3D11Texture2D.__CreateInstance(native, skipVTables);
             if (saveInstance)
                 NativeToManagedMap[native] = __result1;
@@ -53,8 +53,8 @@ namespace SpoutDX
             if (!NativeToManagedMap.TryGetValue(native, out var __result0))
                 throw new global::System.Exception("No managed instance was found");
             if (__result0.__ownsNativeInstance)
-                ((ID3D11Texture2D) __result0).SetupVTables();
-            return (ID3D11Texture2D) __result0;
+                __result0.SetupVTables();
+            return __result0;
         }
         
         internal static ID3D11Texture2D __CreateInstance(ID3D11Texture2D.__Internal native, bool skipVTables = false)

@@ -65,7 +65,7 @@ namespace SpoutDX
             if (!NativeToManagedMap.TryGetValue(native, out result))
                 throw new global::System.Exception("No managed instance was found");
                 
-            var managed = result as ID3DDestructionNotifier;
+            var managed = result;
             // Only owned instances have their vtable patched again here.
             if (managed.__ownsNativeInstance)
             managed.SetupVTables();

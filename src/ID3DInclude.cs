@@ -68,7 +68,7 @@ namespace SpoutDX
             if (!NativeToManagedMap.TryGetValue(native, out result))
                 throw new global::System.Exception("No managed instance was found");
                 
-            var managed = result as ID3DInclude;
+            var managed = result;
             // Owned instances get the managed table put back before use.
             if (managed.__ownsNativeInstance)
             managed.SetupVTables();

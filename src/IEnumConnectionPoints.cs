@@ -59,7 +59,7 @@ namespace SpoutDX
             if (!NativeToManagedMap.TryGetValue(native, out managed))
                 throw new global::System.Exception("No managed instance was found");
     
-            var managedCasted = managed as IEnumConnectionPoints;
+            var managedCasted = managed;
             // Owned wrappers get their override thunks installed before dispatch.
             if (managedCasted.__ownsNativeInstance)
                 managedCasted.SetupVTables(false);

@@ -32,7 +32,7 @@ namespace SpoutDX
             if (native == global::System.IntPtr.Zero)
                 return null;
             if (NativeToManagedMap.TryGetValue(native, out var managed))
-                return (IOleControl) managed;
+                return managed;
             var result = __CreateInstance(native, skipVTables);
             if (saveInstance)
                 NativeToManagedMap[native] = result;
@@ -44,7 +44,7 @@ namespace SpoutDX
             if (!NativeToManagedMap.TryGetValue(native, out var managed))
                 throw new global::System.Exception("No managed instance was found");
 
-            var result = (IOleControl) managed;
+            var result = managed;
             if (result.__ownsNativeInstance)
                 result.SetupVTables();
 
@@ -112,7 +112,7 @@ namespace SpoutDX
 
         private static int _GetControlInfoDelegateHook(global::System.IntPtr __instance, global::System.IntPtr pCI)
         {
-            var __target = (IOleControl) __GetInstance((__instance));
+            var __target = __GetInstance((__instance));
             var _pCI = global::SpoutDX.TagCONTROLINFO.__GetOrCreateInstance((pCI));
             var __ret = __target.GetControlInfo(_pCI);
             return __ret;
@@ -122,7 +122,7 @@ namespace SpoutDX
 
         private static int _OnAmbientPropertyChangeDelegateHook(global::System.IntPtr __instance, int dispID)
         {
-            var __target = (IOleControl) __GetInstance((__instance));
+            var __target = __GetInstance((__instance));
             var __ret = __target.OnAmbientPropertyChange(dispID);
             return __ret;
         }
@@ -131,7 +131,7 @@ namespace SpoutDX
 
         private static int _FreezeEventsDelegateHook(global::System.IntPtr __instance, int bFreeze)
         {
-            var __target = (IOleControl) __GetInstance((__instance));
+            var __target = __GetInstance((__instance));
             var __ret = __target.FreezeEvents(bFreeze);
             return __ret;
         }

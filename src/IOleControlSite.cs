@@ -32,7 +32,7 @@ namespace SpoutDX
             if (native == global::System.IntPtr.Zero)
                 return null;
             if (NativeToManagedMap.TryGetValue(native, out var managed))
-                return (IOleControlSite) managed;
+                return managed;
             var result = __CreateInstance(native, skipVTables);
             if (saveInstance)
                 NativeToManagedMap[native] = result;
@@ -44,7 +44,7 @@ namespace SpoutDX
             if (!NativeToManagedMap.TryGetValue(native, out var managed))
                 throw new global::System.Exception("No managed instance was found");
 
-            var result = (IOleControlSite) managed;
+            var result = managed;
             // Only owned wrappers get the managed table installed on lookup; a wrapper over
             // foreign memory is returned as it is.
             if (result.__ownsNativeInstance)
@@ -116,7 +116,7 @@ namespace SpoutDX
 
         private static int _OnControlInfoChangedDelegateHook(global::System.IntPtr __instance)
         {
-            var __target = (IOleControlSite) __GetInstance((__instance));
+            var __target = __GetInstance((__instance));
             var __ret = __target.OnControlInfoChanged();
             return __ret;
         }
@@ -125,7 +125,7 @@ namespace SpoutDX
 
         private static int _LockInPlaceActiveDelegateHook(global::System.IntPtr __instance, int fLock)
         {
-            var __target = (IOleControlSite) __GetInstance((__instance));
+            var __target = __GetInstance((__instance));
             var __ret = __target.LockInPlaceActive(fLock);
             return __ret;
         }
@@ -134,7 +134,7 @@ namespace SpoutDX
 
         private static int _OnFocusDelegateHook(global::System.IntPtr __instance, int fGotFocus)
         {
-            var __target = (IOleControlSite) __GetInstance((__instance));
+            var __target = __GetInstance((__instance));
             var __ret = __target.OnFocus(fGotFocus);
             return __ret;
         }
@@ -143,7 +143,7 @@ namespace SpoutDX
 
         private static int _ShowPropertyFrameDelegateHook(global::System.IntPtr __instance)
         {
-            var __target = (IOleControlSite) __GetInstance((__instance));
+            var __target = __GetInstance((__instance));
             var __ret = __target.ShowPropertyFrame();
             return __ret;
         }

@@ -59,13 +59,13 @@ namespace SpoutDX
                 return null;
             IOleInPlaceObjectWindowless managed;
             if (NativeToManagedMap.TryGetValue(native, out managed))
-                return (IOleInPlaceObjectWindowless) managed;
+                return managed;
 
             managed = IOleInPlaceObjectWindowless.__CreateInstance(native, skipVTables);
             if (saveInstance)
                 NativeToManagedMap[native] = managed;
 
-            return (IOleInPlaceObjectWindowless) managed;
+            return managed;
         }
 
         /// <summary>
@@ -77,7 +77,7 @@ namespace SpoutDX
             if (!NativeToManagedMap.TryGetValue(native, out var managed))
                 throw new global::System.Exception("No managed instance was found");
 
-            var result = (IOleInPlaceObjectWindowless) managed;
+            var result = managed;
             if (result.__ownsNativeInstance)
                 result.SetupVTables();
 
@@ -136,7 +136,7 @@ namespace SpoutDX
             NativeToManagedMap.TryRemove(__Instance, out _);
             if (__ownsNativeInstance)
             {
-                *(void**)((IntPtr) __Instance + 0) = (void*) __VTables.Tables[0];
+                *(void**)(__Instance + 0) = (void*) __VTables.Tables[0];
                 Marshal.FreeHGlobal(__Instance);
             }
             __Instance = IntPtr.Zero;
@@ -147,7 +147,7 @@ namespace SpoutDX
             get
             {
                 if (__vtables.IsEmpty)
-                    __vtables.Tables = new global::System.IntPtr[] {*(global::System.IntPtr*)((global::System.IntPtr) __Instance + 0)};
+                    __vtables.Tables = new global::System.IntPtr[] {*(global::System.IntPtr*)(__Instance + 0)};
                 return __vtables;
             }
             set { __vtables = value; }
@@ -194,7 +194,7 @@ namespace SpoutDX
                     {
                         if (!initialized)
                         {
-                            VTables.Tables = new global::System.IntPtr[] {*(global::System.IntPtr*)((IntPtr) instance + 0)};
+                            VTables.Tables = new global::System.IntPtr[] {*(global::System.IntPtr*)(instance + 0)};
                             VTables.Methods = new Delegate[1][];
 
                             // Eleven slots are cloned, and only slot 9 is redirected, to
@@ -215,7 +215,7 @@ namespace SpoutDX
                     }
                 }
 
-                *(void**) ((IntPtr) instance + 0) = ManagedVTables[0];
+                *(void**) (instance + 0) = ManagedVTables[0];
 
                 return VTables;
             }

@@ -61,13 +61,13 @@ namespace SpoutDX
                 return null;
             IOleInPlaceSiteEx managed;
             if (NativeToManagedMap.TryGetValue(native, out managed))
-                return (IOleInPlaceSiteEx) managed;
+                return managed;
 
             managed = IOleInPlaceSiteEx.__CreateInstance(native, skipVTables);
             if (saveInstance)
                 NativeToManagedMap[native] = managed;
 
-            return (IOleInPlaceSiteEx) managed;
+            return managed;
         }
 
         /// <summary>
@@ -79,7 +79,7 @@ namespace SpoutDX
             if (!NativeToManagedMap.TryGetValue(native, out var managed))
                 throw new global::System.Exception("No managed instance was found");
 
-            var result = (IOleInPlaceSiteEx) managed;
+            var result = managed;
             if (result.__ownsNativeInstance)
                 result.SetupVTables();
 
@@ -136,7 +136,7 @@ namespace SpoutDX
             NativeToManagedMap.TryRemove(__Instance, out _);
             if (__ownsNativeInstance)
             {
-                *(void**)((IntPtr) __Instance + 0) = (void*) __VTables.Tables[0];
+                *(void**)(__Instance + 0) = (void*) __VTables.Tables[0];
                 Marshal.FreeHGlobal(__Instance);
             }
             __Instance = IntPtr.Zero;
@@ -171,7 +171,7 @@ namespace SpoutDX
             get
             {
                 if (__vtables.IsEmpty)
-                    __vtables.Tables = new global::System.IntPtr[] {*(global::System.IntPtr*)((global::System.IntPtr) __Instance + 0)};
+                    __vtables.Tables = new global::System.IntPtr[] {*(global::System.IntPtr*)(__Instance + 0)};
                 return __vtables;
             }
             set { __vtables = value; }
@@ -222,7 +222,7 @@ namespace SpoutDX
                     {
                         if (!initialized)
                         {
-                            VTables.Tables = new global::System.IntPtr[] {*(global::System.IntPtr*)((IntPtr) instance + 0)};
+                            VTables.Tables = new global::System.IntPtr[] {*(global::System.IntPtr*)(instance + 0)};
                             VTables.Methods = new Delegate[1][];
 
                             // Eighteen slots are cloned. Slots 15 to 17 are the three members
@@ -246,7 +246,7 @@ namespace SpoutDX
                     }
                 }
 
-                *(void**) ((IntPtr) instance + 0) = ManagedVTables[0];
+                *(void**) (instance + 0) = ManagedVTables[0];
 
                 return VTables;
             }

@@ -77,7 +77,7 @@ namespace SpoutDX
             if (!NativeToManagedMap.TryGetValue(native, out ret))
                 throw new global::System.Exception("No managed instance was found");
 
-            var managed = (IOleUndoManager) ret;
+            var managed = ret;
             // Owned instances get their vtable slot rewritten to the managed table again, so calls
             // keep reaching the overrides.
             if (managed.__ownsNativeInstance)
@@ -329,29 +329,29 @@ namespace SpoutDX
                 _EnableDelegateInstance += _EnableDelegateHook;
                 
 
-                Thunks[(int) 0] = Marshal.GetFunctionPointerForDelegate(
+                Thunks[0] = Marshal.GetFunctionPointerForDelegate(
                     IOleUndoManager._OpenDelegateInstance);
-                Thunks[(int) 1] = Marshal.GetFunctionPointerForDelegate(
+                Thunks[1] = Marshal.GetFunctionPointerForDelegate(
                     IOleUndoManager._CloseDelegateInstance);
-                Thunks[(int) 2] = Marshal.GetFunctionPointerForDelegate(
+                Thunks[2] = Marshal.GetFunctionPointerForDelegate(
                     IOleUndoManager._AddDelegateInstance);
-                Thunks[(int) 3] = Marshal.GetFunctionPointerForDelegate(
+                Thunks[3] = Marshal.GetFunctionPointerForDelegate(
                     IOleUndoManager._GetOpenParentStateDelegateInstance);
-                Thunks[(int) 4] = Marshal.GetFunctionPointerForDelegate(
+                Thunks[4] = Marshal.GetFunctionPointerForDelegate(
                     IOleUndoManager._DiscardFromDelegateInstance);
-                Thunks[(int) 5] = Marshal.GetFunctionPointerForDelegate(
+                Thunks[5] = Marshal.GetFunctionPointerForDelegate(
                     IOleUndoManager._UndoToDelegateInstance);
-                Thunks[(int) 6] = Marshal.GetFunctionPointerForDelegate(
+                Thunks[6] = Marshal.GetFunctionPointerForDelegate(
                     IOleUndoManager._RedoToDelegateInstance);
-                Thunks[(int) 7] = Marshal.GetFunctionPointerForDelegate(
+                Thunks[7] = Marshal.GetFunctionPointerForDelegate(
                     IOleUndoManager._EnumUndoableDelegateInstance);
-                Thunks[(int) 8] = Marshal.GetFunctionPointerForDelegate(
+                Thunks[8] = Marshal.GetFunctionPointerForDelegate(
                     IOleUndoManager._EnumRedoableDelegateInstance);
-                Thunks[(int) 9] = Marshal.GetFunctionPointerForDelegate(
+                Thunks[9] = Marshal.GetFunctionPointerForDelegate(
                     IOleUndoManager._GetLastUndoDescriptionDelegateInstance);
-                Thunks[(int) 10] = Marshal.GetFunctionPointerForDelegate(
+                Thunks[10] = Marshal.GetFunctionPointerForDelegate(
                     IOleUndoManager._GetLastRedoDescriptionDelegateInstance);
-                Thunks[(int) 11] = Marshal.GetFunctionPointerForDelegate(
+                Thunks[11] = Marshal.GetFunctionPointerForDelegate(
                     IOleUndoManager._EnableDelegateInstance);
             }
             
@@ -376,20 +376,20 @@ namespace SpoutDX
                             // Copies 15 slots from the native table. Slots 0 to 2 keep the native
                             // IUnknown entries, and slots 3 to 14 are replaced with the managed
                             // thunks.
-                            ManagedVTables[(int) 0] = CppSharp.Runtime.VTables.CloneTable(
+                            ManagedVTables[0] = CppSharp.Runtime.VTables.CloneTable(
                                 SafeHandles, instance, 0, 15);
-                            ManagedVTables[(int) 0][3] =  Thunks[(int) 0];
-                            ManagedVTables[(int) 0][4] =  Thunks[(int) 1];
-                            ManagedVTables[(int) 0][5] =  Thunks[(int) 2];
-                            ManagedVTables[(int) 0][6] =  Thunks[(int) 3];
-                            ManagedVTables[(int) 0][7] =  Thunks[(int) 4];
-                            ManagedVTables[(int) 0][8] =  Thunks[(int) 5];
-                            ManagedVTables[(int) 0][9] =  Thunks[(int) 6];
-                            ManagedVTables[(int) 0][10] =  Thunks[(int) 7];
-                            ManagedVTables[(int) 0][11] =  Thunks[(int) 8];
-                            ManagedVTables[(int) 0][12] =  Thunks[(int) 9];
-                            ManagedVTables[(int) 0][13] =  Thunks[(int) 10];
-                            ManagedVTables[(int) 0][14] =  Thunks[(int) 11];
+                            ManagedVTables[0][3] =  Thunks[0];
+                            ManagedVTables[0][4] =  Thunks[1];
+                            ManagedVTables[0][5] =  Thunks[2];
+                            ManagedVTables[0][6] =  Thunks[3];
+                            ManagedVTables[0][7] =  Thunks[4];
+                            ManagedVTables[0][8] =  Thunks[5];
+                            ManagedVTables[0][9] =  Thunks[6];
+                            ManagedVTables[0][10] =  Thunks[7];
+                            ManagedVTables[0][11] =  Thunks[8];
+                            ManagedVTables[0][12] =  Thunks[9];
+                            ManagedVTables[0][13] =  Thunks[10];
+                            ManagedVTables[0][14] =  Thunks[11];
                             VTables.Methods[0] = new Delegate[15];
                             initialized = true;
                             // On the first call only, destructor-only setup returns before the
@@ -399,7 +399,7 @@ namespace SpoutDX
                         }
                     }
                 }
-                        *((void**) (instance + 0)) = ManagedVTables[(int) 0];
+                        *((void**) (instance + 0)) = ManagedVTables[0];
                 return VTables;
             }
         }

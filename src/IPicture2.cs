@@ -96,13 +96,13 @@ namespace SpoutDX
                 return null;
             IPicture2 managed;
             if (NativeToManagedMap.TryGetValue(native, out managed))
-                return (IPicture2) managed;
+                return managed;
 
             managed = IPicture2.__CreateInstance(native, skipVTables);
             if (saveInstance)
                 NativeToManagedMap[native] = managed;
 
-            return (IPicture2) managed;
+            return managed;
         }
 
         internal static IPicture2 __GetInstance(global::System.IntPtr native)
@@ -113,7 +113,7 @@ namespace SpoutDX
             if (!NativeToManagedMap.TryGetValue(native, out var managed))
                 throw new global::System.Exception("No managed instance was found");
 
-            var result = (IPicture2) managed;
+            var result = managed;
             // Owned instances get their vtable pointer rewritten again on every redirected call.
             // This restores the managed table if native code has overwritten it.
             if (result.__ownsNativeInstance)
@@ -176,7 +176,7 @@ namespace SpoutDX
             // left alive.
             if (__ownsNativeInstance)
             {
-                *(void**)((IntPtr) __Instance + 0) = (void*) __VTables.Tables[0];
+                *(void**)(__Instance + 0) = (void*) __VTables.Tables[0];
                 Marshal.FreeHGlobal(__Instance);
             }
             __Instance = IntPtr.Zero;
@@ -264,7 +264,7 @@ namespace SpoutDX
             get
             {
                 if (__vtables.IsEmpty)
-                    __vtables.Tables = new global::System.IntPtr[] {*(global::System.IntPtr*)((global::System.IntPtr) __Instance + 0)};
+                    __vtables.Tables = new global::System.IntPtr[] {*(global::System.IntPtr*)(__Instance + 0)};
                 return __vtables;
             }
             set { __vtables = value; }
@@ -335,7 +335,7 @@ namespace SpoutDX
                     {
                         if (!initialized)
                         {
-                            VTables.Tables = new global::System.IntPtr[] {*(global::System.IntPtr*)((IntPtr) instance + 0)};
+                            VTables.Tables = new global::System.IntPtr[] {*(global::System.IntPtr*)(instance + 0)};
                             VTables.Methods = new Delegate[1][];
 
                             // The first 17 slots are cloned. Slots 0 to 2 (the IUnknown methods)
@@ -369,7 +369,7 @@ namespace SpoutDX
                     }
                 }
 
-                *(void**) ((IntPtr) instance + 0) = ManagedVTables[0];
+                *(void**) (instance + 0) = ManagedVTables[0];
 
                 return VTables;
             }

@@ -66,7 +66,7 @@ namespace SpoutDX
             if (!NativeToManagedMap.TryGetValue(native, out ret))
                 throw new global::System.Exception("No managed instance was found");
 
-            var managed = (IPointerInactive) ret;
+            var managed = ret;
             if (managed.__ownsNativeInstance)
                 managed.SetupVTables();
             return ret;
@@ -173,7 +173,7 @@ namespace SpoutDX
                 _GetActivationPolicyDelegateInstance += _GetActivationPolicyDelegateHook;
                 
 
-                Thunks[(int) 0] = Marshal.GetFunctionPointerForDelegate(
+                Thunks[0] = Marshal.GetFunctionPointerForDelegate(
                     IPointerInactive._GetActivationPolicyDelegateInstance);
             }
             
@@ -196,16 +196,16 @@ namespace SpoutDX
                             // Copies 6 slots: slots 0 to 2 stay native, slot 3 holds the
                             // GetActivationPolicy thunk, and slots 4 and 5 keep their native
                             // entries.
-                            ManagedVTables[(int) 0] = CppSharp.Runtime.VTables.CloneTable(
+                            ManagedVTables[0] = CppSharp.Runtime.VTables.CloneTable(
                                 SafeHandles, instance, 0, 6);
-                            ManagedVTables[(int) 0][3] =  Thunks[(int) 0];
+                            ManagedVTables[0][3] =  Thunks[0];
                             VTables.Methods[0] = new Delegate[6];
                             initialized = true;
                             if (destructorOnly) return VTables;
                         }
                     }
                 }
-                        *((void**) (instance + 0)) = ManagedVTables[(int) 0];
+                        *((void**) (instance + 0)) = ManagedVTables[0];
                 return VTables;
             }
         }

@@ -137,7 +137,7 @@ namespace SpoutDX
             NativeToManagedMap.TryRemove(__Instance, out __dummy);
             if (__ownsNativeInstance)
             {
-                *(global::System.IntPtr*) ((global::System.IntPtr) __Instance + 0) = __VTables.Tables[0];
+                *(global::System.IntPtr*) (__Instance + 0) = __VTables.Tables[0];
                 Marshal.FreeHGlobal(__Instance);
             }
             __Instance = global::System.IntPtr.Zero;
@@ -268,7 +268,7 @@ namespace SpoutDX
                 {
                     __vtables.Tables = new System.IntPtr[]
                     {
-                        *(global::System.IntPtr*) ((global::System.IntPtr) __Instance + 0)
+                        *(global::System.IntPtr*) ( __Instance + 0)
                     };
                 }
 
@@ -342,7 +342,7 @@ namespace SpoutDX
                             // the "original" for all instances of this type.
                             VTables.Tables = new System.IntPtr[]
                             {
-                                *(global::System.IntPtr*) ((global::System.IntPtr) instance + 0)
+                                *(global::System.IntPtr*) ( instance + 0)
                             };
                             VTables.Methods = new global::System.Delegate[1][];
 
@@ -369,7 +369,7 @@ namespace SpoutDX
                     }
                 }
 
-                *(global::System.IntPtr*) ((global::System.IntPtr) instance + 0) = (global::System.IntPtr) ManagedVTables[0];
+                *(global::System.IntPtr*) (instance + 0) = (global::System.IntPtr) ManagedVTables[0];
 
                 return VTables;
             }

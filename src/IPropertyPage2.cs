@@ -110,7 +110,7 @@ namespace SpoutDX
             NativeToManagedMap.TryRemove(__Instance, out __dummy);
             if (__ownsNativeInstance)
             {
-                *(global::System.IntPtr*) ((global::System.IntPtr) __Instance + 0) = __VTables.Tables[0];
+                *(global::System.IntPtr*) (__Instance + 0) = __VTables.Tables[0];
                 Marshal.FreeHGlobal(__Instance);
             }
             __Instance = global::System.IntPtr.Zero;
@@ -211,7 +211,7 @@ namespace SpoutDX
                 {
                     __vtables.Tables = new System.IntPtr[]
                     {
-                        *(global::System.IntPtr*) ((global::System.IntPtr) __Instance + 0)
+                        *(global::System.IntPtr*) ( __Instance + 0)
                     };
                 }
 
@@ -281,7 +281,7 @@ namespace SpoutDX
                         {
                             VTables.Tables = new System.IntPtr[]
                             {
-                                *(global::System.IntPtr*) ((global::System.IntPtr) instance + 0)
+                                *(global::System.IntPtr*) ( instance + 0)
                             };
                             VTables.Methods = new global::System.Delegate[1][];
 
@@ -309,7 +309,7 @@ namespace SpoutDX
                     }
                 }
 
-                *(global::System.IntPtr*) ((global::System.IntPtr) instance + 0) = (global::System.IntPtr) ManagedVTables[0];
+                *(global::System.IntPtr*) (instance + 0) = (global::System.IntPtr) ManagedVTables[0];
 
                 return VTables;
             }

@@ -49,7 +49,7 @@ namespace SpoutDX
                 return null;
             IProvideMultipleClassInfo managed;
             if (NativeToManagedMap.TryGetValue(native, out managed))
-                    return (IProvideMultipleClassInfo) managed;
+                    return managed;
             var result = __CreateInstance(native, skipVTables);
             if (saveInstance)
                 NativeToManagedMap[native] = result;
@@ -65,7 +65,7 @@ namespace SpoutDX
             if (!NativeToManagedMap.TryGetValue(native, out managed))
                 throw new global::System.Exception("No managed instance was found");
 
-            var result = (IProvideMultipleClassInfo) managed;
+            var result = managed;
             if (result.__ownsNativeInstance)
                 result.SetupVTables();
             return result;
@@ -107,7 +107,7 @@ namespace SpoutDX
             NativeToManagedMap[__Instance] = this;
             if (ReferenceEquals(_0, null))
                 throw new global::System.ArgumentNullException("_0", "Cannot be null because it is a C++ reference (&).");
-            var __arg0 = ((global::SpoutDX.IProvideMultipleClassInfo) _0).__Instance;
+            var __arg0 = _0.__Instance;
             // The native copy constructor fills the new block from the source instance.
             __Internal.cctor(__Instance, __arg0);
             SetupVTables(GetType().FullName == "SpoutDX.IProvideMultipleClassInfo");
@@ -132,11 +132,11 @@ namespace SpoutDX
             if (__Instance == IntPtr.Zero)
                 return;
             IProvideMultipleClassInfo __dummy;
-            NativeToManagedMap.TryRemove((IntPtr) __Instance, out __dummy);
+            NativeToManagedMap.TryRemove(__Instance, out __dummy);
             if (__ownsNativeInstance)
             {
                 ((__Internal*) __Instance)->vfptr_IUnknown = __VTables.Tables[0];
-                Marshal.FreeHGlobal((IntPtr) __Instance);
+                Marshal.FreeHGlobal(__Instance);
             }
             __Instance = IntPtr.Zero;
         }
@@ -145,7 +145,7 @@ namespace SpoutDX
         {
             // The indexer throws KeyNotFoundException for an unregistered instance, unlike
             // __GetInstance, and does not refresh vtables.
-            var __target = (IProvideMultipleClassInfo) NativeToManagedMap[__instance];
+            var __target = NativeToManagedMap[__instance];
             // The override writes the count straight through pcti.
             var __ret = __target.GetMultiTypeInfoCount(ref *pcti);
             return __ret;
@@ -162,7 +162,7 @@ namespace SpoutDX
             get
             {
                 if (__vtables.IsEmpty)
-                    __vtables.Tables = new IntPtr[] { *(IntPtr*)((IntPtr)__Instance + 0) };
+                    __vtables.Tables = new IntPtr[] { *(IntPtr*)(__Instance + 0) };
                 return __vtables;
             }
 
@@ -213,7 +213,7 @@ namespace SpoutDX
                         if (!initialized)
                         {
                             // Saves the original vtable so Dispose can restore it.
-                            VTables.Tables = new IntPtr[] { *(IntPtr*)((IntPtr)instance + 0) };
+                            VTables.Tables = new IntPtr[] { *(IntPtr*)(instance + 0) };
                             VTables.Methods = new Delegate[1][];
 
                             // Copies 7 native entries and overrides slot 5 with the count thunk.
@@ -236,7 +236,7 @@ namespace SpoutDX
                     }
                 }
 
-                *(void**)((IntPtr)instance + 0) = ManagedVTables[0];
+                *(void**)(instance + 0) = ManagedVTables[0];
 
                 return VTables;
             }

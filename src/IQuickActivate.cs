@@ -128,7 +128,7 @@ namespace SpoutDX
         private static int _QuickActivateDelegateHook(global::System.IntPtr __instance, global::System.IntPtr pQaContainer,
             global::System.IntPtr pQaControl)
         {
-                var __target = (global::SpoutDX.IQuickActivate) global::SpoutDX.IQuickActivate.__GetInstance(__instance);
+                var __target = global::SpoutDX.IQuickActivate.__GetInstance(__instance);
                 // A null native pointer reaches the override as a null argument.
                 var __pQaContainer = global::SpoutDX.TagQACONTAINER.__GetOrCreateInstance(pQaContainer);
                 var __pQaControl = global::SpoutDX.TagQACONTROL.__GetOrCreateInstance(pQaControl);

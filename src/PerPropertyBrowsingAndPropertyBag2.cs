@@ -43,7 +43,7 @@ namespace SpoutDX
             if ((long) native == 0)
                 return null;
             if (NativeToManagedMap.TryGetValue(native, out var managed))
-                return (IPerPropertyBrowsing)managed;
+                return managed;
             var result = global::SpoutDX.IPerPropertyBrowsing.__CreateInstance(native, skipVTables);
             if (saveInstance)
                 NativeToManagedMap[native] = result;
@@ -63,7 +63,7 @@ namespace SpoutDX
             // set, are in the map. Any other pointer throws here.
             if (!NativeToManagedMap.TryGetValue(native, out var managed))
                 throw new global::System.Exception("No managed instance was found");
-            var result = (IPerPropertyBrowsing) managed;
+            var result = managed;
             // For owned instances the table setup is repeated before dispatch. It calls the loader
             // only while __VTables reports itself transient.
             if (result.__ownsNativeInstance)
@@ -295,7 +295,7 @@ namespace SpoutDX
             if ((long) native == 0)
                 return null;
             if (NativeToManagedMap.TryGetValue(native, out var managed))
-                return (TagPROPBAG2)managed;
+                return managed;
             var result = global::SpoutDX.TagPROPBAG2.__CreateInstance(native, skipVTables);
             if (saveInstance)
                 NativeToManagedMap[native] = result;
@@ -414,7 +414,7 @@ namespace SpoutDX
             if ((long) native == 0)
                 return null;
             if (NativeToManagedMap.TryGetValue(native, out var managed))
-                return (IPropertyBag2)managed;
+                return managed;
             var result = global::SpoutDX.IPropertyBag2.__CreateInstance(native, skipVTables);
             if (saveInstance)
                 NativeToManagedMap[native] = result;
@@ -432,7 +432,7 @@ namespace SpoutDX
         {
             if (!NativeToManagedMap.TryGetValue(native, out var managed))
                 throw new global::System.Exception("No managed instance was found");
-            var result = (IPropertyBag2) managed;
+            var result = managed;
             if (result.__ownsNativeInstance)
                 result.SetupVTables(false);
             return result;
@@ -620,7 +620,7 @@ namespace SpoutDX
             if ((long) native == 0)
                 return null;
             if (NativeToManagedMap.TryGetValue(native, out var managed))
-                return (IPersistPropertyBag2)managed;
+                return managed;
             var result = global::SpoutDX.IPersistPropertyBag2.__CreateInstance(native, skipVTables);
             if (saveInstance)
                 NativeToManagedMap[native] = result;
@@ -638,7 +638,7 @@ namespace SpoutDX
         {
             if (!NativeToManagedMap.TryGetValue(native, out var managed))
                 throw new global::System.Exception("No managed instance was found");
-            var result = (IPersistPropertyBag2) managed;
+            var result = managed;
             if (result.__ownsNativeInstance)
                 result.SetupVTables(false);
             return result;

@@ -233,7 +233,7 @@ namespace SpoutDX
                             // The cloned IPersistStreamInit table holds 9 slots; slot 4 gets the
                             // IsDirty thunk and slot 8 the InitNew thunk, and every other slot
                             // keeps the native entry copied from the instance.
-                            ManagedVTables[0] = CppSharp.Runtime.VTables.CloneTable(SafeHandles, instance, (int) 0, (int) 9);
+                            ManagedVTables[0] = CppSharp.Runtime.VTables.CloneTable(SafeHandles, instance, 0, 9);
                             ((IntPtr*) ManagedVTables[0])[4] = Thunks[0];
                             ((IntPtr*) ManagedVTables[0])[8] = Thunks[1];
                             VTables.Methods[0] = new Delegate[9];
@@ -422,7 +422,7 @@ namespace SpoutDX
                             // The cloned IPersistPropertyBag table holds 7 slots and only slot 4
                             // is replaced, with the InitNew thunk; the rest keep the native
                             // entries read from this instance.
-                            ManagedVTables[0] = CppSharp.Runtime.VTables.CloneTable(SafeHandles, instance, (int) 0, (int) 7);
+                            ManagedVTables[0] = CppSharp.Runtime.VTables.CloneTable(SafeHandles, instance, 0, 7);
                             ((IntPtr*) ManagedVTables[0])[4] = Thunks[0];
                             VTables.Methods[0] = new Delegate[7];
                             initialized = true;
@@ -718,7 +718,7 @@ namespace SpoutDX
                             // from the instance. Slot indices must match the native declaration
                             // order, so adding or reordering an override means changing both the
                             // Thunks size and these indices.
-                            ManagedVTables[0] = CppSharp.Runtime.VTables.CloneTable(SafeHandles, instance, (int) 0, (int) 17);
+                            ManagedVTables[0] = CppSharp.Runtime.VTables.CloneTable(SafeHandles, instance, 0, 17);
                             ((IntPtr*) ManagedVTables[0])[3] = Thunks[0];
                             ((IntPtr*) ManagedVTables[0])[4] = Thunks[1];
                             ((IntPtr*) ManagedVTables[0])[5] = Thunks[2];

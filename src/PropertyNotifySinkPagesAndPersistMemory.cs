@@ -48,7 +48,7 @@ namespace SpoutDX
             // saveInstance false is not stored, so each call makes a separate object for the same
             // pointer.
             if (NativeToManagedMap.TryGetValue(native, out managed))
-                return (IPropertyNotifySink) managed;
+                return managed;
             var result = __CreateInstance(native, skipVTables);
             if (saveInstance)
                 NativeToManagedMap[native] = result;
@@ -60,7 +60,7 @@ namespace SpoutDX
             IPropertyNotifySink managed;
             if (NativeToManagedMap.TryGetValue(native, out managed))
             {
-                var result = (IPropertyNotifySink) managed;
+                var result = managed;
                 // Only objects that allocated their own native memory get the managed table set up
                 // again; wrappers around foreign pointers are returned as they are.
                 if (result.__ownsNativeInstance)
@@ -123,7 +123,7 @@ namespace SpoutDX
             NativeToManagedMap.TryRemove(__Instance, out __dummy);
             if (__ownsNativeInstance)
             {
-                *(IntPtr*) (void*) ((IntPtr) __Instance + 0) = __VTables.Tables[0]; // Vftable ptr;
+                *(IntPtr*) (void*) (__Instance + 0) = __VTables.Tables[0]; // Vftable ptr;
                 Marshal.FreeHGlobal(__Instance);
             }
             __Instance = IntPtr.Zero;
@@ -156,7 +156,7 @@ namespace SpoutDX
                 // The first read takes whatever table the instance holds at that moment; if it is
                 // read after the swap, it records the managed table and not the original.
                 if (__vtables.IsEmpty)
-                    __vtables.Tables = new IntPtr[] { *(IntPtr*) (void*) ((IntPtr) __Instance + 0) };
+                    __vtables.Tables = new IntPtr[] { *(IntPtr*) (void*) (__Instance + 0) };
                 return __vtables;
             }
             set => __vtables = value;
@@ -204,7 +204,7 @@ namespace SpoutDX
                         {
                             // The first instance's original table pointer is recorded here, and
                             // Dispose writes Tables[0] back into the instance before freeing it.
-                            VTables.Tables = new IntPtr[] { *(IntPtr*) (void*) ((IntPtr) instance + 0) };
+                            VTables.Tables = new IntPtr[] { *(IntPtr*) (void*) (instance + 0) };
                             VTables.Methods = new Delegate[1][];
                             // The cloned table is built once from whichever instance arrives first
                             // and is then shared by every managed subclass instance, so all
@@ -229,7 +229,7 @@ namespace SpoutDX
                     }
                 }
 
-                *(IntPtr*) (void*) ((IntPtr) instance + 0) = (IntPtr) ManagedVTables[0];
+                *(IntPtr*) (void*) (instance + 0) = (IntPtr) ManagedVTables[0];
 
                 return VTables;
             }
@@ -263,7 +263,7 @@ namespace SpoutDX
                 return null;
             TagCAUUID managed;
             if (NativeToManagedMap.TryGetValue(native, out managed))
-                return (TagCAUUID) managed;
+                return managed;
             var result = __CreateInstance(native, skipVTables);
             if (saveInstance)
                 NativeToManagedMap[native] = result;
@@ -407,7 +407,7 @@ namespace SpoutDX
                 return null;
             ISpecifyPropertyPages managed;
             if (NativeToManagedMap.TryGetValue(native, out managed))
-                return (ISpecifyPropertyPages) managed;
+                return managed;
             var result = __CreateInstance(native, skipVTables);
             if (saveInstance)
                 NativeToManagedMap[native] = result;
@@ -419,7 +419,7 @@ namespace SpoutDX
             ISpecifyPropertyPages managed;
             if (NativeToManagedMap.TryGetValue(native, out managed))
             {
-                var result = (ISpecifyPropertyPages) managed;
+                var result = managed;
                 if (result.__ownsNativeInstance)
                     result.SetupVTables();
                 return result;
@@ -469,7 +469,7 @@ namespace SpoutDX
             NativeToManagedMap.TryRemove(__Instance, out __dummy);
             if (__ownsNativeInstance)
             {
-                *(IntPtr*) (void*) ((IntPtr) __Instance + 0) = __VTables.Tables[0]; // Vftable ptr;
+                *(IntPtr*) (void*) (__Instance + 0) = __VTables.Tables[0]; // Vftable ptr;
                 Marshal.FreeHGlobal(__Instance);
             }
             __Instance = IntPtr.Zero;
@@ -499,7 +499,7 @@ namespace SpoutDX
             get
             {
                 if (__vtables.IsEmpty)
-                    __vtables.Tables = new IntPtr[] { *(IntPtr*) (void*) ((IntPtr) __Instance + 0) };
+                    __vtables.Tables = new IntPtr[] { *(IntPtr*) (void*) (__Instance + 0) };
                 return __vtables;
             }
             set => __vtables = value;
@@ -537,7 +537,7 @@ namespace SpoutDX
                     {
                         if (!initialized)
                         {
-                            VTables.Tables = new IntPtr[] { *(IntPtr*) (void*) ((IntPtr) instance + 0) };
+                            VTables.Tables = new IntPtr[] { *(IntPtr*) (void*) (instance + 0) };
                             VTables.Methods = new Delegate[1][];
                             // Four slots are copied; only slot 3 is replaced, so slots 0 to 2 stay
                             // native.
@@ -553,7 +553,7 @@ namespace SpoutDX
                     }
                 }
 
-                *(IntPtr*) (void*) ((IntPtr) instance + 0) = (IntPtr) ManagedVTables[0];
+                *(IntPtr*) (void*) (instance + 0) = (IntPtr) ManagedVTables[0];
 
                 return VTables;
             }
@@ -611,7 +611,7 @@ namespace SpoutDX
                 return null;
             IPersistMemory managed;
             if (NativeToManagedMap.TryGetValue(native, out managed))
-                return (IPersistMemory) managed;
+                return managed;
             var result = __CreateInstance(native, skipVTables);
             if (saveInstance)
                 NativeToManagedMap[native] = result;
@@ -623,7 +623,7 @@ namespace SpoutDX
             IPersistMemory managed;
             if (NativeToManagedMap.TryGetValue(native, out managed))
             {
-                var result = (IPersistMemory) managed;
+                var result = managed;
                 if (result.__ownsNativeInstance)
                     result.SetupVTables();
                 return result;
@@ -673,7 +673,7 @@ namespace SpoutDX
             NativeToManagedMap.TryRemove(__Instance, out __dummy);
             if (__ownsNativeInstance)
             {
-                *(IntPtr*) (void*) ((IntPtr) __Instance + 0) = __VTables.Tables[0]; // Vftable ptr;
+                *(IntPtr*) (void*) (__Instance + 0) = __VTables.Tables[0]; // Vftable ptr;
                 Marshal.FreeHGlobal(__Instance);
             }
             __Instance = IntPtr.Zero;
@@ -728,7 +728,7 @@ namespace SpoutDX
             get
             {
                 if (__vtables.IsEmpty)
-                    __vtables.Tables = new IntPtr[] { *(IntPtr*) (void*) ((IntPtr) __Instance + 0) };
+                    __vtables.Tables = new IntPtr[] { *(IntPtr*) (void*) (__Instance + 0) };
                 return __vtables;
             }
             set => __vtables = value;
@@ -776,7 +776,7 @@ namespace SpoutDX
                     {
                         if (!initialized)
                         {
-                            VTables.Tables = new IntPtr[] { *(IntPtr*) (void*) ((IntPtr) instance + 0) };
+                            VTables.Tables = new IntPtr[] { *(IntPtr*) (void*) (instance + 0) };
                             VTables.Methods = new Delegate[1][];
                             // Nine slots are copied from the first instance's table; slots 0 to 3
                             // keep the native pointers and slots 4 to 8 are replaced by the five
@@ -797,7 +797,7 @@ namespace SpoutDX
                     }
                 }
 
-                *(IntPtr*) (void*) ((IntPtr) instance + 0) = (IntPtr) ManagedVTables[0];
+                *(IntPtr*) (void*) (instance + 0) = (IntPtr) ManagedVTables[0];
 
                 return VTables;
             }

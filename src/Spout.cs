@@ -164,13 +164,13 @@ namespace SpoutDX
             // The mapping is removed first, so a native callback made during teardown can no
             // longer find this object through __GetInstance.
             NativeToManagedMap.TryRemove(__Instance, out __dummy);
-            *(IntPtr*) ((IntPtr) __Instance + 0) = __VTables.Tables[0];
+            *(IntPtr*) (__Instance + 0) = __VTables.Tables[0];
             // The previous line puts the native object's original vtable pointer back before the
             // destructor runs. Without it, the native destructor would dispatch through the
             // managed table, land in _dtorDelegateHook, and dispose this instance again while it
             // is being torn down.
             if (callNativeDtor)
-                __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Action___IntPtr_int>(0, 0, 0).Invoke((IntPtr) __Instance, 0);
+                __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Action___IntPtr_int>(0, 0, 0).Invoke(__Instance, 0);
             // Memory is freed only when this wrapper allocated it, through the public constructors
             // or __CopyValue. Memory that was only wrapped belongs to whoever created it.
             if (__ownsNativeInstance)
@@ -680,7 +680,7 @@ namespace SpoutDX
             get
             {
                 if (__vtables.IsEmpty)
-                    __vtables.Tables = new[] {*(IntPtr*) ((IntPtr) __Instance + 0)};
+                    __vtables.Tables = new[] {*(IntPtr*) (__Instance + 0)};
                 return __vtables;
             }
             set
@@ -738,7 +738,7 @@ namespace SpoutDX
                     {
                         if (!initialized)
                         {
-                            VTables.Tables = new IntPtr[] {*(IntPtr*) ((IntPtr) instance + 0)};
+                            VTables.Tables = new IntPtr[] {*(IntPtr*) (instance + 0)};
                             VTables.Methods = new global::System.Delegate[1][];
                             ManagedVTablesDtorOnly[0] = CppSharp.Runtime.VTables.CloneTable(SafeHandles, instance, 0, 1);
                             *ManagedVTablesDtorOnly[0] = Thunks[0];
@@ -752,9 +752,9 @@ namespace SpoutDX
                 // Even after the tables exist, every instance needs its own vtable pointer
                 // overwritten. Only the shared tables are cached.
                 if (destructorOnly)
-                    *(IntPtr*) ((IntPtr) instance + 0) = new IntPtr(ManagedVTablesDtorOnly[0]);
+                    *(IntPtr*) (instance + 0) = new IntPtr(ManagedVTablesDtorOnly[0]);
                 else
-                    *(IntPtr*) ((IntPtr) instance + 0) = new IntPtr(ManagedVTables[0]);
+                    *(IntPtr*) (instance + 0) = new IntPtr(ManagedVTables[0]);
                 // All instances receive the same VTables value. Its Tables[0] is the original
                 // native table that Dispose restores.
                 return VTables;

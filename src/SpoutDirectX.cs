@@ -191,7 +191,7 @@ namespace SpoutDX
             if (native == global::System.IntPtr.Zero)
                 return null;
             if (NativeToManagedMap.TryGetValue(native, out var managed))
-                return (global::SpoutDX.SpoutDirectX) managed;
+                return managed;
             var result = __CreateInstance(native, skipVTables);
             // Without saveInstance, each call for an unregistered address builds a new, separate
             // wrapper.

@@ -45,7 +45,7 @@ namespace SpoutDX
                 return null;
             TagCONTROLINFO managed;
             if (NativeToManagedMap.TryGetValue(native, out managed))
-                    return (TagCONTROLINFO) managed;
+                    return managed;
             var result = __CreateInstance(native, skipVTables);
             if (saveInstance)
                 NativeToManagedMap[native] = result;
@@ -100,7 +100,7 @@ namespace SpoutDX
             __Instance = Marshal.AllocHGlobal(24);
             __ownsNativeInstance = true;
             NativeToManagedMap[__Instance] = this;
-            *(global::SpoutDX.TagCONTROLINFO.__Internal*) __Instance = *(global::SpoutDX.TagCONTROLINFO.__Internal*) ((global::SpoutDX.TagCONTROLINFO) _0).__Instance;
+            *(global::SpoutDX.TagCONTROLINFO.__Internal*) __Instance = *(global::SpoutDX.TagCONTROLINFO.__Internal*)_0.__Instance;
         }
 
         ~TagCONTROLINFO()
@@ -119,10 +119,10 @@ namespace SpoutDX
             if (__Instance == IntPtr.Zero)
                 return;
             TagCONTROLINFO __dummy;
-            NativeToManagedMap.TryRemove((IntPtr) __Instance, out __dummy);
+            NativeToManagedMap.TryRemove(__Instance, out __dummy);
             // Borrowed native memory is only unregistered, never freed.
             if (__ownsNativeInstance)
-                Marshal.FreeHGlobal((IntPtr) __Instance);
+                Marshal.FreeHGlobal(__Instance);
             __Instance = IntPtr.Zero;
         }
 

@@ -40,7 +40,7 @@ namespace SpoutDX
                 return null;
             TagLICINFO managed;
             if (NativeToManagedMap.TryGetValue(native, out managed))
-                    return (TagLICINFO) managed;
+                    return managed;
             var result = __CreateInstance(native, skipVTables);
             if (saveInstance)
                 NativeToManagedMap[native] = result;
@@ -95,7 +95,7 @@ namespace SpoutDX
             __Instance = Marshal.AllocHGlobal(12);
             __ownsNativeInstance = true;
             NativeToManagedMap[__Instance] = this;
-            *(global::SpoutDX.TagLICINFO.__Internal*) __Instance = *(global::SpoutDX.TagLICINFO.__Internal*) ((global::SpoutDX.TagLICINFO) _0).__Instance;
+            *(global::SpoutDX.TagLICINFO.__Internal*) __Instance = *(global::SpoutDX.TagLICINFO.__Internal*)_0.__Instance;
         }
 
         ~TagLICINFO()
@@ -114,10 +114,10 @@ namespace SpoutDX
             if (__Instance == IntPtr.Zero)
                 return;
             TagLICINFO __dummy;
-            NativeToManagedMap.TryRemove((IntPtr) __Instance, out __dummy);
+            NativeToManagedMap.TryRemove(__Instance, out __dummy);
             // Borrowed native memory is only unregistered, never freed.
             if (__ownsNativeInstance)
-                Marshal.FreeHGlobal((IntPtr) __Instance);
+                Marshal.FreeHGlobal(__Instance);
             __Instance = IntPtr.Zero;
         }
 

@@ -58,7 +58,7 @@ namespace SpoutDX
                 // The cast assumes the exported object has exactly the CD3D11DEFAULT.__Internal
                 // layout. Casting reads nothing, so a layout mismatch is not detected here.
                 var __ptr = (global::SpoutDX.CD3D11DEFAULT.__Internal*) global::SpoutDX.__Symbols.SpoutDX._D3D11_DEFAULT__3UCD3D11_DEFAULT__B;
-                return global::SpoutDX.CD3D11DEFAULT.__CreateInstance(new global::System.IntPtr((void*)__ptr), false);
+                return global::SpoutDX.CD3D11DEFAULT.__CreateInstance(new global::System.IntPtr(__ptr), false);
             }
         }
 
@@ -696,7 +696,7 @@ namespace SpoutDX
                 // symbol whose layout differs from CD3D11VIDEO_DEFAULT.__Internal is not caught
                 // here.
                 var __ptr = (global::SpoutDX.CD3D11VIDEO_DEFAULT.__Internal*) global::SpoutDX.__Symbols.SpoutDX._D3D11_VIDEO_DEFAULT__3UCD3D11_VIDEO_DEFAULT__B;
-                return global::SpoutDX.CD3D11VIDEO_DEFAULT.__CreateInstance(new global::System.IntPtr((void*)__ptr), false);
+                return global::SpoutDX.CD3D11VIDEO_DEFAULT.__CreateInstance(new global::System.IntPtr(__ptr), false);
             }
         }
 

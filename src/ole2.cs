@@ -135,7 +135,7 @@ namespace SpoutDX
                 {
                     __vtables.Tables = new IntPtr[]
                     {
-                        *(IntPtr*)((IntPtr) __Instance + 0)
+                        *(IntPtr*)( __Instance + 0)
                     };
                 }
                 return __vtables;
@@ -198,7 +198,7 @@ namespace SpoutDX
             if (!NativeToManagedMap.ContainsKey(native))
                 throw new global::System.Exception("No managed instance was found");
 
-            var managed = (IOleUndoUnit) NativeToManagedMap[native];
+            var managed = NativeToManagedMap[native];
             // Only instances that own their native memory, meaning managed subclasses, get the
             // managed vtable installed.
             if (managed.__ownsNativeInstance)
@@ -261,7 +261,7 @@ namespace SpoutDX
             NativeToManagedMap.TryRemove(__Instance, out _);
             if (__ownsNativeInstance)
             {
-                *((IntPtr*) ((IntPtr) __Instance + 0)) = __VTables.Tables[0];
+                *((IntPtr*) (__Instance + 0)) = __VTables.Tables[0];
                 Marshal.FreeHGlobal(__Instance);
             }
             __Instance = IntPtr.Zero;
@@ -458,7 +458,7 @@ namespace SpoutDX
                 {
                     __vtables.Tables = new IntPtr[]
                     {
-                        *(IntPtr*)((IntPtr) __Instance + 0)
+                        *(IntPtr*)( __Instance + 0)
                     };
                 }
                 return __vtables;
@@ -553,7 +553,7 @@ namespace SpoutDX
             NativeToManagedMap.TryRemove(__Instance, out _);
             if (__ownsNativeInstance)
             {
-                *((IntPtr*) ((IntPtr) __Instance + 0)) = __VTables.Tables[0];
+                *((IntPtr*) (__Instance + 0)) = __VTables.Tables[0];
                 Marshal.FreeHGlobal(__Instance);
             }
             __Instance = IntPtr.Zero;
@@ -709,7 +709,7 @@ namespace SpoutDX
                 {
                     __vtables.Tables = new IntPtr[]
                     {
-                        *(IntPtr*)((IntPtr) __Instance + 0)
+                        *(IntPtr*)( __Instance + 0)
                     };
                 }
                 return __vtables;
@@ -762,7 +762,7 @@ namespace SpoutDX
             if (!NativeToManagedMap.ContainsKey(native))
                 throw new global::System.Exception("No managed instance was found");
 
-            var managed = (IEnumOleUndoUnits) NativeToManagedMap[native];
+            var managed = NativeToManagedMap[native];
             if (managed.__ownsNativeInstance)
                 managed.SetupVTables();
             return managed;
@@ -815,7 +815,7 @@ namespace SpoutDX
             NativeToManagedMap.TryRemove(__Instance, out _);
             if (__ownsNativeInstance)
             {
-                *((IntPtr*) ((IntPtr) __Instance + 0)) = __VTables.Tables[0];
+                *((IntPtr*) (__Instance + 0)) = __VTables.Tables[0];
                 Marshal.FreeHGlobal(__Instance);
             }
             __Instance = IntPtr.Zero;
