@@ -112,7 +112,7 @@ namespace SpoutDX
             __Instance = Marshal.AllocHGlobal(sizeof(global::SpoutDX.CD3D11BOX.__Internal));
             __ownsNativeInstance = true;
             NativeToManagedMap[__Instance] = this;
-            var __ret = __Internal.ctor(__Instance, Left, Top, Front, Right, Bottom, Back);
+            __Internal.ctor(__Instance, Left, Top, Front, Right, Bottom, Back);
         }
 
         ~CD3D11BOX()

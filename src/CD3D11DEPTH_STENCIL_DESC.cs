@@ -128,7 +128,7 @@ namespace SpoutDX
             NativeToManagedMap[__Instance] = this;
             // Parameters fill the record in order: depth settings, masks, then four front-face and
             // four back-face stencil values.
-            var __ret = __Internal.ctor(__Instance, depthEnable, depthWriteMask, depthFunc, stencilEnable, stencilReadMask, stencilWriteMask, frontStencilFailOp, frontStencilDepthFailOp, frontStencilPassOp, frontStencilFunc, backStencilFailOp, backStencilDepthFailOp, backStencilPassOp, backStencilFunc);
+            __Internal.ctor(__Instance, depthEnable, depthWriteMask, depthFunc, stencilEnable, stencilReadMask, stencilWriteMask, frontStencilFailOp, frontStencilDepthFailOp, frontStencilPassOp, frontStencilFunc, backStencilFailOp, backStencilDepthFailOp, backStencilPassOp, backStencilFunc);
         }
 
         ~CD3D11DEPTH_STENCIL_DESC()

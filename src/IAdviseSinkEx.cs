@@ -71,12 +71,11 @@ namespace SpoutDX
             if (!NativeToManagedMap.TryGetValue(native, out ret))
                 throw new global::System.Exception("No managed instance was found");
 
-            var managed = ret;
             // Reinstalls the managed vtable on each callback for owned instances; SetupVTables
             // does nothing once the tables are no longer transient.
-            if (managed.__ownsNativeInstance)
-                managed.SetupVTables();
-            return managed;
+            if (ret.__ownsNativeInstance)
+                ret.SetupVTables();
+            return ret;
         }
 
         internal static global::SpoutDX.IAdviseSinkEx __CreateInstance(global::SpoutDX.IAdviseSinkEx.__Internal native, bool skipVTables = false)

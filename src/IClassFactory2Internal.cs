@@ -15,7 +15,7 @@ namespace SpoutDX
         /// </summary>
         private static unsafe void* __CopyValue(IClassFactory2.__Internal native)
         {
-            var ret = Marshal.AllocHGlobal(new IntPtr(sizeof(IClassFactory2.__Internal)));
+            var ret = Marshal.AllocHGlobal(sizeof(IClassFactory2.__Internal));
             *(IClassFactory2.__Internal*) ret = native;
             return ret.ToPointer();
         }

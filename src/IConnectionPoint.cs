@@ -55,11 +55,10 @@ namespace SpoutDX
             if (!NativeToManagedMap.TryGetValue(native, out managed))
                 throw new global::System.Exception("No managed instance was found");
     
-            var managedCasted = managed;
             // Registered owned instances get the thunk table applied before their managed method
             // runs.
-            if (managedCasted.__ownsNativeInstance)
-                managedCasted.SetupVTables(false);
+            if (managed.__ownsNativeInstance)
+                managed.SetupVTables(false);
     
             return managed;
         }

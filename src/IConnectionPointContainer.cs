@@ -64,12 +64,11 @@ namespace SpoutDX
             if (!NativeToManagedMap.TryGetValue(native, out managed))
                 throw new global::System.Exception("No managed instance was found");
 
-            var result = managed;
             // Repeats the vtable patch for owned instances; SetupVTables does nothing once the
             // tables are no longer transient.
-            if (result.__ownsNativeInstance)
-                result.SetupVTables();
-            return result;
+            if (managed.__ownsNativeInstance)
+                managed.SetupVTables();
+            return managed;
         }
 
         internal static IConnectionPointContainer __CreateInstance(IConnectionPointContainer.__Internal native, bool skipVTables = false)

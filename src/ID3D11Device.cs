@@ -65,12 +65,11 @@ namespace SpoutDX
             if (!global::SpoutDX.ID3D11Device.NativeToManagedMap.TryGetValue(native, out var managed))
                 throw new global::System.Exception("No managed instance was found");
 
-            var device = managed;
             // Only wrappers that own their memory are repointed at the managed table here.
             // Borrowed native objects keep whatever table they already had.
-            if (device.__ownsNativeInstance)
-                device.SetupVTables();
-            return device;
+            if (managed.__ownsNativeInstance)
+                managed.SetupVTables();
+            return managed;
         }
 
         /// <summary>
@@ -115,15 +114,13 @@ namespace SpoutDX
             global::SpoutDX.ID3D11Device __dummy;
             global::SpoutDX.ID3D11Device.NativeToManagedMap.TryRemove(__Instance, out __dummy);
             // Puts back the table pointer recorded when __VTables was first read or set, undoing
-            // the managed table installed by SetupVTables.
-            var __slot = __Instance;
+            // the managed table installed by SetupVTables. Only memory from __CopyValue is
+            // restored and freed. A borrowed pointer stays with its native owner.
             if (__ownsNativeInstance)
-                *((IntPtr*) __slot + 0) = __VTables.Tables[0];
-
-            // Only memory from __CopyValue is freed. A borrowed pointer stays with its native
-            // owner.
-            if (__ownsNativeInstance)
+            {
+                *((IntPtr*) __Instance + 0) = __VTables.Tables[0];
                 Marshal.FreeHGlobal(__Instance);
+            }
 
             // Zeroing the instance makes a second Dispose, or the finalizer after Dispose, a
             // no-op.

@@ -65,11 +65,10 @@ namespace SpoutDX
             if (!NativeToManagedMap.TryGetValue(native, out result))
                 throw new global::System.Exception("No managed instance was found");
                 
-            var managed = result;
             // Only owned instances have their vtable patched again here.
-            if (managed.__ownsNativeInstance)
-            managed.SetupVTables();
-            return managed;
+            if (result.__ownsNativeInstance)
+            result.SetupVTables();
+            return result;
         }
 
         internal static ID3DDestructionNotifier __CreateInstance(__Internal native, bool skipVTables = false)

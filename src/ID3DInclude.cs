@@ -68,11 +68,10 @@ namespace SpoutDX
             if (!NativeToManagedMap.TryGetValue(native, out result))
                 throw new global::System.Exception("No managed instance was found");
                 
-            var managed = result;
             // Owned instances get the managed table put back before use.
-            if (managed.__ownsNativeInstance)
-            managed.SetupVTables();
-            return managed;
+            if (result.__ownsNativeInstance)
+            result.SetupVTables();
+            return result;
         }
 
         internal static ID3DInclude __CreateInstance(__Internal native, bool skipVTables = false)

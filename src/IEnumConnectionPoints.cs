@@ -59,10 +59,9 @@ namespace SpoutDX
             if (!NativeToManagedMap.TryGetValue(native, out managed))
                 throw new global::System.Exception("No managed instance was found");
     
-            var managedCasted = managed;
             // Owned wrappers get their override thunks installed before dispatch.
-            if (managedCasted.__ownsNativeInstance)
-                managedCasted.SetupVTables(false);
+            if (managed.__ownsNativeInstance)
+                managed.SetupVTables(false);
     
             return managed;
         }

@@ -59,11 +59,10 @@ namespace SpoutDX
             if (!NativeToManagedMap.TryGetValue(native, out managed))
                 throw new global::System.Exception("No managed instance was found");
     
-            var managedCasted = managed;
             // Owned instances get their table re-applied here, so a managed subclass receives the
             // override thunks on its first native call.
-            if (managedCasted.__ownsNativeInstance)
-                managedCasted.SetupVTables(false);
+            if (managed.__ownsNativeInstance)
+                managed.SetupVTables(false);
     
             return managed;
         }

@@ -44,11 +44,10 @@ namespace SpoutDX
             if (!NativeToManagedMap.TryGetValue(native, out var managed))
                 throw new global::System.Exception("No managed instance was found");
 
-            var result = managed;
-            if (result.__ownsNativeInstance)
-                result.SetupVTables();
+            if (managed.__ownsNativeInstance)
+                managed.SetupVTables();
 
-            return result;
+            return managed;
         }
 
         internal static IOleControl __CreateInstance(IOleControl.__Internal native, bool skipVTables = false)

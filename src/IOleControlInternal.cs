@@ -13,7 +13,7 @@ namespace SpoutDX
         /// </summary>
         private static unsafe void* __CopyValue(IOleControl.__Internal native)
         {
-            var ret = Marshal.AllocHGlobal(new IntPtr(sizeof(IOleControl.__Internal)));
+            var ret = Marshal.AllocHGlobal(sizeof(IOleControl.__Internal));
             *(IOleControl.__Internal*) ret = native;
             return ret.ToPointer();
         }

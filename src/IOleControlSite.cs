@@ -44,13 +44,12 @@ namespace SpoutDX
             if (!NativeToManagedMap.TryGetValue(native, out var managed))
                 throw new global::System.Exception("No managed instance was found");
 
-            var result = managed;
             // Only owned wrappers get the managed table installed on lookup; a wrapper over
             // foreign memory is returned as it is.
-            if (result.__ownsNativeInstance)
-                result.SetupVTables();
+            if (managed.__ownsNativeInstance)
+                managed.SetupVTables();
 
-            return result;
+            return managed;
         }
 
         internal static IOleControlSite __CreateInstance(IOleControlSite.__Internal native, bool skipVTables = false)

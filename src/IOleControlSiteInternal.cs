@@ -13,7 +13,7 @@ namespace SpoutDX
         /// </summary>
         private static unsafe void* __CopyValue(IOleControlSite.__Internal native)
         {
-            var ret = Marshal.AllocHGlobal(new IntPtr(sizeof(IOleControlSite.__Internal)));
+            var ret = Marshal.AllocHGlobal(sizeof(IOleControlSite.__Internal));
             *(IOleControlSite.__Internal*) ret = native;
             return ret.ToPointer();
         }

@@ -77,11 +77,10 @@ namespace SpoutDX
             if (!NativeToManagedMap.TryGetValue(native, out ret))
                 throw new global::System.Exception("No managed instance was found");
 
-            var managed = ret;
             // Owned instances get their vtable slot rewritten to the managed table again, so calls
             // keep reaching the overrides.
-            if (managed.__ownsNativeInstance)
-                managed.SetupVTables();
+            if (ret.__ownsNativeInstance)
+                ret.SetupVTables();
             return ret;
         }
 

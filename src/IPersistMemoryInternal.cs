@@ -13,7 +13,7 @@ namespace SpoutDX
         /// </summary>
         private static unsafe void* __CopyValue(IPersistMemory.__Internal native)
         {
-            var ret = Marshal.AllocHGlobal(new IntPtr(sizeof(IPersistMemory.__Internal)));
+            var ret = Marshal.AllocHGlobal(sizeof(IPersistMemory.__Internal));
             *(IPersistMemory.__Internal*) ret = native;
             return ret.ToPointer();
         }

@@ -13,7 +13,7 @@ namespace SpoutDX
         /// </summary>
         private static unsafe void* __CopyValue(IPersistPropertyBag.__Internal native)
         {
-            var ret = Marshal.AllocHGlobal(new IntPtr(sizeof(IPersistPropertyBag.__Internal)));
+            var ret = Marshal.AllocHGlobal(sizeof(IPersistPropertyBag.__Internal));
             *(IPersistPropertyBag.__Internal*) ret = native;
             return ret.ToPointer();
         }

@@ -13,7 +13,7 @@ namespace SpoutDX
         /// </summary>
         private static unsafe void* __CopyValue(IPersistStreamInit.__Internal native)
         {
-            var ret = Marshal.AllocHGlobal(new IntPtr(sizeof(IPersistStreamInit.__Internal)));
+            var ret = Marshal.AllocHGlobal(sizeof(IPersistStreamInit.__Internal));
             *(IPersistStreamInit.__Internal*) ret = native;
             return ret.ToPointer();
         }

@@ -113,13 +113,12 @@ namespace SpoutDX
             if (!NativeToManagedMap.TryGetValue(native, out var managed))
                 throw new global::System.Exception("No managed instance was found");
 
-            var result = managed;
             // Owned instances get their vtable pointer rewritten again on every redirected call.
             // This restores the managed table if native code has overwritten it.
-            if (result.__ownsNativeInstance)
-                result.SetupVTables();
+            if (managed.__ownsNativeInstance)
+                managed.SetupVTables();
 
-            return result;
+            return managed;
         }
 
         internal static IPicture2 __CreateInstance(IPicture2.__Internal native, bool skipVTables = false)

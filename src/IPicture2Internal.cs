@@ -13,7 +13,7 @@ namespace SpoutDX
         /// </summary>
         private static unsafe void* __CopyValue(IPicture2.__Internal native)
         {
-            var ret = Marshal.AllocHGlobal(new IntPtr(sizeof(IPicture2.__Internal)));
+            var ret = Marshal.AllocHGlobal(sizeof(IPicture2.__Internal));
             *(IPicture2.__Internal*) ret = native;
             return ret.ToPointer();
         }

@@ -14,7 +14,7 @@ namespace SpoutDX
         /// </summary>
         private static unsafe void* __CopyValue(IPicture.__Internal native)
         {
-            var ret = Marshal.AllocHGlobal(new IntPtr(sizeof(IPicture.__Internal)));
+            var ret = Marshal.AllocHGlobal(sizeof(IPicture.__Internal));
             *(IPicture.__Internal*) ret = native;
             return ret.ToPointer();
         }

@@ -66,9 +66,8 @@ namespace SpoutDX
             if (!NativeToManagedMap.TryGetValue(native, out ret))
                 throw new global::System.Exception("No managed instance was found");
 
-            var managed = ret;
-            if (managed.__ownsNativeInstance)
-                managed.SetupVTables();
+            if (ret.__ownsNativeInstance)
+                ret.SetupVTables();
             return ret;
         }
 

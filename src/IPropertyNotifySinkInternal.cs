@@ -13,7 +13,7 @@ namespace SpoutDX
         /// </summary>
         private static unsafe void* __CopyValue(IPropertyNotifySink.__Internal native)
         {
-            var ret = Marshal.AllocHGlobal(new IntPtr(sizeof(IPropertyNotifySink.__Internal)));
+            var ret = Marshal.AllocHGlobal(sizeof(IPropertyNotifySink.__Internal));
             *(IPropertyNotifySink.__Internal*) ret = native;
             return ret.ToPointer();
         }

@@ -76,10 +76,9 @@ namespace SpoutDX
             if (!NativeToManagedMap.TryGetValue(native, out result))
                 throw new global::System.Exception("No managed instance was found");
 
-            var managed = result;
-            if (managed.__ownsNativeInstance)
-                managed.SetupVTables();
-            return managed;
+            if (result.__ownsNativeInstance)
+                result.SetupVTables();
+            return result;
         }
 
         internal static IPropertyPage __CreateInstance(global::SpoutDX.IPropertyPage.__Internal native, bool skipVTables = false)

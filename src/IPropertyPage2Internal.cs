@@ -14,7 +14,7 @@ namespace SpoutDX
         /// </summary>
         private static unsafe void* __CopyValue(IPropertyPage2.__Internal native)
         {
-            var ret = Marshal.AllocHGlobal(new IntPtr(sizeof(IPropertyPage2.__Internal)));
+            var ret = Marshal.AllocHGlobal(sizeof(IPropertyPage2.__Internal));
             *(IPropertyPage2.__Internal*) ret = native;
             return ret.ToPointer();
         }

@@ -13,7 +13,7 @@ namespace SpoutDX
         /// </summary>
         private static unsafe void* __CopyValue(IPropertyPage.__Internal native)
         {
-            var ret = Marshal.AllocHGlobal(new IntPtr(sizeof(IPropertyPage.__Internal)));
+            var ret = Marshal.AllocHGlobal(sizeof(IPropertyPage.__Internal));
             *(IPropertyPage.__Internal*) ret = native;
             return ret.ToPointer();
         }

@@ -60,10 +60,9 @@ namespace SpoutDX
             if (!NativeToManagedMap.TryGetValue(native, out result))
                 throw new global::System.Exception("No managed instance was found");
 
-            var managed = result;
-            if (managed.__ownsNativeInstance)
-                managed.SetupVTables();
-            return managed;
+            if (result.__ownsNativeInstance)
+                result.SetupVTables();
+            return result;
         }
 
         internal static IPropertyPageSite __CreateInstance(global::SpoutDX.IPropertyPageSite.__Internal native, bool skipVTables = false)

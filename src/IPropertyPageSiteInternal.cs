@@ -13,7 +13,7 @@ namespace SpoutDX
         /// </summary>
         private static unsafe void* __CopyValue(IPropertyPageSite.__Internal native)
         {
-            var ret = Marshal.AllocHGlobal(new IntPtr(sizeof(IPropertyPageSite.__Internal)));
+            var ret = Marshal.AllocHGlobal(sizeof(IPropertyPageSite.__Internal));
             *(IPropertyPageSite.__Internal*) ret = native;
             return ret.ToPointer();
         }

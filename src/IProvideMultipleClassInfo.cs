@@ -65,10 +65,9 @@ namespace SpoutDX
             if (!NativeToManagedMap.TryGetValue(native, out managed))
                 throw new global::System.Exception("No managed instance was found");
 
-            var result = managed;
-            if (result.__ownsNativeInstance)
-                result.SetupVTables();
-            return result;
+            if (managed.__ownsNativeInstance)
+                managed.SetupVTables();
+            return managed;
         }
 
         internal static IProvideMultipleClassInfo __CreateInstance(IProvideMultipleClassInfo.__Internal native, bool skipVTables = false)

@@ -13,7 +13,7 @@ namespace SpoutDX
         /// </summary>
         private static unsafe void* __CopyValue(IProvideMultipleClassInfo.__Internal native)
         {
-            var ret = Marshal.AllocHGlobal(new IntPtr(sizeof(IProvideMultipleClassInfo.__Internal)));
+            var ret = Marshal.AllocHGlobal(sizeof(IProvideMultipleClassInfo.__Internal));
             *(IProvideMultipleClassInfo.__Internal*) ret = native;
             return ret.ToPointer();
         }

@@ -60,10 +60,9 @@ namespace SpoutDX
             if (!NativeToManagedMap.TryGetValue(native, out ret))
                 throw new global::System.Exception("No managed instance was found");
 
-            var managed = ret;
-            if (managed.__ownsNativeInstance)
-                managed.SetupVTables();
-            return managed;
+            if (ret.__ownsNativeInstance)
+                ret.SetupVTables();
+            return ret;
         }
 
         internal static global::SpoutDX.IQuickActivate __CreateInstance(global::SpoutDX.IQuickActivate.__Internal native, bool skipVTables = false)

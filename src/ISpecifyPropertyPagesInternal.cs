@@ -13,7 +13,7 @@ namespace SpoutDX
         /// </summary>
         private static unsafe void* __CopyValue(ISpecifyPropertyPages.__Internal native)
         {
-            var ret = Marshal.AllocHGlobal(new IntPtr(sizeof(ISpecifyPropertyPages.__Internal)));
+            var ret = Marshal.AllocHGlobal(sizeof(ISpecifyPropertyPages.__Internal));
             *(ISpecifyPropertyPages.__Internal*) ret = native;
             return ret.ToPointer();
         }

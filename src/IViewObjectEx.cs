@@ -59,11 +59,10 @@ namespace SpoutDX
             if (!global::SpoutDX.IViewObjectEx.NativeToManagedMap.TryGetValue(native, out var obj))
                 throw new global::System.Exception("No managed instance was found");
 
-            var result = obj;
             // Owned instances get their vtable patched again so calls keep reaching managed code.
-            if (result.__ownsNativeInstance)
-                result.SetupVTables();
-            return result;
+            if (obj.__ownsNativeInstance)
+                obj.SetupVTables();
+            return obj;
         }
 
         internal static global::SpoutDX.IViewObjectEx __CreateInstance(global::SpoutDX.IViewObjectEx.__Internal native, bool skipVTables = false)

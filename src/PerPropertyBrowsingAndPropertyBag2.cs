@@ -40,7 +40,7 @@ namespace SpoutDX
             // A zero pointer yields null. An address already in the map returns the same wrapper,
             // so one native object keeps one managed identity. A new wrapper is remembered only
             // when saveInstance is true.
-            if ((long) native == 0)
+            if (native == IntPtr.Zero)
                 return null;
             if (NativeToManagedMap.TryGetValue(native, out var managed))
                 return managed;
@@ -63,12 +63,11 @@ namespace SpoutDX
             // set, are in the map. Any other pointer throws here.
             if (!NativeToManagedMap.TryGetValue(native, out var managed))
                 throw new global::System.Exception("No managed instance was found");
-            var result = managed;
             // For owned instances the table setup is repeated before dispatch. It calls the loader
             // only while __VTables reports itself transient.
-            if (result.__ownsNativeInstance)
-                result.SetupVTables(false);
-            return result;
+            if (managed.__ownsNativeInstance)
+                managed.SetupVTables(false);
+            return managed;
         }
 
         internal static global::SpoutDX.IPerPropertyBrowsing __CreateInstance(IPerPropertyBrowsing.__Internal native,
@@ -292,7 +291,7 @@ namespace SpoutDX
         internal static global::SpoutDX.TagPROPBAG2 __GetOrCreateInstance(global::System.IntPtr native,
             bool saveInstance = false, bool skipVTables = false)
         {
-            if ((long) native == 0)
+            if (native == IntPtr.Zero)
                 return null;
             if (NativeToManagedMap.TryGetValue(native, out var managed))
                 return managed;
@@ -411,7 +410,7 @@ namespace SpoutDX
         internal static global::SpoutDX.IPropertyBag2 __GetOrCreateInstance(global::System.IntPtr native,
             bool saveInstance = false, bool skipVTables = false)
         {
-            if ((long) native == 0)
+            if (native == IntPtr.Zero)
                 return null;
             if (NativeToManagedMap.TryGetValue(native, out var managed))
                 return managed;
@@ -432,10 +431,9 @@ namespace SpoutDX
         {
             if (!NativeToManagedMap.TryGetValue(native, out var managed))
                 throw new global::System.Exception("No managed instance was found");
-            var result = managed;
-            if (result.__ownsNativeInstance)
-                result.SetupVTables(false);
-            return result;
+            if (managed.__ownsNativeInstance)
+                managed.SetupVTables(false);
+            return managed;
         }
 
         internal static global::SpoutDX.IPropertyBag2 __CreateInstance(IPropertyBag2.__Internal native,
@@ -617,7 +615,7 @@ namespace SpoutDX
         internal static global::SpoutDX.IPersistPropertyBag2 __GetOrCreateInstance(global::System.IntPtr native,
             bool saveInstance = false, bool skipVTables = false)
         {
-            if ((long) native == 0)
+            if (native == IntPtr.Zero)
                 return null;
             if (NativeToManagedMap.TryGetValue(native, out var managed))
                 return managed;
@@ -638,10 +636,9 @@ namespace SpoutDX
         {
             if (!NativeToManagedMap.TryGetValue(native, out var managed))
                 throw new global::System.Exception("No managed instance was found");
-            var result = managed;
-            if (result.__ownsNativeInstance)
-                result.SetupVTables(false);
-            return result;
+            if (managed.__ownsNativeInstance)
+                managed.SetupVTables(false);
+            return managed;
         }
 
         internal static global::SpoutDX.IPersistPropertyBag2 __CreateInstance(IPersistPropertyBag2.__Internal native,

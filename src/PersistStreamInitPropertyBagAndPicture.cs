@@ -58,13 +58,12 @@ namespace SpoutDX
                 throw new global::System.Exception("No managed instance was found");
             }
 
-            var result = managed;
             // Instances whose native memory this wrapper owns have the managed table reapplied on
             // each callback. Wrapped foreign instances keep whatever table they have.
-            if (result.__ownsNativeInstance)
-                result.SetupVTables();
+            if (managed.__ownsNativeInstance)
+                managed.SetupVTables();
 
-            return result;
+            return managed;
         }
 
         internal static global::SpoutDX.IPersistStreamInit __CreateInstance(IPersistStreamInit.__Internal native, bool skipVTables = false)
@@ -301,11 +300,10 @@ namespace SpoutDX
                 throw new global::System.Exception("No managed instance was found");
             }
 
-            var result = managed;
-            if (result.__ownsNativeInstance)
-                result.SetupVTables();
+            if (managed.__ownsNativeInstance)
+                managed.SetupVTables();
 
-            return result;
+            return managed;
         }
 
         internal static global::SpoutDX.IPersistPropertyBag __CreateInstance(IPersistPropertyBag.__Internal native, bool skipVTables = false)
@@ -484,11 +482,10 @@ namespace SpoutDX
                 throw new global::System.Exception("No managed instance was found");
             }
 
-            var result = managed;
-            if (result.__ownsNativeInstance)
-                result.SetupVTables();
+            if (managed.__ownsNativeInstance)
+                managed.SetupVTables();
 
-            return result;
+            return managed;
         }
 
         internal static global::SpoutDX.IPicture __CreateInstance(IPicture.__Internal native, bool skipVTables = false)

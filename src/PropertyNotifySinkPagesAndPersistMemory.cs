@@ -60,12 +60,11 @@ namespace SpoutDX
             IPropertyNotifySink managed;
             if (NativeToManagedMap.TryGetValue(native, out managed))
             {
-                var result = managed;
                 // Only objects that allocated their own native memory get the managed table set up
                 // again; wrappers around foreign pointers are returned as they are.
-                if (result.__ownsNativeInstance)
-                    result.SetupVTables();
-                return result;
+                if (managed.__ownsNativeInstance)
+                    managed.SetupVTables();
+                return managed;
             }
             // Callbacks can only be sent to objects that are still registered; after Dispose
             // removes an entry, a callback arriving with that pointer throws here.
@@ -419,10 +418,9 @@ namespace SpoutDX
             ISpecifyPropertyPages managed;
             if (NativeToManagedMap.TryGetValue(native, out managed))
             {
-                var result = managed;
-                if (result.__ownsNativeInstance)
-                    result.SetupVTables();
-                return result;
+                if (managed.__ownsNativeInstance)
+                    managed.SetupVTables();
+                return managed;
             }
             throw new global::System.Exception("No managed instance was found");
         }
@@ -623,10 +621,9 @@ namespace SpoutDX
             IPersistMemory managed;
             if (NativeToManagedMap.TryGetValue(native, out managed))
             {
-                var result = managed;
-                if (result.__ownsNativeInstance)
-                    result.SetupVTables();
-                return result;
+                if (managed.__ownsNativeInstance)
+                    managed.SetupVTables();
+                return managed;
             }
             throw new global::System.Exception("No managed instance was found");
         }

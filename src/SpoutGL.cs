@@ -731,11 +731,10 @@ namespace SpoutDX
             if (!NativeToManagedMap.TryGetValue(native, out var managed)) {
               throw new Exception("No managed instance was found");
             }
-            var result = managed;
             // A wrapper that owns its memory gets the full managed vtable put back in place here.
-            if (result.__ownsNativeInstance)
-                result.SetupVTables(destructorOnly : false);
-            return result;
+            if (managed.__ownsNativeInstance)
+                managed.SetupVTables(destructorOnly : false);
+            return managed;
         }
 
         internal static SpoutGL __CreateInstance(SpoutGL.__Internal native, bool skipVTables = false)
