@@ -5,7 +5,7 @@ namespace SpoutDX
     using global::System.Security;
 
     /// <summary>
-    /// Four signed ints, 16 bytes; unlike the other wrappers here, disposal of an owned rect calls
+    /// Four signed ints, 16 bytes; as in the other CD3D11 wrappers, disposal of an owned rect calls
     /// the native destructor before freeing.
     /// </summary>
     public unsafe class CD3D11RECT : IDisposable

@@ -103,7 +103,7 @@ namespace SpoutDX
 
         /// <summary>
         /// <para>Initializes a new instance of the
-        /// <see cref="D3D10_QUERY_DATA_PIPELINE_STATISTICS"/>
+        /// <see cref="D3D10QUERY_DATA_PIPELINE_STATISTICS"/>
         /// <see langword="struct" />.</para>
         /// </summary>
         public D3D10QUERY_DATA_PIPELINE_STATISTICS()

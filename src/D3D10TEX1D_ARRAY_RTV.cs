@@ -78,8 +78,8 @@ namespace SpoutDX
         }
 
         /// <summary>
-        /// Base constructor runs first and sets __Instance. Only after that can the address be
-        /// registered.
+        /// The chained this(...) constructor runs first and sets __Instance. Only after that can
+        /// the address be registered.
         /// </summary>
         private D3D10TEX1D_ARRAY_RTV(global::SpoutDX.D3D10TEX1D_ARRAY_RTV.__Internal native, bool skipVTables = false)
             : this(__CopyValue(native), skipVTables)

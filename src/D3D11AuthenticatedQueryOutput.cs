@@ -16,8 +16,8 @@ namespace SpoutDX
         {
             /// <summary>
             /// The field order must follow the native struct exactly because the layout is
-            /// sequential. The interop and padding after ReturnCode together fill the fixed 48
-            /// bytes.
+            /// sequential. The fields (16 + 16 + 8 + 4 + 4) fill the 48 bytes exactly, with no
+            /// padding after ReturnCode.
             /// </summary>
             internal global::SpoutDX.D3D11OMAC.__Internal omac;
 

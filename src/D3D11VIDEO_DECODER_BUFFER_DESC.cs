@@ -11,8 +11,9 @@ namespace SpoutDX
     public unsafe class D3D11VIDEO_DECODER_BUFFER_DESC : IDisposable
     {
         /// <summary>
-        /// 72 bytes matches the 64-bit native layout: pIV must sit on an 8-byte boundary, so
-        /// padding precedes it; field order and types must not change.
+        /// 72 bytes matches the 64-bit native layout: pIV already sits on an 8-byte boundary
+        /// (offset 40), and 4 bytes of tail padding follow EncryptedBlockInfo; field order and
+        /// types must not change.
         /// </summary>
         [StructLayout(LayoutKind.Sequential, Size = 72)]
         public struct __Internal

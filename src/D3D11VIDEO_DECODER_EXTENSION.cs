@@ -11,7 +11,8 @@ namespace SpoutDX
     {
         /// <summary>
         /// 48 bytes on 64-bit: each IntPtr needs 8-byte alignment, so 4 bytes of padding follow
-        /// Function, PrivateInputDataSize and the uint pair before ppResourceList.
+        /// Function and PrivateInputDataSize; the uint pair fills 8 bytes, so none precedes
+        /// ppResourceList.
         /// </summary>
         [StructLayout(LayoutKind.Sequential, Size = 48)]
         public struct __Internal

@@ -115,8 +115,8 @@ namespace SpoutDX
 
         /// <summary>
         /// Managed mirror of the native layout: a 16-byte GUID at offset 0, the 4-byte dimension at
-        /// 16, and the 8-byte slice description at 20, which gives 16 + 4 + 8 = 28 bytes, yet Size
-        /// pins it to 24; keep this layout exactly in step with the native struct.
+        /// 16, and the 4-byte slice description at 20, which gives 16 + 4 + 4 = 24 bytes, matching
+        /// Size; keep this layout exactly in step with the native struct.
         /// </summary>
         [StructLayout(LayoutKind.Explicit, Size = 24)]
         public struct __Internal

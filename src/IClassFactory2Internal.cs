@@ -41,8 +41,8 @@ namespace SpoutDX
 
         ~IClassFactory2Internal()
         {
-            // Finalizer path: managed state is not touched, and the native destructor runs only
-            // for copies this wrapper made.
+            // Finalizer path: managed state is not touched, and memory is freed only for copies
+            // this wrapper made.
             Dispose(disposing: false, callNativeDtor: __ownsNativeInstance);
         }
 

@@ -86,8 +86,8 @@ namespace SpoutDX
             __ownsNativeInstance = true;
             NativeToManagedMap[__Instance] = this;
             global::SpoutDX.IEnumConnectionPoints.__Internal.ctor(__Instance);
-            // The type-name check installs thunks now only for the exact base type; subclasses are
-            // set up on their first native call.
+            // The type-name check passes true only for the exact base type, which keeps its native
+            // table pointer; subclasses get the thunks installed now.
             SetupVTables(GetType().FullName == "SpoutDX.IEnumConnectionPoints");
         }
 

@@ -87,8 +87,8 @@ namespace SpoutDX
             __ownsNativeInstance = true;
             NativeToManagedMap[__Instance] = this;
             global::SpoutDX.IEnumConnections.__Internal.ctor(__Instance);
-            // VTables are only installed when the runtime type is this exact class name;
-            // subclasses get theirs set up later through __GetInstance.
+            // Passing true for this exact class name leaves the native table pointer unchanged;
+            // subclasses get the managed thunks installed right away.
             SetupVTables(GetType().FullName == "SpoutDX.IEnumConnections");
         }
 

@@ -21,7 +21,7 @@ namespace SpoutDX
         internal unsafe IOleControlInternal(IOleControl.__Internal native, bool skipVTables = false)
             : this(__CopyValue(native), skipVTables)
         {
-            // Marks the copy as owned so the finalizer also runs the native destructor.
+            // Marks the copy as owned so the finalizer also frees it.
             __ownsNativeInstance = true;
             NativeToManagedMap[__Instance] = this;
         }

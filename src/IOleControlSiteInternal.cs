@@ -33,7 +33,7 @@ namespace SpoutDX
 
         ~IOleControlSiteInternal()
         {
-            // The native destructor is called only when this wrapper made the copy itself.
+            // The memory is freed only when this wrapper made the copy itself.
             Dispose(disposing: false, callNativeDtor: __ownsNativeInstance);
         }
 

@@ -21,7 +21,7 @@ namespace SpoutDX
         internal unsafe IPersistMemoryInternal(IPersistMemory.__Internal native, bool skipVTables = false)
             : this(__CopyValue(native), skipVTables)
         {
-            // Ownership makes the finalizer call the native destructor.
+            // Ownership makes the finalizer free the copied memory.
             __ownsNativeInstance = true;
             NativeToManagedMap[__Instance] = this;
         }

@@ -21,7 +21,7 @@ namespace SpoutDX
         internal unsafe IPersistPropertyBagInternal(IPersistPropertyBag.__Internal native, bool skipVTables = false)
             : this(__CopyValue(native), skipVTables)
         {
-            // Owned copy, so the finalizer runs the native destructor.
+            // Owned copy, so the finalizer frees it.
             __ownsNativeInstance = true;
             NativeToManagedMap[__Instance] = this;
         }

@@ -21,7 +21,7 @@ namespace SpoutDX
         internal unsafe IPersistStreamInitInternal(IPersistStreamInit.__Internal native, bool skipVTables = false)
             : this(__CopyValue(native), skipVTables)
         {
-            // Owned copy; the finalizer destroys it natively.
+            // Owned copy; the finalizer frees it.
             __ownsNativeInstance = true;
             NativeToManagedMap[__Instance] = this;
         }
@@ -33,7 +33,7 @@ namespace SpoutDX
 
         ~IPersistStreamInitInternal()
         {
-            // Borrowed pointers skip the native destructor.
+            // Borrowed pointers are only unmapped, not freed.
             Dispose(disposing: false, callNativeDtor: __ownsNativeInstance);
         }
 

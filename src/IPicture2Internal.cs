@@ -21,7 +21,7 @@ namespace SpoutDX
         internal unsafe IPicture2Internal(IPicture2.__Internal native, bool skipVTables = false)
             : this(__CopyValue(native), skipVTables)
         {
-            // Owned copy; the finalizer runs the native destructor.
+            // Owned copy; the finalizer frees it.
             __ownsNativeInstance = true;
             NativeToManagedMap[__Instance] = this;
         }

@@ -22,7 +22,7 @@ namespace SpoutDX
         internal unsafe IPictureInternal(IPicture.__Internal native, bool skipVTables = false)
             : this(__CopyValue(native), skipVTables)
         {
-            // Ownership makes the finalizer destroy the native copy.
+            // Ownership makes the finalizer free the copied memory.
             __ownsNativeInstance = true;
             NativeToManagedMap[__Instance] = this;
         }

@@ -21,7 +21,7 @@ namespace SpoutDX
         internal unsafe IPropertyNotifySinkInternal(IPropertyNotifySink.__Internal native, bool skipVTables = false)
             : this(__CopyValue(native), skipVTables)
         {
-            // Marks the copy as owned so the finalizer runs the native destructor.
+            // Marks the copy as owned so the finalizer frees it.
             __ownsNativeInstance = true;
             // Maps the native address to this wrapper.
             NativeToManagedMap[__Instance] = this;

@@ -22,7 +22,7 @@ namespace SpoutDX
         internal unsafe IPropertyPage2Internal(IPropertyPage2.__Internal native, bool skipVTables = false)
             : this(__CopyValue(native), skipVTables)
         {
-            // Ownership of the copy lets the finalizer run the native destructor.
+            // Ownership of the copy lets the finalizer free it.
             __ownsNativeInstance = true;
             // Registers the copied address so later lookups return this wrapper.
             NativeToManagedMap[__Instance] = this;
@@ -35,7 +35,7 @@ namespace SpoutDX
 
         ~IPropertyPage2Internal()
         {
-            // The destructor call depends on whether this wrapper made the copy.
+            // Freeing the memory depends on whether this wrapper made the copy.
             Dispose(disposing: false, callNativeDtor: __ownsNativeInstance);
         }
 
@@ -43,7 +43,7 @@ namespace SpoutDX
 
         public override int EditProperty(int dispID)
         {
-            // Slot 14 comes after the base interface's slots, which end at 12 here.
+            // Slot 14 comes after the base interface's slots, which end at 13 here.
             var __ret = __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_int___IntPtr_int>(0, 14)(__Instance, dispID);
             return __ret;
         }

@@ -21,7 +21,7 @@ namespace SpoutDX
         internal unsafe IPropertyPageInternal(IPropertyPage.__Internal native, bool skipVTables = false)
             : this(__CopyValue(native), skipVTables)
         {
-            // Owned copy, so the finalizer destroys the native side as well.
+            // Owned copy, so the finalizer frees it as well.
             __ownsNativeInstance = true;
             NativeToManagedMap[__Instance] = this;
         }

@@ -21,7 +21,7 @@ namespace SpoutDX
         internal unsafe IPropertyPageSiteInternal(IPropertyPageSite.__Internal native, bool skipVTables = false)
             : this(__CopyValue(native), skipVTables)
         {
-            // Owned copy; the finalizer destroys it on the native side.
+            // Owned copy; the finalizer frees it.
             __ownsNativeInstance = true;
             NativeToManagedMap[__Instance] = this;
         }

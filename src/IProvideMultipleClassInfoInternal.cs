@@ -21,7 +21,7 @@ namespace SpoutDX
         internal unsafe IProvideMultipleClassInfoInternal(IProvideMultipleClassInfo.__Internal native, bool skipVTables = false)
             : this(__CopyValue(native), skipVTables)
         {
-            // Ownership makes the finalizer run the native destructor on the copied memory.
+            // Ownership makes the finalizer free the copied memory.
             __ownsNativeInstance = true;
             NativeToManagedMap[__Instance] = this;
         }

@@ -21,7 +21,7 @@ namespace SpoutDX
         internal unsafe ISpecifyPropertyPagesInternal(ISpecifyPropertyPages.__Internal native, bool skipVTables = false)
             : this(__CopyValue(native), skipVTables)
         {
-            // Owned copy, destroyed natively by the finalizer.
+            // Owned copy, freed by the finalizer.
             __ownsNativeInstance = true;
             NativeToManagedMap[__Instance] = this;
         }

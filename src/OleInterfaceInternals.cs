@@ -42,8 +42,8 @@ namespace SpoutDX
         }
 
         /// <summary>
-        /// Finalizer path: managed members are not touched, and the native destructor runs only
-        /// when this wrapper allocated the copy.
+        /// Finalizer path: managed members are not touched, and the memory is freed only when
+        /// this wrapper allocated the copy.
         /// </summary>
         ~IOleInPlaceObjectWindowlessInternal()
         {

@@ -17,8 +17,8 @@ namespace SpoutDX
         internal IPersistPropertyBag2Internal(global::SpoutDX.IPersistPropertyBag2.__Internal native, bool skipVTables = false)
             : this(__CopyValue(native), skipVTables)
         {
-            // This instance owns the copied memory. The finalizer passes this flag so the native
-            // destructor runs only for copies made here, not for borrowed pointers.
+            // This instance owns the copied memory. The finalizer passes this flag so the memory is
+            // freed only for copies made here, not for borrowed pointers.
             __ownsNativeInstance = true;
             // Registering the pointer lets later lookups of the same native address return this
             // wrapper instead of creating a second one.
@@ -106,7 +106,7 @@ namespace SpoutDX
             : this(__CopyValue(native), skipVTables)
         {
             // The same ownership rule applies here: only copies made through __CopyValue are
-            // destroyed on finalization.
+            // freed on finalization.
             __ownsNativeInstance = true;
             NativeToManagedMap[__Instance] = this;
         }

@@ -73,8 +73,7 @@ namespace SpoutDX
             internal static extern global::System.IntPtr ctor(global::System.IntPtr __instance);
 
             /// <summary>
-            /// Unlike the other imports, this one is bound to the SpoutDX library. None of the code
-            /// shown calls it.
+            /// Unlike the other imports, this one is bound to the SpoutDX library.
             /// </summary>
             [SuppressUnmanagedCodeSecurity]
             [DllImport("SpoutDX", CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl,

@@ -295,8 +295,8 @@ namespace SpoutDX
             set { SetProc(Symbols._glGetBufferParameterivEXT__3P6AXIIPEAH_ZEA, value); }
         }
         /// <summary>
-        /// The sync object pointers share native globals with the buffer functions, so a null here
-        /// means they were not resolved on this context.
+        /// Each sync object pointer reads its own native global, so a null here means that entry
+        /// point was not resolved on this context.
         /// </summary>
         public static GlClientWaitSyncPROC GlClientWaitSyncEXT
         {
