@@ -131,13 +131,14 @@ namespace SpoutDX
         }
 
         /// <summary>
-        /// The address of a local pointer is passed, so a clone written by native code is not
-        /// stored in ppEnum.
+        /// The address of a local pointer is passed, and the clone native code writes there is
+        /// handed back in ppEnum.
         /// </summary>
-        public override unsafe int Clone(global::SpoutDX.IEnumConnectionPoints ppEnum)
+        public override unsafe int Clone(ref global::SpoutDX.IEnumConnectionPoints ppEnum)
         {
             var __arg0 = ppEnum == null ? IntPtr.Zero : ppEnum.__Instance;
             var __ret = __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_int___IntPtr___IntPtr>(0, 6, 0)(__Instance, new IntPtr(&__arg0));
+            ppEnum = global::SpoutDX.IEnumConnectionPoints.__GetOrCreateInstance(__arg0, saveInstance: false);
             return __ret;
         }
 

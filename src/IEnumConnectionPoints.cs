@@ -143,12 +143,15 @@ namespace SpoutDX
         private static int _CloneDelegateHook(global::System.IntPtr __instance, global::System.IntPtr ppEnum)
         {
             // A null ppEnum gives Clone a null argument; otherwise an uncached wrapper over the
-            // pointed-to enumerator.
-            var __ret = __GetInstance(__instance).Clone(global::SpoutDX.IEnumConnectionPoints.__GetOrCreateInstance((ppEnum == IntPtr.Zero ? IntPtr.Zero : *(global::System.IntPtr*) ppEnum), saveInstance: false));
+            // pointed-to enumerator. The enumerator Clone leaves there is written back.
+            var __ppEnum = global::SpoutDX.IEnumConnectionPoints.__GetOrCreateInstance((ppEnum == IntPtr.Zero ? IntPtr.Zero : *(global::System.IntPtr*) ppEnum), saveInstance: false);
+            var __ret = __GetInstance(__instance).Clone(ref __ppEnum);
+            if (ppEnum != IntPtr.Zero)
+                *(global::System.IntPtr*) ppEnum = __ppEnum == null ? IntPtr.Zero : __ppEnum.__Instance;
             return __ret;
         }
 
-        public abstract int Clone(global::SpoutDX.IEnumConnectionPoints ppEnum);
+        public abstract int Clone(ref global::SpoutDX.IEnumConnectionPoints ppEnum);
 
         internal virtual CppSharp.Runtime.VTables __VTables
         {

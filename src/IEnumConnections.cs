@@ -144,12 +144,15 @@ namespace SpoutDX
         private static int _CloneDelegateHook(global::System.IntPtr __instance, global::System.IntPtr ppEnum)
         {
             // A null ppEnum yields a null wrapper; otherwise the pointer it holds is wrapped
-            // without being cached.
-            var __ret = __GetInstance(__instance).Clone(global::SpoutDX.IEnumConnections.__GetOrCreateInstance((ppEnum == IntPtr.Zero ? IntPtr.Zero : *(global::System.IntPtr*) ppEnum), saveInstance: false));
+            // without being cached. The enumerator Clone leaves there is written back.
+            var __ppEnum = global::SpoutDX.IEnumConnections.__GetOrCreateInstance((ppEnum == IntPtr.Zero ? IntPtr.Zero : *(global::System.IntPtr*) ppEnum), saveInstance: false);
+            var __ret = __GetInstance(__instance).Clone(ref __ppEnum);
+            if (ppEnum != IntPtr.Zero)
+                *(global::System.IntPtr*) ppEnum = __ppEnum == null ? IntPtr.Zero : __ppEnum.__Instance;
             return __ret;
         }
 
-        public abstract int Clone(global::SpoutDX.IEnumConnections ppEnum);
+        public abstract int Clone(ref global::SpoutDX.IEnumConnections ppEnum);
 
         internal virtual CppSharp.Runtime.VTables __VTables
         {

@@ -52,13 +52,14 @@ namespace SpoutDX
         }
 
         /// <summary>
-        /// The native slot receives the address of a local copy of the target pointer, so anything
-        /// written there is lost when the method returns. A null ppEnum passes a pointer to zero.
+        /// The native slot receives the address of a local copy of the target pointer, and what it
+        /// writes there is handed back in ppEnum. A null ppEnum passes a pointer to zero.
         /// </summary>
-        public override unsafe int Clone(global::SpoutDX.IEnumConnections ppEnum)
+        public override unsafe int Clone(ref global::SpoutDX.IEnumConnections ppEnum)
         {
             var __arg0 = ppEnum == null ? IntPtr.Zero : ppEnum.__Instance;
             var __ret = __VTables.GetMethodDelegate<global::SpoutDX.Delegates.Func_int___IntPtr___IntPtr>(0, 6, 0)(__Instance, new IntPtr(&__arg0));
+            ppEnum = global::SpoutDX.IEnumConnections.__GetOrCreateInstance(__arg0, saveInstance: false);
             return __ret;
         }
 

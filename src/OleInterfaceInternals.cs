@@ -723,12 +723,13 @@ namespace SpoutDX
         
         /// <summary>
         /// The native slot expects the address of a pointer, so the address of the local __arg0 is
-        /// passed, not the pointer itself.
+        /// passed, and the clone the native side writes there is handed back in ppEnum.
         /// </summary>
-        public override int Clone(global::SpoutDX.IEnumOleUndoUnits ppEnum)
+        public override int Clone(ref global::SpoutDX.IEnumOleUndoUnits ppEnum)
         {
             var __arg0 = ReferenceEquals(ppEnum, null) ? global::System.IntPtr.Zero : ppEnum.__Instance;
             var __ret = __VTables.GetMethodDelegate<Delegates.Func_int___IntPtr___IntPtr>(0, 6, 0)(__Instance, new IntPtr(&__arg0));
+            ppEnum = global::SpoutDX.IEnumOleUndoUnits.__GetOrCreateInstance(__arg0, false);
             return __ret;
         }
 

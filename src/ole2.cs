@@ -689,12 +689,15 @@ namespace SpoutDX
         /// <summary>
         /// ppEnum is an out pointer. A null address is treated as no enumerator, and otherwise the
         /// pointer it holds is dereferenced before wrapping. If that pointer is still null, Clone
-        /// receives null.
+        /// receives null. The enumerator Clone leaves in its argument is written back there.
         /// </summary>
         private static int _CloneDelegateHook(IntPtr __instance, IntPtr ppEnum)
         {
             var __target = __GetInstance(__instance);
-            var __ret = __target.Clone(IEnumOleUndoUnits.__GetOrCreateInstance(ppEnum == IntPtr.Zero ? IntPtr.Zero : *(IntPtr*) ppEnum, false));
+            var __ppEnum = IEnumOleUndoUnits.__GetOrCreateInstance(ppEnum == IntPtr.Zero ? IntPtr.Zero : *(IntPtr*) ppEnum, false);
+            var __ret = __target.Clone(ref __ppEnum);
+            if (ppEnum != IntPtr.Zero)
+                *(IntPtr*) ppEnum = __ppEnum == null ? IntPtr.Zero : __ppEnum.__Instance;
             return __ret;
         }
         
@@ -838,7 +841,7 @@ namespace SpoutDX
 
         public abstract int Reset();
 
-        public abstract int Clone(IEnumOleUndoUnits ppEnum);
+        public abstract int Clone(ref IEnumOleUndoUnits ppEnum);
 
         /// <summary>
         /// This map is separate from the undo-unit map, so one address can be registered in both.

@@ -59,6 +59,15 @@ public unsafe class ComInterfaceTests
         public override int FreezeEvents(int bFreeze) => 0;
     }
 
+    class Connections : IEnumConnections
+    {
+        public Connections Copy;
+        public override int Next(uint cConnections, TagCONNECTDATA rgcd, ref uint pcFetched) => 1;
+        public override int Skip(uint cConnections) => 1;
+        public override int Reset() => 0;
+        public override int Clone(ref IEnumConnections ppEnum) { ppEnum = Copy = new Connections(); return 0; }
+    }
+
     // Reads slot `slot` of the object's vtable, as a native caller would.
     static IntPtr Slot(IntPtr instance, int slot) => (*(IntPtr**)instance)[slot];
 
@@ -137,6 +146,17 @@ public unsafe class ComInterfaceTests
         Assert.Equal(3, Marshal.ReadInt16(info.__Instance, 16));
         var onAmbient = (delegate* unmanaged[Cdecl]<IntPtr, int, int>)Slot(control.__Instance, 5);
         Assert.Equal(-501, onAmbient(control.__Instance, -501));
+    }
+
+    [Fact]
+    public void CloneHandsTheCopyBackToTheNativeCaller()
+    {
+        using var connections = new Connections();
+        var clone = (delegate* unmanaged[Cdecl]<IntPtr, IntPtr*, int>)Slot(connections.__Instance, 6);
+        IntPtr copy = IntPtr.Zero;
+        Assert.Equal(0, clone(connections.__Instance, &copy));
+        Assert.Equal(connections.Copy.__Instance, copy);
+        connections.Copy.Dispose();
     }
 
     [Theory]
