@@ -238,13 +238,16 @@ namespace SpoutDX
         
         /// <summary>
         /// ppEnum points to a pointer, so it is read through one level; a zero outer pointer is
-        /// passed on as null rather than dereferenced.
+        /// passed on as null rather than dereferenced. The enumerator the override leaves in its
+        /// argument is written back there.
         /// </summary>
         private static int _EnumUndoableDelegateHook(global::System.IntPtr __instance, global::System.IntPtr ppEnum)
         {
             var __target = __GetInstance(__instance);
             var _ppEnum = IEnumOleUndoUnits.__GetOrCreateInstance(ppEnum == IntPtr.Zero ? IntPtr.Zero : new IntPtr(*((void**) ppEnum)));
-            var __ret = __target.EnumUndoable(_ppEnum);
+            var __ret = __target.EnumUndoable(ref _ppEnum);
+            if (ppEnum != IntPtr.Zero)
+                *((void**) ppEnum) = (void*) (_ppEnum == null ? IntPtr.Zero : _ppEnum.__Instance);
             return __ret;
         }
         private static global::SpoutDX.Delegates.Func_int___IntPtr___IntPtr _EnumRedoableDelegateInstance;
@@ -253,7 +256,9 @@ namespace SpoutDX
         {
             var __target = __GetInstance(__instance);
             var _ppEnum = IEnumOleUndoUnits.__GetOrCreateInstance(ppEnum == IntPtr.Zero ? IntPtr.Zero : new IntPtr(*((void**) ppEnum)));
-            var __ret = __target.EnumRedoable(_ppEnum);
+            var __ret = __target.EnumRedoable(ref _ppEnum);
+            if (ppEnum != IntPtr.Zero)
+                *((void**) ppEnum) = (void*) (_ppEnum == null ? IntPtr.Zero : _ppEnum.__Instance);
             return __ret;
         }
         private static global::SpoutDX.Delegates.Func_int___IntPtr_charPtrPtr _GetLastUndoDescriptionDelegateInstance;
@@ -414,8 +419,8 @@ namespace SpoutDX
         public abstract int UndoTo(IOleUndoUnit pUU);
         public abstract int RedoTo(IOleUndoUnit pUU);
 
-        public abstract int EnumUndoable(IEnumOleUndoUnits ppEnum);
-        public abstract int EnumRedoable(IEnumOleUndoUnits ppEnum);
+        public abstract int EnumUndoable(ref IEnumOleUndoUnits ppEnum);
+        public abstract int EnumRedoable(ref IEnumOleUndoUnits ppEnum);
 
         public abstract int GetLastUndoDescription(char** pBstr);
         public abstract int GetLastRedoDescription(char** pBstr);

@@ -833,22 +833,25 @@ namespace SpoutDX
         
         /// <summary>
         /// Pointer-to-pointer slot: the address of the local holding the enumerator's native
-        /// pointer is passed.
+        /// pointer is passed, and the enumerator the native side writes there is handed back in
+        /// ppEnum.
         /// </summary>
-        public override int EnumUndoable(global::SpoutDX.IEnumOleUndoUnits ppEnum)
+        public override int EnumUndoable(ref global::SpoutDX.IEnumOleUndoUnits ppEnum)
         {
             var __arg0 = ReferenceEquals(ppEnum, null) ? global::System.IntPtr.Zero : ppEnum.__Instance;
             var __ret = __VTables.GetMethodDelegate<Delegates.Func_int___IntPtr___IntPtr>(0, 10, 0)(__Instance, new IntPtr(&__arg0));
+            ppEnum = global::SpoutDX.IEnumOleUndoUnits.__GetOrCreateInstance(__arg0, false);
             return __ret;
         }
         
         /// <summary>
         /// Same pointer-to-pointer convention as EnumUndoable, at slot 11.
         /// </summary>
-        public override int EnumRedoable(global::SpoutDX.IEnumOleUndoUnits ppEnum)
+        public override int EnumRedoable(ref global::SpoutDX.IEnumOleUndoUnits ppEnum)
         {
             var __arg0 = ReferenceEquals(ppEnum, null) ? global::System.IntPtr.Zero : ppEnum.__Instance;
             var __ret = __VTables.GetMethodDelegate<Delegates.Func_int___IntPtr___IntPtr>(0, 11, 0)(__Instance, new IntPtr(&__arg0));
+            ppEnum = global::SpoutDX.IEnumOleUndoUnits.__GetOrCreateInstance(__arg0, false);
             return __ret;
         }
         

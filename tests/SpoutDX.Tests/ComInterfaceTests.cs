@@ -68,6 +68,31 @@ public unsafe class ComInterfaceTests
         public override int Clone(ref IEnumConnections ppEnum) { ppEnum = Copy = new Connections(); return 0; }
     }
 
+    class UndoUnits : IEnumOleUndoUnits
+    {
+        public override int Next(uint cElt, IOleUndoUnit rgElt, ref uint pcEltFetched) => 1;
+        public override int Skip(uint cElt) => 1;
+        public override int Reset() => 0;
+        public override int Clone(ref IEnumOleUndoUnits ppEnum) => 1;
+    }
+
+    class UndoManager : IOleUndoManager
+    {
+        public UndoUnits Undoable = new(), Redoable = new();
+        public override int Open(IOleParentUndoUnit pPUU) => 1;
+        public override int Close(IOleParentUndoUnit pPUU, int fCommit) => 1;
+        public override int Add(IOleUndoUnit pUU) => 1;
+        public override int GetOpenParentState(ref uint pdwState) => 1;
+        public override int DiscardFrom(IOleUndoUnit pUU) => 1;
+        public override int UndoTo(IOleUndoUnit pUU) => 1;
+        public override int RedoTo(IOleUndoUnit pUU) => 1;
+        public override int EnumUndoable(ref IEnumOleUndoUnits ppEnum) { ppEnum = Undoable; return 0; }
+        public override int EnumRedoable(ref IEnumOleUndoUnits ppEnum) { ppEnum = Redoable; return 0; }
+        public override int GetLastUndoDescription(char** pBstr) => 1;
+        public override int GetLastRedoDescription(char** pBstr) => 1;
+        public override int Enable(int fEnable) => 1;
+    }
+
     // Reads slot `slot` of the object's vtable, as a native caller would.
     static IntPtr Slot(IntPtr instance, int slot) => (*(IntPtr**)instance)[slot];
 
@@ -157,6 +182,20 @@ public unsafe class ComInterfaceTests
         Assert.Equal(0, clone(connections.__Instance, &copy));
         Assert.Equal(connections.Copy.__Instance, copy);
         connections.Copy.Dispose();
+    }
+
+    [Theory]
+    [InlineData(10)]  // EnumUndoable
+    [InlineData(11)]  // EnumRedoable
+    public void UndoManagerHandsItsEnumeratorBackToTheNativeCaller(int slot)
+    {
+        using var manager = new UndoManager();
+        var enumerate = (delegate* unmanaged[Cdecl]<IntPtr, IntPtr*, int>)Slot(manager.__Instance, slot);
+        IntPtr units = IntPtr.Zero;
+        Assert.Equal(0, enumerate(manager.__Instance, &units));
+        Assert.Equal((slot == 10 ? manager.Undoable : manager.Redoable).__Instance, units);
+        manager.Undoable.Dispose();
+        manager.Redoable.Dispose();
     }
 
     [Theory]
